@@ -1,0 +1,15 @@
+using System.Windows;
+using System.Windows.Forms;
+using System.Diagnostics;
+
+namespace RenviRel
+{
+    public class Common
+    {
+        public static void RunIE(string url)
+        {
+            Process.Start(url);
+           
+        }
+    }
+}

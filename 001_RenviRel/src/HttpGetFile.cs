@@ -1,0 +1,83 @@
+using System;
+using System.Net.NetworkInformation;
+using System.Net;
+using System.IO;
+
+namespace RenviRel
+{
+    public class HttpGetFile
+    {
+        private object thisLock = new object();
+
+        public string DPath;
+
+        public string ModelTagPath;
+
+        private WebClient client;
+
+        private string fileName;
+
+        private const string applicationFile = "Setup";
+        public HttpGetFile()
+        {
+            client = new WebClient();
+            client.DownloadProgressChanged += new DownloadProgressChangedEventHandler(client_DownloadProgressChanged);
+            client.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(client_DownloadFileCompleted);
+            client.Proxy = WebRequest.DefaultWebProxy;
+            client.Proxy.Credentials = new NetworkCredential();
+        }
+
+        private void client_DownloadFileCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
+        {
+
+        }
+
+        private void client_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
+        {
+
+        }
+
+        public bool StartDownloadZIP(object sender)
+        {
+            lock (thisLock)
+            {
+                object[] sArray = (object[])sender;
+                string path = sArray[0].ToString();
+                fileName = path.Substring(path.LastIndexOf("/") + 1);
+                string AppDomainBase = sArray[1].ToString();
+                WebRequest wr = WebRequest.Create(path);
+                WebResponse ps = wr.GetResponse();
+                long lenth = ps.ContentLength;
+                try
+                {
+                    Stream sm = ps.GetResponseStream();
+                    StreamReader sr = new StreamReader(sm);
+                    byte[] bt = new byte[4096];
+                    int size = bt.Length;
+                    int readCount = 0;
+                    if (!Directory.Exists(AppDomainBase))
+                        Directory.CreateDirectory(AppDomainBase);
+                    FileStream fs = new FileStream(AppDomainBase + "\\" + fileName, FileMode.Create, FileAccess.Write);
+
+                    while (lenth > 0)
+                    {
+                        int penReader = sm.Read(bt, readCount, 4096);
+                        if (penReader == 0)
+                            break;
+                        fs.Write(bt, 0, penReader);
+                    }
+                    sm.Close();
+                    sr.Close();
+                    fs.Close();
+                    return true;
+                }
+                catch (WebException w)
+                {
+
+                    return false;
+                }
+            }
+        }
+
+    }
+}

@@ -1,0 +1,7 @@
+using SystemHelpLibrary.Model;
+namespace SystemHelpLibrary.BLL
+{
+    class Fenvevio_Memory
+    {
+    }
+}

@@ -1,0 +1,168 @@
+using System;
+using System.IO;
+using JalsaVel;
+using SystemHelpLibrary.Model;
+using SystemHelpLibrary.DAL;
+using SystemHelpLibrary.BLL;
+using System.Data;
+namespace SystemHelpLibrary.Common
+{
+    public class AddMessageEventArgs : EventArgs
+    {
+        public int paramStep;
+        public string downName;
+        public int num;
+        public int speed;
+    }
+    public class DownloadFiles
+    {
+        public delegate bool InsertProAndAnswer(System.Data.DataSet table);
+        //定义事件
+        public event EventHandler<AddMessageEventArgs> OnAddMessAge;
+        private object thisLock = new object();
+        /// <summary>
+        /// 试卷下载构造函数
+        /// </summary>
+        public DownloadFiles()
+        {
+
+        }
+
+
+        /// <summary>
+        /// 线程开启函数，执行试卷下载
+        /// </summary>
+        /// <param name="sender"></param>
+        public void StartDownload(object sender)
+        {
+            lock (thisLock)
+            {
+                object[] objs = (object[])sender;
+                int status = (int)objs[1];
+                if (status != -1)
+                {
+                    SystemHelpLibrary.Model.Fenvevio_Exam exam = objs[0] as SystemHelpLibrary.Model.Fenvevio_Exam;
+                    AddMessageEventArgs log = new AddMessageEventArgs();
+                    string url = Common.Parameters.CurrentServer + "/GetExamByNumberToZip";
+                    string url2 = "number=" + exam.Number + "&className=" + exam.CurrentClassName;
+                    //返回值
+                    JalsaVel.RequestParam requestParam = new JalsaVel.RequestParam
+                    {
+                        bPost = true,
+                        pPostData = url2,
+                        uiPostLen = url2.Length
+                    };
+                    string result = JalsaVel.SocketHttpPost.WebRequest(url, requestParam);
+
+                    if (!result.Contains(">null<"))
+                    {
+                        log.downName = "正在下载：" + exam.ExamName;
+                        log.num = 0;
+                        OnAddMessAge(this, log);
+                        HttpGetFile download = new HttpGetFile();
+                        object[] objArray1 = { "http://203.0.113.10:81/Images/" + exam.CurrentClassName + "/" + exam.Number + ".zip", AppDomain.CurrentDomain.BaseDirectory
+                                    + @"\download\"
+                           };
+                        if (download.StartDownloadZIP(objArray1) == false)
+                        {
+                            FileManage.WriteLog("正在下载", exam.Number + ":下载失败");
+                            return;
+                        }
+                        //开始解压缩
+                        string uiPath = AppDomain.CurrentDomain.BaseDirectory + "download\\" + exam.Number + ".zip";
+                        string targetDir = AppDomain.CurrentDomain.BaseDirectory + @"download\" + exam.Number;
+                        FileManage.UpZip(uiPath, targetDir);
+                        //试卷数据插入
+                        SystemHelpLibrary.BLL.Fenvevio_Problem problemBLL = new SystemHelpLibrary.BLL.Fenvevio_Problem();
+                        problemBLL.AttachData(exam.CurrentClassName, exam.Number);
+                        SystemHelpLibrary.BLL.Fenvevio_Exam examBLL = new SystemHelpLibrary.BLL.Fenvevio_Exam();
+                        examBLL.InsertExam(exam);
+                        //删除zip包
+                        FileManage.DeleteFile(AppDomain.CurrentDomain.BaseDirectory + @"download\" + exam.Number + ".zip");
+                        //将dll和exe文件移动到程序目录下
+                        string download3 = AppDomain.CurrentDomain.BaseDirectory + @"download\" + exam.Number;
+                        object[] objArray3 = { AppDomain.CurrentDomain.BaseDirectory };
+                        FileManage.MoveFiles(download3, objArray3[0].ToString(), ".dll.exe");
+                        //将图片目录迁移到Data目录下
+                        string download5 = AppDomain.CurrentDomain.BaseDirectory + @"download\" + exam.Number;
+                        object[] objArray5 = { AppDomain.CurrentDomain.BaseDirectory + @"data\" + exam.CurrentClassName + @"\Images" };
+                        FileManage.MoveFiles(download5, objArray5[0].ToString(), ".jpg.png.bmp.gif");
+                        //将图片拷贝到对应的图片目录
+
+                        System.IO.DirectoryInfo[] imgpath = FileManage.GetDirectorys(AppDomain.CurrentDomain.BaseDirectory + @"download\" + exam.Number);
+                        foreach (DirectoryInfo item in imgpath)
+                        {
+                            FileManage.MoveFiles(item.FullName, AppDomain.CurrentDomain.BaseDirectory + @"data\" + exam.CurrentClassName + @"\" + item.Name, "");
+                        }
+
+                        //删除临时文件
+
+                        string download7 = AppDomain.CurrentDomain.BaseDirectory + @"download\" + exam.Number;
+                        FileManage.DirectoryDeleted(download7);
+                    }
+                    log.num = 1;
+                    OnAddMessAge(this, log);
+                }
+                else
+                {
+                    DownloadChapater downloadCha = objs[0] as DownloadChapater;
+                    AddMessageEventArgs log = new AddMessageEventArgs();
+
+                    string url = Common.Parameters.CurrentServer + "/GetChapterListToZip";
+                    string url2 = "className=" + downloadCha.Sign;
+                    //返回值
+                    JalsaVel.RequestParam requestParam = new JalsaVel.RequestParam
+                    {
+                        bPost = true,
+                        pPostData = url2,
+                        uiPostLen = url2.Length
+                    };
+                    string result = JalsaVel.SocketHttpPost.WebRequest(url, requestParam);
+
+
+                    if (!result.Contains(">null<"))
+                    {
+                        log.downName = "正在下载：" + downloadCha.Name;
+                        log.num = 0;
+                        OnAddMessAge(this, log);
+                        HttpGetFile download = new HttpGetFile();
+                        if (download.StartDownloadZIP(new object[] {"http://203.0.113.10:81/Images/" + downloadCha.Sign + "/" + downloadCha.Sign+ ".zip", 
+                            AppDomain.CurrentDomain.BaseDirectory + "\\download" 
+                        }) == false)
+                        {
+                            FileManage.WriteLog("正在下载", downloadCha.Sign + ":下载失败");
+                            return;
+                        }
+                        //开始解压缩
+
+                        FileManage.UpZip(AppDomain.CurrentDomain.BaseDirectory + @"download\" + downloadCha.Sign + ".zip", AppDomain.CurrentDomain.BaseDirectory + @"download\" + downloadCha.Sign);
+
+                        SystemHelpLibrary.BLL.Fenvevio_Classify classifyBLL = new SystemHelpLibrary.BLL.Fenvevio_Classify();
+                        classifyBLL.AttachData(downloadCha.Sign);
+
+                        FileManage.DeleteFile(AppDomain.CurrentDomain.BaseDirectory + @"download\" + downloadCha.Sign + ".zip");
+                        //将dll和exe文件移动到程序目录下
+                        object[] objArray3 = { AppDomain.CurrentDomain.BaseDirectory };
+                        FileManage.MoveFiles(AppDomain.CurrentDomain.BaseDirectory + @"download\" + downloadCha.Sign, objArray3[0].ToString(), ".dll.exe");
+                        //将图片目录迁移到Data目录下
+                        object[] objArray7 = { AppDomain.CurrentDomain.BaseDirectory + @"data\" + downloadCha.Sign + "\\Images" };
+                        FileManage.MoveFiles(AppDomain.CurrentDomain.BaseDirectory + @"download\" + downloadCha.Sign, objArray7[0].ToString(), ".jpg.png.bmp.gif");
+
+                        System.IO.DirectoryInfo[] imgpath = FileManage.GetDirectorys(AppDomain.CurrentDomain.BaseDirectory + @"download\" + downloadCha.Sign);
+                        //删除临时文件
+                        string download7 = AppDomain.CurrentDomain.BaseDirectory + @"download\" + downloadCha.Sign;
+                        FileManage.DirectoryDeleted(download7);
+                    }
+                    SystemHelpLibrary.BLL.Fenvevio_Class classBll = new SystemHelpLibrary.BLL.Fenvevio_Class();
+                    SystemHelpLibrary.Model.Fenvevio_Class model = classBll.GetModel();
+                    model.ClassInfo = "ok";
+                    classBll.UpdateClass(model);
+                    log.num = 1;
+                    OnAddMessAge(this, log);
+                }
+            }
+        }
+
+
+    }
+}

@@ -1,0 +1,17 @@
+using System.Data.SQLite; 
+using Maticsoft.DBUtility;//Please add references
+namespace SystemHelpLibrary.DAL
+{
+	/// <summary>
+	/// 数据访问类:Fenvevio_Course
+	/// </summary>
+	public class Fenvevio_Course
+	{
+		/// <summary>
+		/// This class has no members.
+		/// </summary>
+		public Fenvevio_Course()
+		{}
+
+	}
+}

@@ -1,0 +1,28 @@
+namespace SystemFrame.NewFrame
+{
+    /// <summary>
+    /// Static relay that lets any code ask subscribed forms to close without referencing them
+    /// directly.
+    /// </summary>
+    public class CloseFrm
+    {
+        public delegate void CloseFrmEventHandler();
+        private static event CloseFrmEventHandler ck;
+        public static event CloseFrmEventHandler CloseFrmEvent
+        {
+            add { ck += value; }
+            remove { ck -= value; }
+        }
+
+        /// <summary>
+        /// When nothing is subscribed, the call does nothing.
+        /// </summary>
+        public static void OnCloseFrm()
+        {
+            if (ck != null)
+            {
+                ck();
+            }
+        }
+    }
+}

@@ -1,0 +1,29 @@
+namespace SystemFrame.NewFrame
+{
+    /// <summary>
+    /// Static relay: any form subscribes to receive timer text without holding a reference to the
+    /// timer owner.
+    /// </summary>
+    public class SetTime
+    {
+        public delegate void SetTimeEventHandler(string text);
+        private static event SetTimeEventHandler cj;
+        public static event SetTimeEventHandler SetTimeEvent
+        {
+            add { cj += value; }
+            remove { cj -= value; }
+        }
+
+        /// <summary>
+        /// The null check skips raising when nobody is subscribed; a handler that throws stops any
+        /// later handlers from running.
+        /// </summary>
+        public static void OnTimeChange(string text)
+        {
+            if (cj != null)
+            {
+                cj(text);
+            }
+        }
+    }
+}

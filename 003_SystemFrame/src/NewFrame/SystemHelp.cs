@@ -1,0 +1,32 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+
+namespace SystemFrame.NewFrame
+{
+    public class SystemHelp
+    {
+        const string P_0 = "aw";
+        const string P_1 = "ae";
+        const string P_2 = "ap";
+        /// <summary>
+        /// Moves only files whose names begin with "aw", "ae" or "ap", ignoring case; other files
+        /// stay where they are.
+        /// </summary>
+        public static void MoveTwoMsStandardFiles(string path, string dest)
+        {
+            System.IO.DirectoryInfo dir = new System.IO.DirectoryInfo(path);
+            FileInfo[] files = dir.GetFiles();
+            foreach (FileInfo fi in files)
+            {
+                string path1 = fi.Name;
+                // File.Move throws if a file of that name already exists in dest, and
+                // subdirectories of path are not searched.
+                if(path1.ToLower().StartsWith(P_0) || path1.ToLower().StartsWith(P_1) || path1.ToLower().StartsWith(P_2))
+                    File.Move(fi.FullName, dest + @"\" + path1);
+            }
+        }
+
+
+    }
+}
