@@ -1,7 +1,7 @@
 using System.Net;
 using System.Net.NetworkInformation;
 
-namespace RenviRel
+namespace JalsaVel
 {
     public class CheckNetStatus
     {

@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Diagnostics;
 
-namespace RenviRel
+namespace JalsaVel
 {
     public class Common
     {

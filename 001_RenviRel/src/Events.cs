@@ -1,4 +1,4 @@
-namespace RenviRel
+namespace JalsaVel
 {
 	public delegate void DataAvailableHandler(object sender, DataAvailableEventArgs e);
 	public delegate void ExtractionProgressHandler(object sender, ExtractionProgressEventArgs e);

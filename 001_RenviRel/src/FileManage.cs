@@ -7,7 +7,7 @@ using System.Diagnostics;
 using System.Configuration;
 using System.Web;
 
-namespace RenviRel
+namespace JalsaVel
 {
     /// <summary>
     /// Static helpers for files, folders, archives, app settings and logs. Most methods swallow

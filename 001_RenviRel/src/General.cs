@@ -1,6 +1,6 @@
 using System;
 
-namespace RenviRel
+namespace JalsaVel
 {
     public class General
     {

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using System.Management;
 using System.Security.Cryptography;
 
-namespace RenviRel
+namespace JalsaVel
 {
     /// <summary>
     /// 获取硬件特征

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-namespace RenviRel
+namespace JalsaVel
 {
     /// <summary>
     /// 用于键盘钩子

@@ -3,7 +3,7 @@ using System.Net.NetworkInformation;
 using System.Net;
 using System.IO;
 
-namespace RenviRel
+namespace JalsaVel
 {
     public class HttpGetFile
     {

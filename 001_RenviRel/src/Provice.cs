@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace RenviRel
+namespace JalsaVel
 {
     public class ProviceModel
     {

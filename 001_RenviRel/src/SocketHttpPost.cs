@@ -4,7 +4,7 @@ using System.Text;
 using System.Net;
 using System.Net.Sockets;
 
-namespace RenviRel
+namespace JalsaVel
 {
     /// <summary>
     /// Options for SocketHttpPost.WebRequest. Only bPost, pPostData and uiPostLen are read there.

@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 using System.Security.Cryptography;
 using System.Web.Security;
 
-namespace RenviRel
+namespace JalsaVel
 {
     public class StringTest
     {

@@ -2,7 +2,7 @@ using System;
 using ICSharpCode.SharpZipLib.Zip;
 using System.IO;
 
-namespace RenviRel
+namespace JalsaVel
 {
     /// <summary>
     /// Unpacks a zip and reports the name of a root-level file. Errors are returned as text

@@ -1,9 +1,9 @@
 using System;
 using System.IO;
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 
-namespace RenviRel
+namespace JalsaVel
 {
     /// <summary>
     /// Builds a zip from a folder tree.

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using SQLite;
+
 using System.Xml;
 using System.IO;
 namespace SystemHelpLibrary.BLL

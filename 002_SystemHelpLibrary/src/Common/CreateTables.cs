@@ -1,5 +1,5 @@
 using System;
-using SQLite;
+
 using SystemHelpLibrary.Model;
 namespace SystemHelpLibrary.Common
 {

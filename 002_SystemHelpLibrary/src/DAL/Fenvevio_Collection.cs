@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Data.SQLite;
 using System.Globalization;
-using Maticsoft.DBUtility;
+
 namespace SystemHelpLibrary.DAL
 {
 	/// <summary>

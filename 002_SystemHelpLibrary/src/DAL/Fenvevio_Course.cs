@@ -1,5 +1,5 @@
 using System.Data.SQLite; 
-using Maticsoft.DBUtility;//Please add references
+
 namespace SystemHelpLibrary.DAL
 {
 	/// <summary>

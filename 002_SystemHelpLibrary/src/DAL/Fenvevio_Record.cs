@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Globalization;
-using Maticsoft.DBUtility;//Please add references
+
 using System.Data.SQLite;
 using SystemHelpLibrary.Common;
 namespace SystemHelpLibrary.DAL

@@ -1,5 +1,5 @@
 using System.Data;
-using Maticsoft.DBUtility;//Please add references
+
 namespace SystemHelpLibrary.DAL
 {
 	/// <summary>

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using SystemHelpLibrary.BLL;
 using SystemHelpLibrary.Common;
 using SystemHelpLibrary.Model;
-using SystemFrame.Frame.Mf;
+using static SystemFrame.Frame.Mf;
 using SystemFrame.Frame;
 using SystemFrame.Properties;
 using JalsaVel;

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using JalsaVel;
 using SystemHelpLibrary.BLL;
 using SystemHelpLibrary.Common;
-using LoadMark;
+
 using SystemFrame.NewFrame;
 using System.Media;
 

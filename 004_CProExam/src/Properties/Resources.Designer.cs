@@ -1,4 +1,4 @@
-namespace CProExam.Properties {
+namespace SystemFrame.Properties {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
     internal class Resources {

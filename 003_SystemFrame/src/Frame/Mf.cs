@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+
+namespace SystemFrame.Frame
+{
+    // PLACEHOLDER so the build compiles; to be filled by its issue.
+    public class Mf : Form
+    {
+        public static Mf MainFrmf;
+    }
+}

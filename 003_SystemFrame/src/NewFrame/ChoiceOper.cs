@@ -1,0 +1,12 @@
+using System.Data;
+using System.Windows.Forms;
+
+namespace SystemFrame.NewFrame
+{
+    // PLACEHOLDER so the build compiles; to be filled by its issue.
+    public class ChoiceOper : Form
+    {
+        public string ids;
+        public ChoiceOper() { }
+    }
+}

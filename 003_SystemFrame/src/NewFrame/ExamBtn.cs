@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+namespace SystemFrame.NewFrame
+{
+    // PLACEHOLDER so the build compiles; to be filled by its issue.
+    public class ExamBtn : UserControl
+    {
+    }
+}

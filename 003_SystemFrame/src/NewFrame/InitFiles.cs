@@ -1,0 +1,7 @@
+namespace SystemFrame.NewFrame
+{
+    // PLACEHOLDER so the build compiles; to be filled by its issue.
+    public class InitFiles
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System.Data;
+using System.Windows.Forms;
+
+namespace SystemFrame.NewFrame
+{
+    // PLACEHOLDER so the build compiles; to be filled by its issue.
+    public class xzExamRerultFrm : Form
+    {
+        public xzExamRerultFrm(DataTable dt) { }
+    }
+}
