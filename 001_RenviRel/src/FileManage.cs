@@ -163,7 +163,7 @@ namespace JalsaVel
                     dd[i].Attributes = FileAttributes.Normal;
                     // The child path is appended for the recursive call and then stripped back.
                     // The next sibling starts from the parent path again.
-                    FolderName = FolderName + "\\" + dd[i].ToString();
+                    FolderName = FolderName + "\\" + dd[i].Name;
                     FindNext(FolderName);
                     FolderName = FolderName.Substring(0, FolderName.LastIndexOf("\\"));
                 }

@@ -109,6 +109,21 @@ namespace JalsaVel
             return serialNumber;
         }
 
+        public static string GetHardIdByDll()
+        {
+            string strpath = AppDomain.CurrentDomain.BaseDirectory + "HardwareID.dll";
+            if (!FileManage.Exist(strpath))
+                return "1";
+            string dllver = GetDllVer();
+            if (!dllver.Contains("Full Version 3.3"))
+                return "2";
+            string str = HardID.GetHardwareID(true, false, true, false, "XXXX-XXXX");
+            if (string.IsNullOrEmpty(str))
+                return "4";
+            else
+                return str;
+        }
+
         public static string GetHardIdWithAppID(string spwd)
         {
             string strpath = AppDomain.CurrentDomain.BaseDirectory + "HardwareID.dll";

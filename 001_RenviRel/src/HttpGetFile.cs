@@ -45,11 +45,11 @@ namespace JalsaVel
                 string path = sArray[0].ToString();
                 fileName = path.Substring(path.LastIndexOf("/") + 1);
                 string AppDomainBase = sArray[1].ToString();
+                try
+                {
                 WebRequest wr = WebRequest.Create(path);
                 WebResponse ps = wr.GetResponse();
                 long lenth = ps.ContentLength;
-                try
-                {
                     Stream sm = ps.GetResponseStream();
                     StreamReader sr = new StreamReader(sm);
                     byte[] bt = new byte[4096];

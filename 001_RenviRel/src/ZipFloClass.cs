@@ -47,9 +47,9 @@ namespace JalsaVel
                     // equal amount of memory.
                     byte[] buffer = new byte[fs.Length];
                     fs.Read(buffer, 0, buffer.Length);
-                    // Cuts at the last backslash of the root (its trailing separator). For root
+                    // Cuts at the root's trailing separator. For root
                     // "C:\a\" the file "C:\a\b\c.txt" becomes "b\c.txt".
-                    string tempfile = file.Substring(staticFile.LastIndexOf("\\") + 1);
+                    string tempfile = file.Substring(staticFile.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                     ZipEntry entry = new ZipEntry(tempfile);
                     // Entries get the current time, not the file's own modification time.
                     entry.DateTime = DateTime.Now;

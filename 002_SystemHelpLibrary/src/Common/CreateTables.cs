@@ -59,6 +59,8 @@ namespace SystemHelpLibrary.Common
                 CreateMemory(DataSource);
                 CreateExamLog(DataSource);
                 CreateMatch(DataSource);
+                CreateMock(DataSource);
+                CreateTList(DataSource);
 
                 e.downName = "正在初始化题型表：" + model.ClassName;
                 e.num = 0;
@@ -244,7 +246,7 @@ namespace SystemHelpLibrary.Common
         {
             if (SqliteHelper.CheckTable("Fenvevio_Record")) return true;
             // ID is an AUTOINCREMENT key, which is why inserts leave it out. The mock-exam table
-            // Fenvevio_Record2 is not created here.
+            // Fenvevio_Record2 is created in CreateMock.
             string sql = "CREATE TABLE [Fenvevio_Record] ([ID] INTEGER PRIMARY KEY AUTOINCREMENT, " +
                                                         "[UserId] INTEGER," +
                                                         "[ResId] INTEGER," +
@@ -390,6 +392,31 @@ namespace SystemHelpLibrary.Common
                                                     "[MatchExamNumber] TEXT);";
 
             return SqliteHelper.ExecuteNonQuery(sql) > 0;
+        }
+
+        /// <summary>
+        /// 仿真考试表(与Fenvevio_Exam、Fenvevio_Record、Fenvevio_ExamLog同结构)
+        /// </summary>
+        private void CreateMock(string DataSource)
+        {
+            if (!SqliteHelper.CheckTable("Fenvevio_Exam2"))
+                SqliteHelper.ExecuteNonQuery("CREATE TABLE [Fenvevio_Exam2] ([Id] INTEGER,[TyleId] INTEGER,[UpdateTime] TEXT,[ExamName] CHAR(150),[TotalProb] INTEGER," +
+                    "[OrderNo] INTEGER,[Content] TEXT,[Goal] FLOAT,[Time] INTEGER,[Times] INTEGER,[Number] Text(50));");
+            if (!SqliteHelper.CheckTable("Fenvevio_Record2"))
+                SqliteHelper.ExecuteNonQuery("CREATE TABLE [Fenvevio_Record2] ([ID] INTEGER PRIMARY KEY AUTOINCREMENT,[UserId] INTEGER,[ResId] INTEGER,[AddTime] TEXT," +
+                    "[Totals] INTEGER,[ClassId] INTEGER,[Status] BOOL,[Answer] CHAR(200),[IfRight] INTEGER,[SessionId] CHAR(20),[ExamId] INTEGER,[Wrongs] INTEGER,[KnowId] INTEGER)");
+            if (!SqliteHelper.CheckTable("Fenvevio_ExamLog2"))
+                SqliteHelper.ExecuteNonQuery("CREATE TABLE [Fenvevio_ExamLog2] ([ID] INTEGER PRIMARY KEY AUTOINCREMENT,[ExamType] INTEGER,[ResId] Text,[ExamName] TEXT," +
+                    "[Answers] TEXT,[ElapsedTime] TEXT,[IsSubmit]BOOL,[Score]float,[ExamNumber]TEXT,[Goal]float,[AddTime] TEXT);");
+        }
+
+        /// <summary>
+        /// 错题分类(章节树Fenvevio_Classify的视图)
+        /// </summary>
+        private void CreateTList(string DataSource)
+        {
+            if (SqliteHelper.CheckTable("T_List")) return;
+            SqliteHelper.ExecuteNonQuery("CREATE VIEW [T_List] AS SELECT [Id],[ParentId] AS [ParentID],[Name] FROM [Fenvevio_Classify];");
         }
     }
 }

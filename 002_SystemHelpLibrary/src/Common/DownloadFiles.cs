@@ -60,7 +60,7 @@ namespace SystemHelpLibrary.Common
                         log.num = 0;
                         OnAddMessAge(this, log);
                         HttpGetFile download = new HttpGetFile();
-                        object[] objArray1 = { "http://203.0.113.10:81/Images/" + exam.CurrentClassName + "/" + exam.Number + ".zip", AppDomain.CurrentDomain.BaseDirectory
+                        object[] objArray1 = { Common.Parameters.CurrentServer.Replace("WebService.asmx", "Images/") + exam.CurrentClassName + "/" + exam.Number + ".zip", AppDomain.CurrentDomain.BaseDirectory
                                     + @"\download\"
                            };
                         if (download.StartDownloadZIP(objArray1) == false)
@@ -126,7 +126,7 @@ namespace SystemHelpLibrary.Common
                         log.num = 0;
                         OnAddMessAge(this, log);
                         HttpGetFile download = new HttpGetFile();
-                        if (download.StartDownloadZIP(new object[] {"http://203.0.113.10:81/Images/" + downloadCha.Sign + "/" + downloadCha.Sign+ ".zip", 
+                        if (download.StartDownloadZIP(new object[] {Common.Parameters.CurrentServer.Replace("WebService.asmx", "Images/") + downloadCha.Sign + "/" + downloadCha.Sign+ ".zip", 
                             AppDomain.CurrentDomain.BaseDirectory + "\\download" 
                         }) == false)
                         {

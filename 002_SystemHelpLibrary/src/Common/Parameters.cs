@@ -10,7 +10,8 @@ namespace SystemHelpLibrary.Common
         /// <summary>
         /// 服务器列表
         /// </summary>
-        public static string[] Servers = { "http://203.0.113.10:81/WebService.asmx", "203.0.113.10" };
+        static string Server = System.Configuration.ConfigurationManager.AppSettings["CourseServer"] ?? "http://127.0.0.1:8081";
+        public static string[] Servers = { Server + "/WebService.asmx", new Uri(Server).Host };
 
         /// <summary>
         /// 当前服务器

@@ -39,7 +39,7 @@ namespace SystemHelpLibrary.Common
                 string[] dirs = Directory.GetDirectories(AppDomain.CurrentDomain.BaseDirectory + "\\data");
                 for (int i = 0; i < dirs.Length; i++)
                 {
-                    dirs[i] = dirs[i].Substring(dirs[i].LastIndexOf("\\") + 1, dirs[i].Length - dirs[i].LastIndexOf("\\") - 1);
+                    dirs[i] = Path.GetFileName(dirs[i]);
                     if (File.Exists(AppDomain.CurrentDomain.BaseDirectory + "\\data\\" + dirs[i] + "\\data.dat"))
                     {
                         //修改数据库为当前科目的数据库

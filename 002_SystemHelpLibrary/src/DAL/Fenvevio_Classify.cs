@@ -195,7 +195,7 @@ namespace SystemHelpLibrary.DAL
             sql = "ATTACH  DATABASE @DbPath AS 'data';insert into Fenvevio_Classify select  * from 'data'.Fenvevio_Classify";
             // The path is download\<CourseName>\data.dat under the application folder; the return
             // value is the row count from ExecuteNonQuery.
-            string dbPath = String.Format(AppDomain.CurrentDomain.BaseDirectory + "download\\{0}\\data.dat", CourseName);
+            string dbPath = String.Format(AppDomain.CurrentDomain.BaseDirectory + "download\\{0}\\data.dat", CourseName).Replace('\\', '/');
             return SqliteHelper.ExecuteNonQuery(sql, new SQLiteParameter[] { new SQLiteParameter("@DbPath", dbPath) });
         }
 

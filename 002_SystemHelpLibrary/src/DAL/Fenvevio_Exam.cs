@@ -100,7 +100,7 @@ namespace SystemHelpLibrary.DAL
             try
             {
                 getname();
-                string sql = "update " + name + " set Times" + ID + "=Times" + ID + "+1 where Number=@Number";
+                string sql = "update " + name + " set Times=Times+1 where Number=@Number";
                 using (DbCommand dbCmd = SqliteHelper.SqliteConn.CreateCommand())
                 {
                     dbCmd.CommandText = sql;
@@ -136,6 +136,30 @@ namespace SystemHelpLibrary.DAL
             return DataRowToModel(dt.Rows[0]);
         }
 
+        /// <summary>
+        /// 根据分类获取试卷列表
+        /// </summary>
+        /// <param name="TyleId">分类(0:仿真考试)</param>
+        /// <returns></returns>
+        public System.Collections.Generic.List<Model.Fenvevio_Exam> GetExamModels(int TyleId)
+        {
+            getname();
+            string sql = "select * from " + name + " where TyleId=@TyleId order by OrderNo";
+            DataTable dt = new DataTable();
+            using (DbCommand dbCmd = SqliteHelper.SqliteConn.CreateCommand())
+            {
+                dbCmd.CommandText = sql;
+                dbCmd.Parameters.Add(new SQLiteParameter("@TyleId", TyleId));
+                using (DbDataReader reader = dbCmd.ExecuteReader())
+                {
+                    dt.Load(reader);
+                }
+            }
+            System.Collections.Generic.List<Model.Fenvevio_Exam> list = new System.Collections.Generic.List<Model.Fenvevio_Exam>();
+            foreach (DataRow dr in dt.Rows) list.Add(DataRowToModel(dr));
+            return list;
+        }
+
         private Model.Fenvevio_Exam DataRowToModel(DataRow dr)
         {
             Model.Fenvevio_Exam model = new Model.Fenvevio_Exam();
@@ -149,6 +173,7 @@ namespace SystemHelpLibrary.DAL
             model.Number = dr["Number"].ToString();
             model.Goal = Convert.ToInt32(dr["Goal"]);
             model.Time = Convert.ToInt32(dr["Time"]);
+            model.Times = Convert.ToInt32(dr["Times"]);
             return model;
         }
     }

@@ -196,7 +196,7 @@ namespace SystemHelpLibrary.DAL
             // must have the same columns in the same order.
             sql = "ATTACH  DATABASE @DbPath AS 'data';insert into Fenvevio_Problem select  * from 'data'.Fenvevio_Problem";
             // The path is download\<Number>\data.dat under the application folder.
-            string dbPath = String.Format(AppDomain.CurrentDomain.BaseDirectory + "download\\{0}\\data.dat", Number);
+            string dbPath = String.Format(AppDomain.CurrentDomain.BaseDirectory + "download\\{0}\\data.dat", Number).Replace('\\', '/');
             return SqliteHelper.ExecuteNonQuery(sql, new SQLiteParameter[] { new SQLiteParameter("@DbPath", dbPath) });
         }
 

@@ -214,7 +214,7 @@ namespace SystemFrame.FrameControls
                 tag = (SystemHelpLibrary.Model.Fenvevio_Classify) charpter.Tag;
             }
             string strSqlID = tag.Id.ToString() + new SystemHelpLibrary.BLL.Fenvevio_Classify().GetSonsId(classifyDt, tag.Id.ToString());
-            DataTable problemdt = new Fenvevio_Problem().GetProblem("select * from Fenvevio_Problem where parentid in (" + strSqlID + ") and upid<=0 ORDER BY RANDOM() limit 30");
+            DataTable problemdt = new SystemHelpLibrary.BLL.Fenvevio_Problem().GetProblem("select * from Fenvevio_Problem where parentid in (" + strSqlID + ") and upid<=0 ORDER BY RANDOM() limit 30");
             if (problemdt.Rows.Count == 0)
             {
                 MessageBox.Show(this, "未找到该考点试题！", "提示");
@@ -240,10 +240,10 @@ namespace SystemFrame.FrameControls
             Parameters.isExam = 1;
             QLibraryList list = sender as QLibraryList;
             string ExamStrID = list.Tag.ToString();
-            new Fenvevio_Match().Select();
+            new SystemHelpLibrary.BLL.Fenvevio_Match().Select();
             // Single quotes are doubled so a paper number containing ' still forms a valid SQL
             // string literal.
-            DataTable problemdt = new Fenvevio_Problem().GetProblem("select * from Fenvevio_Problem where ExamStrID ='" + ExamStrID.Replace("'", "''") + "' and upid<=0 order by OrderNo");
+            DataTable problemdt = new SystemHelpLibrary.BLL.Fenvevio_Problem().GetProblem("select * from Fenvevio_Problem where ExamStrID ='" + ExamStrID.Replace("'", "''") + "' and upid<=0 order by OrderNo");
             if (problemdt.Rows.Count == 0)
             {
                 MessageBox.Show(this, "未找到该试卷所包含的试题！", "提示");
@@ -274,7 +274,7 @@ namespace SystemFrame.FrameControls
                 FileManage.DirectoryDeleted(AppDomain.CurrentDomain.BaseDirectory + "temp");//删除文件夹数据，防止出现之前的版本问题
                 FileManage.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + "temp");//防止数据文件保存不完整
 
-                SystemHelp.MoveTwoMsStandardFiles(Comon.Volume + ":\\WEXAM\\65000001", AppDomain.CurrentDomain.BaseDirectory + "temp");//移动下一个模块
+                SystemFrame.NewFrame.SystemHelp.MoveTwoMsStandardFiles(Comon.Volume + ":\\WEXAM\\65000001", AppDomain.CurrentDomain.BaseDirectory + "temp");//移动下一个模块
                 new KaoShiUI(list.Title, list.Goal,this.ID).Show();
             }
             else
@@ -350,6 +350,30 @@ namespace SystemFrame.FrameControls
                         qlist.Cursor = Cursors.Hand;
                         y += qlist.Height;
                         pRight.Controls.Add(qlist);
+                    }
+                    if (ID == 1)//章节练习：章节树
+                    {
+                        classifyDt = new SystemHelpLibrary.BLL.Fenvevio_Classify().GetClassify();
+                        recordDt = new SystemHelpLibrary.BLL.Fenvevio_Record().GetDataTable();
+                        List<SystemHelpLibrary.Model.Fenvevio_Classify> chapters = new SystemHelpLibrary.BLL.Fenvevio_Classify().GetChapterGroup("0", 0);
+                        for (int i = 0; chapters != null && i < chapters.Count; i++)
+                        {
+                            QLibraryCharpter charpter = new QLibraryCharpter();
+                            charpter.ImgStatus = Resources.plus;
+                            charpter.Title = chapters[i].Name;
+                            string ids = chapters[i].Id.ToString() + new SystemHelpLibrary.BLL.Fenvevio_Classify().GetSonsId(classifyDt, chapters[i].Id.ToString());
+                            int totalCount = recordDt.Select("ClassId in(" + ids + ")").Length;
+                            int totalRight = recordDt.Select("ClassId in(" + ids + ") and ifRight=1").Length;
+                            charpter.Rate = totalCount == 0 ? "0%" : (totalRight * 100 / totalCount).ToString() + "%";
+                            charpter.Step = totalCount.ToString() + "/" + chapters[i].TotalProb.ToString();
+                            charpter.Tag = chapters[i];
+                            charpter.Location = new Point(x, y);
+                            charpter.Click += new EventHandler(CharpterClick);
+                            charpter.DoubleClick += new EventHandler(CharpterDoubleClick);
+                            charpter.Cursor = Cursors.Hand;
+                            y += charpter.Height;
+                            pRight.Controls.Add(charpter);
+                        }
                     }
                     break;
             }

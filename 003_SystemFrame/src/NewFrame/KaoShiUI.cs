@@ -489,10 +489,7 @@ namespace SystemFrame.NewFrame
 		private void label1_Click(object sender, EventArgs e)
 		{
 			List<TiMuInfo> list = Comon.UserAnswer.FindAll((TiMuInfo o) => o.ProblemTypeId == Convert.ToInt32(this.ProblemTypeID));
-			SystemFrame.NewFram.Ansparse ansparse = new SystemFrame.NewFram.Ansparse
-			{
-				Anysis = list[0].Anysis
-			};
+			MSExam.ExplainFrm ansparse = new MSExam.ExplainFrm(list[0].Anysis);
 			ansparse.ShowDialog();
 		}
 

@@ -63,7 +63,7 @@ namespace SystemFrame.NewFrame
                     s = DateTime.Today.ToString("yyyy-MM-dd");
                 }
               
-                dateTimePicker1.Text = s;
+                dateTimePicker1.Value = Convert.ToDateTime(s);
                 _temp=s;
             }
             catch (Exception)

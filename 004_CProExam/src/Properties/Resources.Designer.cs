@@ -10,7 +10,7 @@ namespace SystemFrame.Properties {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("CProExam.Properties.Resources", typeof(Resources).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("SystemFrame.Properties.Resources", typeof(Resources).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
@@ -127,6 +127,30 @@ namespace SystemFrame.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        internal static System.Drawing.Bitmap btnSideC1 {
+            get {
+                object obj = ResourceManager.GetObject("btnSideC1", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        internal static System.Drawing.Bitmap btnSideC2 {
+            get {
+                object obj = ResourceManager.GetObject("btnSideC2", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        internal static System.Drawing.Bitmap btnSideE1 {
+            get {
+                object obj = ResourceManager.GetObject("btnSideE1", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        internal static System.Drawing.Bitmap btnSideE2 {
+            get {
+                object obj = ResourceManager.GetObject("btnSideE2", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
         internal static System.Drawing.Bitmap btnStartTime1 {
             get {
                 object obj = ResourceManager.GetObject("btnStartTime1", resourceCulture);
@@ -202,6 +226,12 @@ namespace SystemFrame.Properties {
         internal static System.Drawing.Bitmap Es {
             get {
                 object obj = ResourceManager.GetObject("Es", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        internal static System.Drawing.Bitmap GayLineV {
+            get {
+                object obj = ResourceManager.GetObject("GayLineV", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -325,6 +355,12 @@ namespace SystemFrame.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        internal static System.Drawing.Bitmap plus {
+            get {
+                object obj = ResourceManager.GetObject("plus", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
         internal static System.Drawing.Bitmap ProHead {
             get {
                 object obj = ResourceManager.GetObject("ProHead", resourceCulture);
@@ -355,6 +391,12 @@ namespace SystemFrame.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        internal static System.Drawing.Bitmap sanjiao {
+            get {
+                object obj = ResourceManager.GetObject("sanjiao", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
         internal static System.Drawing.Bitmap sbNCRE {
             get {
                 object obj = ResourceManager.GetObject("sbNCRE", resourceCulture);
@@ -376,6 +418,12 @@ namespace SystemFrame.Properties {
         internal static System.Drawing.Bitmap ShutWhite {
             get {
                 object obj = ResourceManager.GetObject("ShutWhite", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        internal static System.Drawing.Bitmap subtract {
+            get {
+                object obj = ResourceManager.GetObject("subtract", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -424,6 +472,12 @@ namespace SystemFrame.Properties {
         internal static System.Drawing.Bitmap 新界面m {
             get {
                 object obj = ResourceManager.GetObject("新界面m", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        internal static System.Drawing.Bitmap 答案解析2 {
+            get {
+                object obj = ResourceManager.GetObject("答案解析2", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }

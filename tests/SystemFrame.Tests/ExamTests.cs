@@ -1,0 +1,224 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using SystemFrame.NewFrame;
+using SystemHelpLibrary;
+using SystemHelpLibrary.Common;
+using Xunit;
+
+namespace SystemFrame.Tests
+{
+    public class ExamTests
+    {
+        public ExamTests()
+        {
+            Frame.Mf.MainFrmf = null;
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); ; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+                if (f != null) return (T)f.GetValue(o);
+            }
+        }
+
+        private static void Call(object o, string name, params object[] args)
+        {
+            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        }
+
+        private static HtmlElement Element(WebBrowser web, string tag, Func<HtmlElement, bool> match)
+        {
+            return web.Document.GetElementsByTagName(tag).Cast<HtmlElement>().First(match);
+        }
+
+        // runs act and closes the message box it shows, returning its caption
+        private static string CloseMessageBox(Action act)
+        {
+            string caption = null;
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                if (box == null) return;
+                caption = box.Text;
+                t.Stop();
+                box.Close();
+            };
+            t.Start();
+            act();
+            t.Dispose();
+            return caption;
+        }
+
+        // a course database holding paper P1: three choice questions (ids 11-13) and one Word task (id 21)
+        private static void MakePaper()
+        {
+            SqliteHelper.ConStr = Path.Combine(Path.GetTempPath(), "exam" + Guid.NewGuid().ToString("N") + ".dat");
+            SqliteHelper.CreateSource(SqliteHelper.ConStr);
+            foreach (string m in new[] { "CreateProblemType", "CreateProblem", "CreateMatch" })
+                Call(new CreateTables(), m, SqliteHelper.ConStr);
+            foreach (object[] t in new[] { new object[] { 1, "选择题" }, new object[] { 651, "字处理" }, new object[] { 652, "电子表格" }, new object[] { 653, "演示文稿" } })
+                SqliteHelper.ExecuteNonQuery("insert into Fenvevio_ProblemType(Id,Name,IfSub,IfGrp,TotalProb) values(@Id,@Name,0,0,0)",
+                    new[] { new SQLiteParameter("@Id", t[0]), new SQLiteParameter("@Name", t[1]) });
+            foreach (object[] p in new[] { new object[] { 11, 1, "题一", "A" }, new object[] { 12, 1, "题二", "B" }, new object[] { 13, 1, "题三", "C" }, new object[] { 21, 651, "Word任务", "" } })
+                SqliteHelper.ExecuteNonQuery("insert into Fenvevio_Problem(Id,ExamStrID,Score,ProblemTypeId,Title,Options,ExamAnalysis,OrderNo,Answers,UpId) values(@Id,'P1',1,@Type,@Title,'甲@@##乙@@##丙',@Title||'解析',@Id,@Ans,0)",
+                    new[] { new SQLiteParameter("@Id", p[0]), new SQLiteParameter("@Type", p[1]), new SQLiteParameter("@Title", p[2]), new SQLiteParameter("@Ans", p[3]) });
+            Comon.ExamNumber = "P1";
+        }
+
+        [Fact]
+        public void ChoicePaperAnswerMarkAndBackNextStopAtEnds()
+        {
+            MakePaper();
+            using (ChoiceFrm frm = new ChoiceFrm())
+            {
+                frm.Show();
+                List<BtnCard> cards = Field<Panel>(frm, "pDatika").Controls.Cast<BtnCard>().ToList();
+                Assert.Equal(new[] { "1", "2", "3" }, cards.Select(c => c.SetText));
+                Assert.Equal(new[] { "11", "12", "13" }, cards.Select(c => c.Tag));
+                WebBrowser web = Field<WebBrowser>(frm, "webBrowser1");
+                Assert.Contains("题一", web.Document.Body.InnerHtml);
+
+                Element(web, "input", e => e.GetAttribute("Sign") == "B").InvokeMember("click");
+                Assert.Equal("B", Comon.UserAnswer[0].Answers);
+                Assert.True(cards[0].IsAnswered);
+                Element(web, "label", e => e.Name == "tihao").InvokeMember("click");
+                Assert.True(Comon.UserAnswer[0].isTag);
+                Assert.True(cards[0].IsTag);
+
+                PictureBox back = Field<PictureBox>(frm, "btnBack"), next = Field<PictureBox>(frm, "btnNext");
+                Call(frm, "btnBack_Click", back, EventArgs.Empty);
+                Assert.Equal(1, Field<int>(frm, "Current"));
+                Assert.Equal(Cursors.Default, back.Cursor);
+                for (int i = 0; i < 3; i++) Call(frm, "btnNext_Click", next, EventArgs.Empty);
+                Assert.Equal(3, Field<int>(frm, "Current"));
+                Assert.Equal(Cursors.Default, next.Cursor);
+                Assert.Contains("题三", web.Document.Body.InnerHtml);
+                Assert.Equal("", Comon.UserAnswer[2].Answers);
+            }
+        }
+
+        [Fact]
+        public void ExamWindowHidesWhileIsCloseFrmIsHideAndClosesOtherwiseShowingMain()
+        {
+            using (Frame.Mf main = new Frame.Mf())
+            {
+                MakePaper();
+                ChoiceFrm frm = new ChoiceFrm();
+                frm.Show();
+                frm.isCloseFrm = StateOfFormClose.Hide;
+                frm.Close();
+                Assert.False(frm.IsDisposed);
+                Assert.False(frm.Visible);
+                Assert.False(main.Visible);
+                frm.isCloseFrm = StateOfFormClose.Close;
+                frm.Show();
+                frm.Close();
+                Assert.True(frm.IsDisposed);
+                Assert.True(main.Visible);
+            }
+        }
+
+        [Fact]
+        public void OperationPaperTaskAndStudentFolderMarkTaskAnswered()
+        {
+            MakePaper();
+            KaoShiUI frm = new KaoShiUI("二级", "x", 1);
+            try
+            {
+                frm.Show();
+                Assert.True(Field<ExamBtn>(frm, "btnWord").Visible);
+                Assert.False(Field<ExamBtn>(frm, "btnExcel").Visible);
+                Assert.Equal("21", Field<Label>(frm, "lblNo").Text);
+                Assert.Contains("Word任务", Field<WebBrowser>(frm, "webBrowser1").Document.Body.InnerHtml);
+                Assert.Equal("", Comon.UserAnswer.Single().Answers);
+
+                Call(frm, "btnStudentFolder_Click", null, null);
+                Assert.Equal("true", Comon.UserAnswer.Single().Answers);
+                Assert.Equal("考生文件夹", Field<Button>(frm, "btnStudentFolder").Text);
+            }
+            finally
+            {
+                frm.isCloseFrm = StateOfFormClose.Exit;
+                frm.Close();
+            }
+        }
+
+        [Fact]
+        public void ProgressCountsAnsweredUnansweredMarked()
+        {
+            MakePaper();
+            Comon.ProblemTypeS = new SystemHelpLibrary.BLL.Fenvevio_ProblemType().GetModels();
+            Comon.UserAnswer = new List<TiMuInfo>
+            {
+                new TiMuInfo { ProblemTypeId = 1, Answers = "A", isTag = true },
+                new TiMuInfo { ProblemTypeId = 1 },
+                new TiMuInfo { ProblemTypeId = 1, isTag = true },
+                new TiMuInfo { ProblemTypeId = 651, Answers = "true" },
+            };
+            using (ProgressFrm all = new ProgressFrm())
+            {
+                all.Show();
+                Assert.Equal(new[] { "[4题]", "[2题]", "[2题]", "[2题]" }, new[] { "lblTotal", "lblAnswered", "lblNone", "lblSign" }.Select(n => Field<Label>(all, n).Text));
+                Assert.Equal(4, Field<Panel>(all, "pMain").Controls.OfType<ProgressLabel>().Count());
+            }
+            // the choice part counts only its own type against a fixed 20
+            using (ProgressFrm part = new ProgressFrm(1, (ChoiceFrm)null))
+            {
+                part.Show();
+                Assert.Equal(new[] { "[20题]", "[1题]", "[19题]", "[2题]" }, new[] { "lblTotal", "lblAnswered", "lblNone", "lblSign" }.Select(n => Field<Label>(part, n).Text));
+                Assert.Single(Field<Panel>(part, "pMain").Controls.OfType<ProgressLabel>());
+            }
+        }
+
+        [Fact]
+        public void ExamDayRefusesTodayAndStoresLaterDate()
+        {
+            const string path = "data\\ExamDay.dat";
+            Directory.CreateDirectory("data");
+            File.Delete(path);
+            string later = DateTime.Today.AddDays(30).ToString("yyyy-MM-dd");
+            int raised = 0;
+            EventsHandler.SetExamDayEventHandler count = () => raised++;
+            EventsHandler.OnSetExamDay += count;
+            try
+            {
+                using (SetExamDay day = new SetExamDay())
+                {
+                    day.Show();
+                    DateTimePicker picker = Field<DateTimePicker>(day, "dateTimePicker1");
+                    picker.Value = DateTime.Today;
+                    Assert.Equal("考试系统提示", CloseMessageBox(() => Call(day, "btnConfirm_Click", null, EventArgs.Empty)));
+                    Assert.Equal(DialogResult.None, day.DialogResult);
+                    Assert.Equal("", new InitFiles(path).IniReadValue("setDay", "setDay"));
+
+                    picker.Value = DateTime.Today.AddDays(30);
+                    Call(day, "btnConfirm_Click", null, EventArgs.Empty);
+                    Assert.Equal(DialogResult.OK, day.DialogResult);
+                    Assert.Equal(later, new InitFiles(path).IniReadValue("setDay", "setDay"));
+                    Assert.Equal(1, raised);
+                }
+                // shown again with the stored date; confirming it unchanged writes and raises nothing
+                using (SetExamDay day = new SetExamDay())
+                {
+                    day.Show();
+                    Assert.Equal(later, Field<DateTimePicker>(day, "dateTimePicker1").Value.ToString("yyyy-MM-dd"));
+                    Call(day, "btnConfirm_Click", null, EventArgs.Empty);
+                    Assert.Equal(DialogResult.OK, day.DialogResult);
+                    Assert.Equal(1, raised);
+                }
+            }
+            finally
+            {
+                EventsHandler.OnSetExamDay -= count;
+            }
+        }
+    }
+}
