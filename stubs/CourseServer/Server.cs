@@ -124,7 +124,7 @@ namespace CourseServer
                 case "GetProblemByID": return Table(sample.Problems(cls, null, f["Resid"]));
                 case "UserRegister":
                     // Always refuses: no registration code is ever granted.
-                    return Str("注册失败：序列号未通过验证（" + f["infos"] + "）");
+                    return Str("注册失败：序列号" + System.Text.RegularExpressions.Regex.Match(f["infos"] ?? "", "\"SN\":\"([^\"]*)\"").Groups[1].Value + "未通过验证");
                 case "ProblemFeedBack":
                     bool ok = !string.IsNullOrEmpty(f["Content"]);
                     if (ok) lock (FeedBack) FeedBack.Add(f["Content"]);

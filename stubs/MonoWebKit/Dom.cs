@@ -65,7 +65,17 @@ namespace Mono.WebKit
 
         internal void Open(string url) { Url = url; open = false; Replace(""); }
         internal void Close() { open = false; }
-        internal void Replace(string html) { root = new Element(this, "html"); Html.Parse(html, root); }
+        // As in a browser, a page written without <body> gets one around its content.
+        internal void Replace(string html)
+        {
+            root = new Element(this, "html");
+            Html.Parse(html, root);
+            if (Body != null) return;
+            var body = new Element(this, "body");
+            body.kids.AddRange(root.kids);
+            root.kids.Clear();
+            root.kids.Add(body);
+        }
         internal void Reload(string html) { Replace(html); browser.Reload(); }
 
         // As document.write: the first write after a load starts a new page, later ones add to it.

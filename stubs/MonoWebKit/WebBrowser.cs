@@ -53,7 +53,7 @@ namespace Mono.WebKit
         // (DocumentCompleted) when the control's message loop next runs, as with a real engine.
         public void Go(string url) { doc.Open(url); Loaded(); }
         public void Go(string url, LoadFlags flags) { Go(url); }
-        public void Reload() { control.BeginInvoke((Action)Loaded); }
+        public void Reload() { control.BeginInvoke((Action)(() => { if (!control.IsDisposed) Loaded(); })); }
         public void Reload(ReloadOption option) { Reload(); }
         public void Home() { Go("about:blank"); }
         public void Stop() { }

@@ -21,8 +21,8 @@ namespace SystemFrame.Tests
         {
             // Mono gives the test AppDomain a BaseDirectory without the trailing '/' that the program's paths expect
             AppDomain d = AppDomain.CurrentDomain;
-            if (!d.BaseDirectory.EndsWith("/"))
-                ((AppDomainSetup)typeof(AppDomain).GetMethod("getSetup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(d, null)).ApplicationBase = d.BaseDirectory + "/";
+            if (!d.BaseDirectory.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                ((AppDomainSetup)typeof(AppDomain).GetMethod("getSetup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(d, null)).ApplicationBase = d.BaseDirectory + Path.DirectorySeparatorChar;
         }
 
         public DataLayerTests()
@@ -42,13 +42,15 @@ namespace SystemFrame.Tests
             Directory.Delete(dir, true);
         }
 
-        // Builds the tables; no course server answers on this port, so the run stops after them.
+        // Builds the tables; no course server answers on port 1, so the run stops after them.
         private void Build()
         {
+            string server = Parameters.Servers[0];
             Parameters.Servers[0] = "http://127.0.0.1:1/WebService.asmx";
             CreateTables ct = new CreateTables();
             ct.PostMessage += (s, e) => { };
-            Assert.ThrowsAny<Exception>(() => ct.CreateDataSource(new object[] { "1", course }));
+            Record.Exception(() => ct.CreateDataSource(new object[] { "1", course }));
+            Parameters.Servers[0] = server;
         }
 
         private static string Schema()

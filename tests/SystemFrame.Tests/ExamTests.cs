@@ -38,23 +38,25 @@ namespace SystemFrame.Tests
             return web.Document.GetElementsByTagName(tag).Cast<HtmlElement>().First(match);
         }
 
-        // runs act and closes the message box it shows, returning its caption
-        private static string CloseMessageBox(Action act)
+        // runs act, giving each modal window of that type it shows the next answer (closing it when none are left); returns what read takes from each
+        private static List<string> Answer(string type, Action act, Func<Form, string> read, params DialogResult[] answers)
         {
-            string caption = null;
+            List<string> got = new List<string>();
+            HashSet<Form> seen = new HashSet<Form>();
             Timer t = new Timer { Interval = 50 };
             t.Tick += (s, e) =>
             {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == type && f.Visible && !seen.Contains(f));
                 if (box == null) return;
-                caption = box.Text;
-                t.Stop();
-                box.Close();
+                seen.Add(box);
+                got.Add(read(box));
+                if (got.Count <= answers.Length) box.DialogResult = answers[got.Count - 1];
+                else box.Close();
             };
             t.Start();
             act();
             t.Dispose();
-            return caption;
+            return got;
         }
 
         // a course database holding paper P1: three choice questions (ids 11-13) and one Word task (id 21)
@@ -106,21 +108,20 @@ namespace SystemFrame.Tests
         }
 
         [Fact]
-        public void ExamWindowHidesWhileIsCloseFrmIsHideAndClosesOtherwiseShowingMain()
+        public void SubmitCancelledKeepsOperationWindowAndRefusedScoreClosesItShowingMain()
         {
             using (Frame.Mf main = new Frame.Mf())
             {
                 MakePaper();
-                ChoiceFrm frm = new ChoiceFrm();
+                KaoShiUI frm = new KaoShiUI("二级", "x", 2);
                 frm.Show();
-                frm.isCloseFrm = StateOfFormClose.Hide;
-                frm.Close();
+                Assert.Single(Answer("MessageBoxForm", frm.Close, f => f.Text));
                 Assert.False(frm.IsDisposed);
-                Assert.False(frm.Visible);
+                Assert.True(frm.Visible);
                 Assert.False(main.Visible);
-                frm.isCloseFrm = StateOfFormClose.Close;
-                frm.Show();
-                frm.Close();
+
+                Assert.Equal(new[] { "全国计算机等级考试_信息提示", "全国计算机等级考试" },
+                    Answer("MessageBoxForm", frm.Close, f => f.Text, DialogResult.OK, DialogResult.No));
                 Assert.True(frm.IsDisposed);
                 Assert.True(main.Visible);
             }
@@ -139,6 +140,8 @@ namespace SystemFrame.Tests
                 Assert.Equal("21", Field<Label>(frm, "lblNo").Text);
                 Assert.Contains("Word任务", Field<WebBrowser>(frm, "webBrowser1").Document.Body.InnerHtml);
                 Assert.Equal("", Comon.UserAnswer.Single().Answers);
+                Assert.Contains("Word任务解析", Answer("ExplainFrm", () => Call(frm, "label1_Click", null, EventArgs.Empty),
+                    f => Field<WebBrowser>(f, "webBrowser1").Document.Body.InnerHtml).Single());
 
                 Call(frm, "btnStudentFolder_Click", null, null);
                 Assert.Equal("true", Comon.UserAnswer.Single().Answers);
@@ -195,7 +198,7 @@ namespace SystemFrame.Tests
                     day.Show();
                     DateTimePicker picker = Field<DateTimePicker>(day, "dateTimePicker1");
                     picker.Value = DateTime.Today;
-                    Assert.Equal("考试系统提示", CloseMessageBox(() => Call(day, "btnConfirm_Click", null, EventArgs.Empty)));
+                    Assert.Equal("考试系统提示", Answer("MessageBoxForm", () => Call(day, "btnConfirm_Click", null, EventArgs.Empty), f => f.Text).Single());
                     Assert.Equal(DialogResult.None, day.DialogResult);
                     Assert.Equal("", new InitFiles(path).IniReadValue("setDay", "setDay"));
 
