@@ -57,10 +57,10 @@ namespace CourseServer
 
         public DataTable Exams(string sign)
         {
-            DataTable t = Make("Fenvevio_Exam", "Id:int,TyleId:int,UpdateTime,ExamName,TotalProb:int,OrderNo:int,Content,Goal:float,Time:int,Times:int,Number,CurrentClassName");
+            DataTable t = Make("Fenvevio_Exam", "Id:int,TyleId:int,UpdateTime,ExamName,TotalProb:int,OrderNo:int,Content,Goal:float,Time:int,Times:int,Number");
             foreach (XElement x in Of(sign, "Exam"))
                 t.Rows.Add(I(x, "Id"), I(x, "TyleId"), A(x.Parent, "Updated"), A(x, "ExamName"), x.Elements("P").Count(), x.ElementsBeforeSelf("Exam").Count() + 1,
-                    "", x.Elements("P").Sum(p => I(p, "Score", 1)), I(x, "Time"), 0, A(x, "Number"), sign);
+                    "", x.Elements("P").Sum(p => I(p, "Score", 1)), I(x, "Time"), 0, A(x, "Number"));
             return t;
         }
 

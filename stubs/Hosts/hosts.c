@@ -9,6 +9,7 @@
 #include <string.h>
 #include <sys/stat.h>
 #include <sys/syscall.h>
+#include <sys/wait.h>
 #include <unistd.h>
 
 extern char **environ;
@@ -50,8 +51,10 @@ intptr_t ShellExecute(void *hwnd, const char *op, const char *file, const char *
     if (!file || stat(file, &st) != 0 || !dladdr((void *)ShellExecute, &self)) return 2; /* SE_ERR_FNF */
     const char *slash = strrchr(self.dli_fname, '/');
     snprintf(exe, sizeof exe, "%.*sExplorer.exe", slash ? (int)(slash + 1 - self.dli_fname) : 0, self.dli_fname);
-    char *argv[] = { "mono", exe, (char *)file, NULL };
-    return posix_spawnp(&pid, "mono", NULL, NULL, argv, environ) == 0 ? 33 : 2; /* > 32: started */
+    char *argv[] = { "sh", "-c", "mono \"$0\" \"$1\" &", exe, (char *)file, NULL }; /* detached: no child left to reap */
+    if (posix_spawnp(&pid, "sh", NULL, NULL, argv, environ) != 0) return 2;
+    waitpid(pid, NULL, 0);
+    return 33; /* > 32: started */
 }
 
 static int read_trimmed(const char *path, char *buf)

@@ -104,6 +104,7 @@ namespace SystemFrame.Tests
             Assert.Equal("101 102 103 104", string.Join(" ", p.Rows.Cast<DataRow>().Select(r => r["Id"])));
             Assert.Equal(new object[] { "循环队列@@##带链队列@@##二叉树@@##带链栈", "C", 211, "单项选择题" }, new[] { p.Rows[0]["Options"], p.Rows[0]["Answers"], p.Rows[0]["ParentId"], p.Rows[0]["TypeName"] });
             Assert.True(File.Exists(data + "/Images/p104.png"));
+            Assert.True(File.Exists(data + "/Images/Toprar/M01Question.nfs"));
             Assert.Equal("651", new B.Fenvevio_Problem().GetProblemById("201").Rows[0]["ProblemTypeId"].ToString());
             string ids = "21" + new B.Fenvevio_Classify().GetSonsId(new B.Fenvevio_Classify().GetClassify(), "21");
             Assert.Equal(4, new B.Fenvevio_Problem().GetProblem("select * from Fenvevio_Problem where parentid in (" + ids + ") and upid<=0").Rows.Count);

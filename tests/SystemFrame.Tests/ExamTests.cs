@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
@@ -59,39 +60,47 @@ namespace SystemFrame.Tests
             return got;
         }
 
-        // a course database holding paper P1: three choice questions (ids 11-13) and one Word task (id 21)
-        private static void MakePaper()
+        // a course database with the sample course's problem types and its papers MN01 (four choice questions) and OP01 (a Word task)
+        private static void MakePapers(string current)
         {
             SqliteHelper.ConStr = Path.Combine(Path.GetTempPath(), "exam" + Guid.NewGuid().ToString("N") + ".dat");
             SqliteHelper.CreateSource(SqliteHelper.ConStr);
             foreach (string m in new[] { "CreateProblemType", "CreateProblem", "CreateMatch" })
                 Call(new CreateTables(), m, SqliteHelper.ConStr);
-            foreach (object[] t in new[] { new object[] { 1, "选择题" }, new object[] { 651, "字处理" }, new object[] { 652, "电子表格" }, new object[] { 653, "演示文稿" } })
+            CourseServer.Sample sample = new CourseServer.Sample();
+            foreach (DataRow t in sample.Types("MSOFFICE").Rows)
                 SqliteHelper.ExecuteNonQuery("insert into Fenvevio_ProblemType(Id,Name,IfSub,IfGrp,TotalProb) values(@Id,@Name,0,0,0)",
-                    new[] { new SQLiteParameter("@Id", t[0]), new SQLiteParameter("@Name", t[1]) });
-            foreach (object[] p in new[] { new object[] { 11, 1, "题一", "A" }, new object[] { 12, 1, "题二", "B" }, new object[] { 13, 1, "题三", "C" }, new object[] { 21, 651, "Word任务", "" } })
-                SqliteHelper.ExecuteNonQuery("insert into Fenvevio_Problem(Id,ExamStrID,Score,ProblemTypeId,Title,Options,ExamAnalysis,OrderNo,Answers,UpId) values(@Id,'P1',1,@Type,@Title,'甲@@##乙@@##丙',@Title||'解析',@Id,@Ans,0)",
-                    new[] { new SQLiteParameter("@Id", p[0]), new SQLiteParameter("@Type", p[1]), new SQLiteParameter("@Title", p[2]), new SQLiteParameter("@Ans", p[3]) });
-            Comon.ExamNumber = "P1";
+                    new[] { new SQLiteParameter("@Id", t["Id"]), new SQLiteParameter("@Name", t["Name"]) });
+            foreach (string paper in new[] { "MN01", "OP01" })
+            {
+                DataSet ds = new DataSet();
+                ds.Tables.Add(sample.Problems("MSOFFICE", paper, null));
+                ds.Tables.Add(sample.Options(ds.Tables[0]));
+                new SystemHelpLibrary.BLL.Fenvevio_Problem().FastInsertMany(ds);
+            }
+            Comon.ExamNumber = current;
         }
 
         [Fact]
         public void ChoicePaperAnswerMarkAndBackNextStopAtEnds()
         {
-            MakePaper();
+            MakePapers("MN01");
             using (ChoiceFrm frm = new ChoiceFrm())
             {
                 frm.Show();
+                Application.DoEvents();
                 List<BtnCard> cards = Field<Panel>(frm, "pDatika").Controls.Cast<BtnCard>().ToList();
-                Assert.Equal(new[] { "1", "2", "3" }, cards.Select(c => c.SetText));
-                Assert.Equal(new[] { "11", "12", "13" }, cards.Select(c => c.Tag));
+                Assert.Equal(new[] { "1", "2", "3", "4" }, cards.Select(c => c.SetText));
+                Assert.Equal(new[] { "101", "102", "103", "104" }, cards.Select(c => c.Tag));
                 WebBrowser web = Field<WebBrowser>(frm, "webBrowser1");
-                Assert.Contains("题一", web.Document.Body.InnerHtml);
+                Assert.Contains("属于非线性结构", web.Document.Body.InnerHtml);
 
                 Element(web, "input", e => e.GetAttribute("Sign") == "B").InvokeMember("click");
+                Application.DoEvents();
                 Assert.Equal("B", Comon.UserAnswer[0].Answers);
                 Assert.True(cards[0].IsAnswered);
                 Element(web, "label", e => e.Name == "tihao").InvokeMember("click");
+                Application.DoEvents();
                 Assert.True(Comon.UserAnswer[0].isTag);
                 Assert.True(cards[0].IsTag);
 
@@ -99,11 +108,11 @@ namespace SystemFrame.Tests
                 Call(frm, "btnBack_Click", back, EventArgs.Empty);
                 Assert.Equal(1, Field<int>(frm, "Current"));
                 Assert.Equal(Cursors.Default, back.Cursor);
-                for (int i = 0; i < 3; i++) Call(frm, "btnNext_Click", next, EventArgs.Empty);
-                Assert.Equal(3, Field<int>(frm, "Current"));
+                for (int i = 0; i < 4; i++) Call(frm, "btnNext_Click", next, EventArgs.Empty);
+                Assert.Equal(4, Field<int>(frm, "Current"));
                 Assert.Equal(Cursors.Default, next.Cursor);
-                Assert.Contains("题三", web.Document.Body.InnerHtml);
-                Assert.Equal("", Comon.UserAnswer[2].Answers);
+                Assert.Contains("格式刷", web.Document.Body.InnerHtml);
+                Assert.Equal("", Comon.UserAnswer[3].Answers);
             }
         }
 
@@ -112,9 +121,10 @@ namespace SystemFrame.Tests
         {
             using (Frame.Mf main = new Frame.Mf())
             {
-                MakePaper();
-                KaoShiUI frm = new KaoShiUI("二级", "x", 2);
+                MakePapers("OP01");
+                KaoShiUI frm = new KaoShiUI("二级", "x", 1);
                 frm.Show();
+                Application.DoEvents();
                 Assert.Single(Answer("MessageBoxForm", frm.Close, f => f.Text));
                 Assert.False(frm.IsDisposed);
                 Assert.True(frm.Visible);
@@ -130,20 +140,22 @@ namespace SystemFrame.Tests
         [Fact]
         public void OperationPaperTaskAndStudentFolderMarkTaskAnswered()
         {
-            MakePaper();
+            MakePapers("OP01");
             KaoShiUI frm = new KaoShiUI("二级", "x", 1);
             try
             {
                 frm.Show();
+                Application.DoEvents();
                 Assert.True(Field<ExamBtn>(frm, "btnWord").Visible);
                 Assert.False(Field<ExamBtn>(frm, "btnExcel").Visible);
                 Assert.Equal("21", Field<Label>(frm, "lblNo").Text);
-                Assert.Contains("Word任务", Field<WebBrowser>(frm, "webBrowser1").Document.Body.InnerHtml);
+                Assert.Contains("WORD.docx", Field<WebBrowser>(frm, "webBrowser1").Document.Body.InnerHtml);
                 Assert.Equal("", Comon.UserAnswer.Single().Answers);
-                Assert.Contains("Word任务解析", Answer("ExplainFrm", () => Call(frm, "label1_Click", null, EventArgs.Empty),
+                Assert.Contains("设置字体、字号和对齐方式", Answer("ExplainFrm", () => Call(frm, "label1_Click", null, EventArgs.Empty),
                     f => Field<WebBrowser>(f, "webBrowser1").Document.Body.InnerHtml).Single());
 
                 Call(frm, "btnStudentFolder_Click", null, null);
+                Application.DoEvents();
                 Assert.Equal("true", Comon.UserAnswer.Single().Answers);
                 Assert.Equal("考生文件夹", Field<Button>(frm, "btnStudentFolder").Text);
             }
@@ -157,7 +169,7 @@ namespace SystemFrame.Tests
         [Fact]
         public void ProgressCountsAnsweredUnansweredMarked()
         {
-            MakePaper();
+            MakePapers("MN01");
             Comon.ProblemTypeS = new SystemHelpLibrary.BLL.Fenvevio_ProblemType().GetModels();
             Comon.UserAnswer = new List<TiMuInfo>
             {

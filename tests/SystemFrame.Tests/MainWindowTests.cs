@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using SystemFrame.Frame;
 using SystemFrame.FrameControls;
@@ -13,23 +15,50 @@ using Course = SystemHelpLibrary.Common.Course;
 
 namespace SystemFrame.Tests
 {
-    public class MainWindowTests
+    // The main window: local courses, the current course and its panels, exam day, download, activation.
+    public class MainWindowTests : IDisposable
     {
+        private static readonly int Port = new CourseServer.Server().Start(0);
+        private readonly string server = Parameters.Servers[0];
+        private readonly List<string> dirs = new List<string>();
+
+        static MainWindowTests()
+        {
+            // as in CourseDownloadTests: Mono gives the test AppDomain a BaseDirectory without the trailing '/'
+            AppDomain d = AppDomain.CurrentDomain;
+            if (!d.BaseDirectory.EndsWith("/"))
+                ((AppDomainSetup)typeof(AppDomain).GetMethod("getSetup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(d, null)).ApplicationBase = d.BaseDirectory + "/";
+        }
+
+        public MainWindowTests()
+        {
+            Parameters.Servers[0] = "http://127.0.0.1:" + Port + "/WebService.asmx";
+        }
+
+        public void Dispose()
+        {
+            Parameters.Servers[0] = server;
+            Parameters.CurrentCourse = new Course();
+            SqliteHelper.ConStr = null;
+            foreach (string d in dirs) if (Directory.Exists(d)) Directory.Delete(d, true);
+        }
+
         private static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
-        private static void Call(object o, string name, params object[] args)
+        private static void Call(object o, string name)
         {
-            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { o, EventArgs.Empty });
         }
 
         // a course database with the tables CreateTables builds and one course row
-        private static string MakeCourse(string name)
+        private string MakeCourse(string name)
         {
             string sign = "MW" + Guid.NewGuid().ToString("N").Substring(0, 6);
             string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", sign);
+            dirs.Add(dir);
             Directory.CreateDirectory(dir);
             SqliteHelper.CreateSource(dir + "/data.dat");
             SqliteHelper.ConStr = dir + "/data.dat";
@@ -45,6 +74,15 @@ namespace SystemFrame.Tests
             return Field<ListView>(mf, "lvCourse").Items.Cast<ListViewItem>().Single(i => ((Course)i.Tag).Sign == sign);
         }
 
+        // as a click on the list: the list's handle exists, the hidden window loads no panel
+        private static void Choose(Mf mf, string sign)
+        {
+            ListViewItem item = Item(mf, sign);
+            IntPtr handle = item.ListView.Handle;
+            item.Selected = true;
+            Call(mf, "lvCourse_SelectedIndexChanged");
+        }
+
         [Fact]
         public void StartListsCourseNotActivatedAndChoosingMakesItCurrent()
         {
@@ -52,11 +90,9 @@ namespace SystemFrame.Tests
             using (Mf mf = new Mf())
             {
                 Assert.Same(mf, Mf.MainFrmf);
-                ListViewItem item = Item(mf, sign);
-                Assert.Equal(new[] { "计算机二级", "未激活" }, item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
+                Assert.Equal(new[] { "计算机二级", "未激活" }, Item(mf, sign).SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
 
-                mf.Show();
-                item.Selected = true;
+                Choose(mf, sign);
                 Assert.Equal(sign, Parameters.CurrentCourse.Sign);
                 Assert.False(Parameters.CurrentCourse.IsActive);
                 Assert.Equal(sign, SqliteHelper.ExecuteScalar("select Sign from Fenvevio_Class"));
@@ -80,6 +116,46 @@ namespace SystemFrame.Tests
                 ini.IniWriteValue("setDay", "setDay", DateTime.Today.AddDays(3).ToString("yyyy-MM-dd"));
                 EventsHandler.OnOnSetExamDay();
                 Assert.Equal("距离考试还有 3 天", lblDay.Text);
+            }
+            File.Delete(Path.Combine("data", "ExamDay.dat"));
+        }
+
+        [Fact]
+        public void DownloadBuildsTheChosenServerCourseAndListsItAgain()
+        {
+            dirs.Add(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "MSOFFICE"));
+            using (Mf mf = new Mf())
+            {
+                IntPtr handle = mf.Handle;
+                Call(mf, "btnGetClass_Click");
+                ComboBox cb = Field<ComboBox>(mf, "cbServer");
+                Assert.Equal(new object[] { "计算机二级MS OFFICE高级应用", "计算机一级MS OFFICE" }, cb.Items.Cast<object>());
+                cb.SelectedIndex = 0;
+                Call(mf, "btnDownload_Click");
+                Button btn = Field<Button>(mf, "btnDownload");
+                for (int i = 0; i < 600 && !btn.Enabled; i++) { Application.DoEvents(); Thread.Sleep(50); }
+
+                Assert.True(btn.Enabled);
+                Assert.Equal("未激活", Item(mf, "MSOFFICE").SubItems[1].Text);
+                Choose(mf, "MSOFFICE");
+                Assert.Equal("ok", new SystemHelpLibrary.BLL.Fenvevio_Class().GetModel().ClassInfo);
+                Assert.Equal(5, SqliteHelper.ExecuteDataSet("select * from Fenvevio_Exam").Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void ActivationRefusedByTheServerStoresNoKey()
+        {
+            string sign = MakeCourse("计算机二级");
+            using (Mf mf = new Mf())
+            {
+                Choose(mf, sign);
+                Field<TextBox>(mf, "txtSn").Text = "SN-0001";
+                Call(mf, "btnActive_Click");
+                Assert.Equal("注册失败：序列号SN-0001未通过验证", Field<Label>(mf, "lblStatus").Text);
+                Assert.Equal("", new SystemHelpLibrary.BLL.Fenvevio_Class().GetModel().Keyword);
+                Assert.Equal("未激活", Item(mf, sign).SubItems[1].Text);
+                Assert.False(Parameters.CurrentCourse.IsActive);
             }
         }
     }

@@ -92,7 +92,7 @@ namespace SystemHelpLibrary.Common
                         System.IO.DirectoryInfo[] imgpath = FileManage.GetDirectorys(AppDomain.CurrentDomain.BaseDirectory + @"download\" + exam.Number);
                         foreach (DirectoryInfo item in imgpath)
                         {
-                            FileManage.MoveFiles(item.FullName, AppDomain.CurrentDomain.BaseDirectory + @"data\" + exam.CurrentClassName + @"\" + item.Name, "");
+                            FileManage.MoveFiles(item.FullName, AppDomain.CurrentDomain.BaseDirectory + @"data\" + exam.CurrentClassName + @"\Images\" + item.Name, "");
                         }
 
                         //删除临时文件
