@@ -108,7 +108,11 @@ namespace SystemFrame.Tests
                 Call(frm, "btnBack_Click", back, EventArgs.Empty);
                 Assert.Equal(1, Field<int>(frm, "Current"));
                 Assert.Equal(Cursors.Default, back.Cursor);
-                for (int i = 0; i < 4; i++) Call(frm, "btnNext_Click", next, EventArgs.Empty);
+                for (int i = 0; i < 4; i++)
+                {
+                    Call(frm, "btnNext_Click", next, EventArgs.Empty);
+                    Application.DoEvents();
+                }
                 Assert.Equal(4, Field<int>(frm, "Current"));
                 Assert.Equal(Cursors.Default, next.Cursor);
                 Assert.Contains("格式刷", web.Document.Body.InnerHtml);

@@ -136,10 +136,25 @@ namespace SystemFrame.Tests
                 for (int i = 0; i < 600 && !btn.Enabled; i++) { Application.DoEvents(); Thread.Sleep(50); }
 
                 Assert.True(btn.Enabled);
+                Assert.Equal("下载完成：计算机二级MS OFFICE高级应用", Field<Label>(mf, "lblStatus").Text);
                 Assert.Equal("未激活", Item(mf, "MSOFFICE").SubItems[1].Text);
                 Choose(mf, "MSOFFICE");
                 Assert.Equal("ok", new SystemHelpLibrary.BLL.Fenvevio_Class().GetModel().ClassInfo);
                 Assert.Equal(5, SqliteHelper.ExecuteDataSet("select * from Fenvevio_Exam").Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void ServerOutOfReachListsNothingToDownload()
+        {
+            Parameters.Servers[0] = "http://127.0.0.1:1/WebService.asmx";
+            using (Mf mf = new Mf())
+            {
+                Call(mf, "btnGetClass_Click");
+                Assert.StartsWith("获取科目失败：", Field<Label>(mf, "lblStatus").Text);
+                Assert.Empty(Field<ComboBox>(mf, "cbServer").Items);
+                Call(mf, "btnDownload_Click");
+                Assert.True(Field<Button>(mf, "btnDownload").Enabled);
             }
         }
 

@@ -138,6 +138,7 @@ namespace SystemFrame.Frame
                     df.StartDownload(new object[] { new DownloadChapater { Name = model.ClassName, Sign = model.Sign }, -1 });
                     foreach (SystemHelpLibrary.Model.Fenvevio_Exam exam in GetServerExam(model.Sign))
                         df.StartDownload(new object[] { exam, 0 });
+                    ShowMessage(this, new AddMessageEventArgs { downName = "下载完成：" + model.ClassName });
                 }
             }
             catch (Exception ex)
@@ -181,7 +182,8 @@ namespace SystemFrame.Frame
 
         private void ShowMessage(object sender, AddMessageEventArgs e)
         {
-            BeginInvoke(new MethodInvoker(() => lblStatus.Text = e.downName));
+            string text = e.downName;
+            BeginInvoke(new MethodInvoker(() => lblStatus.Text = text));
         }
 
         /// <summary>

@@ -19,10 +19,11 @@ namespace SystemFrame.NewFrame
             base.OnFormClosing(e);
         }
 
-        protected override void OnFormClosed(FormClosedEventArgs e)
+        // 关闭（释放）后显示主窗体
+        protected override void Dispose(bool disposing)
         {
-            base.OnFormClosed(e);
-            if (Frame.Mf.MainFrmf != null)
+            base.Dispose(disposing);
+            if (disposing && Frame.Mf.MainFrmf != null && !Frame.Mf.MainFrmf.IsDisposed)
                 Frame.Mf.MainFrmf.Show();
         }
     }

@@ -13,7 +13,7 @@ namespace SystemFrame.NewFrame
 
         public InitFiles(string path)
         {
-            this.path = path;
+            this.path = path.Replace('\\', Path.DirectorySeparatorChar);
         }
 
         /// <summary>
