@@ -202,7 +202,7 @@ namespace SystemFrame.Tests
         {
             const string path = "data\\ExamDay.dat";
             Directory.CreateDirectory("data");
-            File.Delete(path);
+            File.Delete(Path.Combine("data", "ExamDay.dat"));
             string later = DateTime.Today.AddDays(30).ToString("yyyy-MM-dd");
             int raised = 0;
             EventsHandler.SetExamDayEventHandler count = () => raised++;

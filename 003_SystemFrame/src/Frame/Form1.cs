@@ -1,11 +1,15 @@
 using System.Data;
-using System.Windows.Forms;
 
 namespace SystemFrame.Frame
 {
-    // PLACEHOLDER so the build compiles; to be filled by its issue.
-    public class Form1 : Form
+    /// <summary>
+    /// 同步练习（错题练习）成绩：按题型统计并更新做题记录，不计入考试记录
+    /// </summary>
+    public class Form1 : NewFrame.xzExamRerultFrm
     {
-        public Form1(DataTable dt) { }
+        public Form1(DataTable dt) : base(dt, 1, "练习成绩")
+        {
+            Record(dt);
+        }
     }
 }

@@ -1,11 +1,20 @@
-using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace SystemFrame.NewFrame
 {
-    // PLACEHOLDER so the build compiles; to be filled by its issue.
+    /// <summary>
+    /// 交卷后的黑屏，盖住考试环境，直到成绩窗体关闭
+    /// </summary>
     public class BlackScreenFrm : Form
     {
-        public BlackScreenFrm() { }
+        public BlackScreenFrm()
+        {
+            this.Name = "BlackScreenFrm";
+            this.BackColor = Color.Black;
+            this.FormBorderStyle = FormBorderStyle.None;
+            this.WindowState = FormWindowState.Maximized;
+            this.ShowInTaskbar = false;
+        }
     }
 }

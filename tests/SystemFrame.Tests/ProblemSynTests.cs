@@ -1,0 +1,105 @@
+using System;
+using System.Data;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using SystemFrame.Frame;
+using SystemHelpLibrary;
+using SystemHelpLibrary.Common;
+using Xunit;
+
+namespace SystemFrame.Tests
+{
+    // The correction window against the course server stand-in, whose problem 101 differs from the local copy.
+    public class ProblemSynTests : IDisposable
+    {
+        private static readonly CourseServer.Server Server = new CourseServer.Server();
+        private static readonly int Port = Server.Start(0);
+        private readonly string server = Parameters.Servers[0], sign = Parameters.CurrentCourse.Sign;
+
+        static ProblemSynTests() { Environment.SetEnvironmentVariable("MONO_BROWSER_ENGINE", "webkit"); }
+
+        public ProblemSynTests()
+        {
+            Parameters.Servers[0] = "http://127.0.0.1:" + Port + "/WebService.asmx";
+            Parameters.CurrentCourse.Sign = "MSOFFICE";
+            SqliteHelper.ConStr = Path.Combine(Path.GetTempPath(), "syntest-" + Guid.NewGuid().ToString("N") + ".dat");
+            SqliteHelper.CreateSource(SqliteHelper.ConStr);
+            typeof(CreateTables).GetMethod("CreateProblem", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new CreateTables(), new object[] { SqliteHelper.ConStr });
+            foreach (int id in new[] { 101, 999 })
+                SqliteHelper.ExecuteNonQuery("insert into Fenvevio_Problem (Id,ExamStrID,ParentId,ProblemTypeId,Title,Options,ExamAnalysis,Answers,UpId) values (@id,'MN01',0,1,'本地题目','甲@@##乙','本地解析','B',0)",
+                    new[] { new SQLiteParameter("@id", id) });
+        }
+
+        public void Dispose()
+        {
+            Parameters.Servers[0] = server;
+            Parameters.CurrentCourse.Sign = sign;
+            SqliteHelper.ConStr = null;
+        }
+
+        private static WebBrowser Open(ProblemSyn frm)
+        {
+            frm.GetType().GetMethod("ProblemSyn_Load", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, EventArgs.Empty });
+            Application.DoEvents();
+            return (WebBrowser)frm.GetType().GetField("webBrowser1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+        }
+
+        private static void Click(WebBrowser wb, string name)
+        {
+            wb.Document.GetElementsByTagName("input").Cast<HtmlElement>().Single(e => e.Name == name).InvokeMember("click");
+            Application.DoEvents();
+        }
+
+        private static string Local(string id)
+        {
+            DataRow r = new SystemHelpLibrary.BLL.Fenvevio_Problem().GetProblemById(id).Rows[0];
+            return string.Join("|", new[] { "Title", "Answers", "ExamAnalysis", "Options", "ParentId", "TypeName" }.Select(c => r[c].ToString()));
+        }
+
+        [Fact]
+        public void PageShowsBothVersions_SysnWritesTheServersOverTheLocal()
+        {
+            using (ProblemSyn frm = new ProblemSyn("101"))
+            {
+                WebBrowser wb = Open(frm);
+                string text = wb.Document.Body.InnerText;
+                Assert.Contains("本地题目", text);
+                Assert.Contains("本地解析", text);
+                Assert.Contains("下列数据结构中，属于非线性结构的是", text);
+                Assert.Contains("树是非线性结构，队列和栈都是线性结构。", text);
+
+                Click(wb, "sysn");
+                Assert.Equal("下列数据结构中，属于非线性结构的是|C|树是非线性结构，队列和栈都是线性结构。|循环队列@@##带链队列@@##二叉树@@##带链栈|211|单项选择题", Local("101"));
+                Assert.DoesNotContain("本地题目", wb.Document.Body.InnerText);
+            }
+        }
+
+        [Fact]
+        public void ProblemTheServerHasNot_SysnKeepsTheLocal()
+        {
+            using (ProblemSyn frm = new ProblemSyn("999"))
+            {
+                WebBrowser wb = Open(frm);
+                Assert.Contains("本地题目", wb.Document.Body.InnerText);
+                Click(wb, "sysn");
+                Assert.Equal("本地题目|B|本地解析|甲@@##乙|0|", Local("999"));
+            }
+        }
+
+        [Fact]
+        public void Continue_SendsTheCorrectionAndCloses()
+        {
+            using (ProblemSyn frm = new ProblemSyn("101"))
+            {
+                WebBrowser wb = Open(frm);
+                Click(wb, "continue");
+                lock (Server.FeedBack) Assert.Contains("MSOFFICE,101", Server.FeedBack);
+                Assert.True(frm.IsDisposed);
+                Assert.Equal("本地题目|B|本地解析|甲@@##乙|0|", Local("101"));
+            }
+        }
+    }
+}
