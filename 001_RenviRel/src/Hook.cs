@@ -13,6 +13,7 @@ namespace JalsaVel
         /// Holds the handle returned by SetWindowsHookEx; IntPtr.Zero means no hook is installed.
         /// </summary>
         private IntPtr _nextHookPtr;
+        private IntPtr _keyboardHookPtr;
         private static Hook _instance = null;
 
         /// <summary>
@@ -144,9 +145,8 @@ namespace JalsaVel
                 return;
             myhookProc = MyHookProc;
             //设置钩子并获取钩子的句柄
-            _nextHookPtr = SetWindowsHookEx((int)HookType.Keyboard, myhookProc, IntPtr.Zero,
+            _keyboardHookPtr = SetWindowsHookEx((int)HookType.Keyboard, myhookProc, IntPtr.Zero,
             GetCurrentThreadId());
-            // This overwrites the keyboard hook handle, so UnHook removes only the mouse hook.
             _nextHookPtr = SetWindowsHookEx((int)HookType.Mouse, myhookProc, IntPtr.Zero,
             GetCurrentThreadId());
         }
@@ -156,6 +156,7 @@ namespace JalsaVel
             if (_nextHookPtr != IntPtr.Zero)
             {
                 //释放钩子的句柄
+                UnhookWindowsHookEx(_keyboardHookPtr);
                 UnhookWindowsHookEx(_nextHookPtr);
                 _nextHookPtr = IntPtr.Zero;
             }

@@ -9,18 +9,25 @@ using Xunit;
 public class HostsTests
 {
     static readonly FieldInfo HookPtr = typeof(Hook).GetField("_nextHookPtr", BindingFlags.NonPublic | BindingFlags.Instance);
+    static readonly FieldInfo KeyboardPtr = typeof(Hook).GetField("_keyboardHookPtr", BindingFlags.NonPublic | BindingFlags.Instance);
+    [System.Runtime.InteropServices.DllImport("libhosts.so")]
+    static extern bool UnhookWindowsHookEx(IntPtr handle);
 
     [Fact]
     public void SetHookThenUnHookLeavesNoHookHeld()
     {
         Hook hook = Hook.Instance();
         hook.SetHook();
-        IntPtr held = (IntPtr)HookPtr.GetValue(hook);
+        IntPtr held = (IntPtr)HookPtr.GetValue(hook), keyboard = (IntPtr)KeyboardPtr.GetValue(hook);
         Assert.NotEqual(IntPtr.Zero, held);
+        Assert.NotEqual(IntPtr.Zero, keyboard);
         hook.SetHook(); // a second call does nothing while a hook is held
         Assert.Equal(held, (IntPtr)HookPtr.GetValue(hook));
         hook.UnHook();
         Assert.Equal(IntPtr.Zero, (IntPtr)HookPtr.GetValue(hook));
+        // both hooks were released: unhooking either handle again finds nothing
+        Assert.False(UnhookWindowsHookEx(keyboard));
+        Assert.False(UnhookWindowsHookEx(held));
     }
 
     [Fact]
