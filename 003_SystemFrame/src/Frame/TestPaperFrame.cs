@@ -158,9 +158,7 @@ namespace SystemFrame.Frame
                 return;
             }
             answers[Current] = (sender as PictureBox).Tag.ToString();
-            SelectButton sb = pCard.Controls[Current] as SelectButton;
-            sb.Check = true;
-            sb.SetImage(Properties.Resources.Green);
+            (pCard.Controls[Current] as SelectButton).SetImage(Properties.Resources.Green);
             ReadQuestion(Current);
         }
 
@@ -216,7 +214,6 @@ namespace SystemFrame.Frame
                 model.AddTime = time;
                 model.Totals++;
                 model.ClassId = Convert.ToInt32(dr["ParentId"]);
-                model.Status = 1;
                 model.Answer = answers[i];
                 model.IfRight = right;
                 model.ExamId = dr["ParentId"].ToString();
