@@ -140,7 +140,10 @@ namespace SystemFrame.Tests
                 Assert.Equal("未激活", Item(mf, "MSOFFICE").SubItems[1].Text);
                 Choose(mf, "MSOFFICE");
                 Assert.Equal("ok", new SystemHelpLibrary.BLL.Fenvevio_Class().GetModel().ClassInfo);
-                Assert.Equal(5, SqliteHelper.ExecuteDataSet("select * from Fenvevio_Exam").Rows.Count);
+                Assert.Equal(3, SqliteHelper.ExecuteDataSet("select * from Fenvevio_Exam").Rows.Count);
+                Parameters.moni = true; // the mock papers (category 0) are listed from the mock tables
+                try { Assert.Equal(new[] { "MN01", "MN02" }, new SystemHelpLibrary.BLL.Fenvevio_Exam().GetExamModels(0).Select(x => x.Number)); }
+                finally { Parameters.moni = false; }
             }
         }
 

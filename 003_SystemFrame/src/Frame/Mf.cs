@@ -137,7 +137,12 @@ namespace SystemFrame.Frame
                     df.OnAddMessAge += ShowMessage;
                     df.StartDownload(new object[] { new DownloadChapater { Name = model.ClassName, Sign = model.Sign }, -1 });
                     foreach (SystemHelpLibrary.Model.Fenvevio_Exam exam in GetServerExam(model.Sign))
+                    {
+                        // the panels list category 0 (仿真考试) from the mock tables
+                        Parameters.moni = exam.TyleId == 0;
                         df.StartDownload(new object[] { exam, 0 });
+                    }
+                    Parameters.moni = false;
                     ShowMessage(this, new AddMessageEventArgs { downName = "下载完成：" + model.ClassName });
                 }
             }
