@@ -84,8 +84,10 @@ namespace SystemFrame.Tests
             df.StartDownload(new object[] { new DownloadChapater { Name = course.ClassName, Sign = course.Sign }, -1 });
             Assert.Equal(new[] { "模拟考试", "章节练习", "专项练习", "易错练习" }, new B.Fenvevio_Classify().GetExamGroup().Select(c => c.Name));
             Assert.Equal("1.1 数据结构与算法:2 1.2 程序设计基础:2",
-                string.Join(" ", new B.Fenvevio_Classify().GetChapterGroup("0", 21).Select(c => c.Name + ":" + c.TotalProb)));
-            Assert.Equal(",21,211,212,22,221,222,223", new B.Fenvevio_Classify().GetSonsId(new B.Fenvevio_Classify().GetClassify(), "2"));
+                string.Join(" ", new B.Fenvevio_Classify().GetChapterGroup("0", 1).Select(c => c.Name + ":" + c.TotalProb)));
+            // top chapters as the panels list them, and the wrong-question categories (T_List) of chapter 6
+            Assert.Equal("第1章 公共基础知识 第2章 Office高级应用", string.Join(" ", new B.Fenvevio_Classify().GetChapterGroup("0", 0).Select(c => c.Name)));
+            Assert.Equal("2.1 Word 2.2 Excel 2.3 PowerPoint", string.Join(" ", new B.T_List().GetT_List(6).Rows.Cast<DataRow>().Select(r => r["Name"])));
             Assert.Equal("ok", new B.Fenvevio_Class().GetModel().ClassInfo);
             Assert.True(File.Exists(data + "/Images/BGR.png"));
 
@@ -102,11 +104,11 @@ namespace SystemFrame.Tests
             Assert.Equal(new[] { "MN01", "MN02" }, new B.Fenvevio_Exam().GetExamModels(0).Select(x => x.Number));
             DataTable p = new B.Fenvevio_Problem().GetProblem("select * from Fenvevio_Problem where ExamStrID='MN01' and upid<=0 order by OrderNo");
             Assert.Equal("101 102 103 104", string.Join(" ", p.Rows.Cast<DataRow>().Select(r => r["Id"])));
-            Assert.Equal(new object[] { "循环队列@@##带链队列@@##二叉树@@##带链栈", "C", 211, "单项选择题" }, new[] { p.Rows[0]["Options"], p.Rows[0]["Answers"], p.Rows[0]["ParentId"], p.Rows[0]["TypeName"] });
+            Assert.Equal(new object[] { "循环队列@@##带链队列@@##二叉树@@##带链栈", "C", 11, "单项选择题" }, new[] { p.Rows[0]["Options"], p.Rows[0]["Answers"], p.Rows[0]["ParentId"], p.Rows[0]["TypeName"] });
             Assert.True(File.Exists(data + "/Images/p104.png"));
             Assert.True(File.Exists(data + "/Images/Toprar/M01Question.nfs"));
             Assert.Equal("651", new B.Fenvevio_Problem().GetProblemById("201").Rows[0]["ProblemTypeId"].ToString());
-            string ids = "21" + new B.Fenvevio_Classify().GetSonsId(new B.Fenvevio_Classify().GetClassify(), "21");
+            string ids = "1" + new B.Fenvevio_Classify().GetSonsId(new B.Fenvevio_Classify().GetClassify(), "1");
             Assert.Equal(4, new B.Fenvevio_Problem().GetProblem("select * from Fenvevio_Problem where parentid in (" + ids + ") and upid<=0").Rows.Count);
             Assert.False(Directory.Exists(AppDomain.CurrentDomain.BaseDirectory + "download/MN01"));
         }
