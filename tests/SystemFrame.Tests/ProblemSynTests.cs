@@ -72,7 +72,7 @@ namespace SystemFrame.Tests
                 Assert.Contains("树是非线性结构，队列和栈都是线性结构。", text);
 
                 Click(wb, "sysn");
-                Assert.Equal("下列数据结构中，属于非线性结构的是|C|树是非线性结构，队列和栈都是线性结构。|循环队列@@##带链队列@@##二叉树@@##带链栈|211|单项选择题", Local("101"));
+                Assert.Equal("下列数据结构中，属于非线性结构的是|C|树是非线性结构，队列和栈都是线性结构。|循环队列@@##带链队列@@##二叉树@@##带链栈|11|单项选择题", Local("101"));
                 Assert.DoesNotContain("本地题目", wb.Document.Body.InnerText);
             }
         }

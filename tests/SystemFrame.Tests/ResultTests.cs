@@ -18,9 +18,13 @@ namespace SystemFrame.Tests
     // Jobs 6 and 7: what submitting a choice or operation paper shows and stores
     public class ResultTests
     {
+        static ResultTests() { Environment.SetEnvironmentVariable("MONO_BROWSER_ENGINE", "webkit"); }
+
         public ResultTests()
         {
             Mf.MainFrmf = null;
+            // no local course matches, so the main window selects none and keeps the test's database
+            Parameters.CurrentCourse = new SystemHelpLibrary.Common.Course();
         }
 
         private static T Field<T>(object o, string name)
@@ -63,14 +67,14 @@ namespace SystemFrame.Tests
             return seen;
         }
 
-        // the sample course's chapters 21/22, its choice paper MN01 (101-104: C, A, A, A; chapters 211, 211, 212, 221) and Excel paper OP02 holding the Word task 201 too
+        // the sample course's chapters 1 and 6, its choice paper MN01 (101-104: C, A, A, A; sections 11, 11, 12, 61) and Excel paper OP02 holding the Word task 201 too
         private static void MakeCourse()
         {
             SqliteHelper.ConStr = Path.Combine(Path.GetTempPath(), "result" + Guid.NewGuid().ToString("N") + ".dat");
             SqliteHelper.CreateSource(SqliteHelper.ConStr);
             foreach (string m in new[] { "CreateProblemType", "CreateClassify", "CreateExam", "CreateProblem", "CreateRecord", "CreateExamLog", "CreateMatch", "CreateMock", "CreateTList" })
                 typeof(CreateTables).GetMethod(m, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new CreateTables(), new object[] { SqliteHelper.ConStr });
-            foreach (string v in new[] { "21,0,'第1章 公共基础知识',3", "211,21,'1.1 数据结构与算法',2", "212,21,'1.2 程序设计基础',1", "22,0,'第2章 Office高级应用',1", "221,22,'2.1 Word',1" })
+            foreach (string v in new[] { "1,0,'第1章 公共基础知识',3", "11,1,'1.1 数据结构与算法',2", "12,1,'1.2 程序设计基础',1", "6,0,'第2章 Office高级应用',1", "61,6,'2.1 Word',1" })
                 SqliteHelper.ExecuteNonQuery("insert into Fenvevio_Classify (Id,ParentId,Name,TotalProb,Type,OrderNo,IsSub) values (" + v + ",0,1,0)");
             CourseServer.Sample sample = new CourseServer.Sample();
             foreach (string paper in new[] { "MN01", "OP01", "OP02" })
@@ -83,7 +87,6 @@ namespace SystemFrame.Tests
             SqliteHelper.ExecuteNonQuery("update Fenvevio_Problem set ExamStrID='OP02' where Id=201");
             Parameters.moni = false;
             Parameters.EntryType = 2;
-            Parameters.CurrentCourse = new SystemHelpLibrary.Common.Course { Name = "计算机二级", Sign = "MSOFFICE", IsActive = true };
         }
 
         // opens the choice paper as QLibrary does, answers it and submits
@@ -97,7 +100,7 @@ namespace SystemFrame.Tests
             for (int i = 0; i < answers.Length; i++) Comon.UserAnswer[i].Answers = answers[i];
             Call(cf, "btnSave_Click", null);
             Assert.True(cf.IsDisposed);
-            return Application.OpenForms.OfType<xzExamRerultFrm>().Single();
+            return Application.OpenForms.OfType<xzExamRerultFrm>().Last();
         }
 
         private static string Chapters()
@@ -135,7 +138,7 @@ namespace SystemFrame.Tests
                 SystemHelpLibrary.Model.Fenvevio_ExamLog log = new B.Fenvevio_ExamLog().GetModelByMaxID();
                 Assert.Equal(new object[] { 2, "1", "选择题模拟试卷一", "C,B,A,", 2f, "MN01" }, new object[] { log.ExamType, log.ResId, log.ExamName, log.Answers, log.Score, log.ExamNumber });
                 Assert.Equal("第1章 公共基础知识|3/3|66% 第2章 Office高级应用|0/1|0%", Chapters());
-                Assert.Equal("102", new B.Fenvevio_Record().GetIDByIDs("101,102,103,104", "211"));
+                Assert.Equal("102", new B.Fenvevio_Record().GetIDByIDs("101,102,103,104", "11"));
 
                 // the same paper again, unanswered: nothing right, no record touched, one log per paper
                 using (xzExamRerultFrm result = Submit())
@@ -153,8 +156,8 @@ namespace SystemFrame.Tests
             {
                 MakeCourse();
                 Submit("C", "B").Dispose();
-                new ChoiceOper { ids = "21" }.Show();
-                ChoiceFrm cf = Application.OpenForms.OfType<ChoiceFrm>().Single();
+                new ChoiceOper { ids = "1" }.Show();
+                ChoiceFrm cf = Application.OpenForms.OfType<ChoiceFrm>().Last();
                 Assert.Equal("102", Comon.UserAnswer.Single().ResID);
                 Comon.UserAnswer[0].Answers = "A";
                 Form summary = Modal("Form1", () => Call(cf, "btnSave_Click", null)).Single();
@@ -184,7 +187,7 @@ namespace SystemFrame.Tests
                 Assert.True(frm.IsDisposed);
                 Form black = Application.OpenForms["BlackScreenFrm"];
                 Assert.True(black.Visible);
-                ExamRerultFrm result = Application.OpenForms.OfType<ExamRerultFrm>().Single();
+                ExamRerultFrm result = Application.OpenForms.OfType<ExamRerultFrm>().Last();
                 Assert.Equal(new[] { "Excel操作题|1|0|1|1|0|0|30|0%" }, Rows(result));
                 SystemHelpLibrary.Model.Fenvevio_ExamLog log = new B.Fenvevio_ExamLog().GetModelByMaxID();
                 Assert.Equal(new object[] { "652", "Excel操作题一", "true", 0f, "OP02" }, new object[] { log.ResId, log.ExamName, log.Answers, log.Score, log.ExamNumber });

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
@@ -23,7 +22,7 @@ namespace SystemFrame.NewFrame
 
         protected xzExamRerultFrm(DataTable dt, int type, string title)
         {
-            List<DeFenInfo> list = DeFen(dt, type);
+            DeFenInfo d = DeFen(dt, type);
             this.Text = title;
             this.StartPosition = FormStartPosition.CenterScreen;
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
@@ -32,8 +31,7 @@ namespace SystemFrame.NewFrame
             lvScore = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, GridLines = true };
             foreach (string c in new[] { "题型", "题数", "答对", "答错", "已答", "未答", "得分", "总分", "正确率" })
                 lvScore.Columns.Add(c, c == "题型" ? 160 : 58);
-            foreach (DeFenInfo d in list)
-                lvScore.Items.Add(new ListViewItem(new[] { d.ProblemName, d.num.ToString(), d.dadui.ToString(), d.dacuo.ToString(), d.yida.ToString(), d.weida.ToString(), d.fenshu.ToString(), d.zongfen.ToString(), d.rate }));
+            lvScore.Items.Add(new ListViewItem(new[] { d.ProblemName, d.num.ToString(), d.dadui.ToString(), d.dacuo.ToString(), d.yida.ToString(), d.weida.ToString(), d.fenshu.ToString(), d.zongfen.ToString(), d.rate }));
             lblScore = new Label { Dock = DockStyle.Top, Height = 40, Font = new Font("宋体", 12f, FontStyle.Bold), TextAlign = ContentAlignment.MiddleCenter };
             lblScore.Text = "得分：" + Comon.Defen + "分　　总分：" + Comon.Zongfen + "分";
             Button btnBack = new Button { Dock = DockStyle.Bottom, Height = 30, Text = "返回" };
@@ -50,25 +48,16 @@ namespace SystemFrame.NewFrame
         }
 
         /// <summary>
-        /// 按题型统计：题数、答对、答错、已答、未答、得分、总分、正确率；汇总到Comon.Defen、Comon.Zongfen和Parameters.Score
+        /// 统计一个题型：题数、答对、答错、已答、未答、得分、总分、正确率；得分和总分记入Comon.Defen、Comon.Zongfen和Parameters.Score
         /// </summary>
-        public static List<DeFenInfo> DeFen(DataTable dt, int type)
+        private static DeFenInfo DeFen(DataTable dt, int type)
         {
-            List<DeFenInfo> list = new List<DeFenInfo>();
-            Comon.Defen = 0;
-            Comon.Zongfen = 0;
+            DeFenInfo d = new DeFenInfo { ProblemTypeID = type, ProblemName = dt.Select("ProblemTypeId=" + type)[0]["TypeName"].ToString() };
             foreach (TiMuInfo user in Comon.UserAnswer.FindAll(o => o.ProblemTypeId == type))
             {
-                DeFenInfo d = list.Find(o => o.ProblemTypeID == user.ProblemTypeId);
-                if (d == null)
-                {
-                    d = new DeFenInfo { ProblemTypeID = user.ProblemTypeId, ProblemName = dt.Select("ID=" + user.ResID)[0]["TypeName"].ToString() };
-                    list.Add(d);
-                }
                 double score = Comon.TestAnswer.Find(o => o.ResID == user.ResID).Score;
                 d.num++;
                 d.zongfen += score;
-                Comon.Zongfen += score;
                 if (user.Answers.Length == 0)
                     d.weida++;
                 else if (IsRight(user))
@@ -76,23 +65,24 @@ namespace SystemFrame.NewFrame
                     d.yida++;
                     d.dadui++;
                     d.fenshu += score;
-                    Comon.Defen += score;
                 }
                 else
                 {
                     d.yida++;
                     d.dacuo++;
                 }
-                d.rate = (d.dadui * 100 / d.num).ToString() + "%";
             }
-            Parameters.Score = (float)Comon.Defen;
-            return list;
+            d.rate = (d.dadui * 100 / d.num).ToString() + "%";
+            Comon.Defen = d.fenshu;
+            Comon.Zongfen = d.zongfen;
+            Parameters.Score = (float)d.fenshu;
+            return d;
         }
 
         /// <summary>
         /// 保存做过的题的记录（未做的题不记录），题库面板据此统计正确率和错题
         /// </summary>
-        public static void Record(DataTable dt)
+        protected static void Record(DataTable dt)
         {
             SystemHelpLibrary.BLL.Fenvevio_Record bll = new SystemHelpLibrary.BLL.Fenvevio_Record();
             string time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
@@ -124,7 +114,7 @@ namespace SystemFrame.NewFrame
         /// <summary>
         /// 保存本次考试记录（每套试卷只留最后一次）
         /// </summary>
-        public static void Log(int type)
+        protected static void Log(int type)
         {
             new SystemHelpLibrary.BLL.Fenvevio_ExamLog().DeleteAndInsert(new SystemHelpLibrary.Model.Fenvevio_ExamLog()
             {
