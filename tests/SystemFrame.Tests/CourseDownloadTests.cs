@@ -21,13 +21,7 @@ namespace SystemFrame.Tests
         private readonly string data = AppDomain.CurrentDomain.BaseDirectory + "data/MSOFFICE";
         private readonly List<AddMessageEventArgs> log = new List<AddMessageEventArgs>();
 
-        static CourseDownloadTests()
-        {
-            // Mono gives the test AppDomain a BaseDirectory without the trailing '/' that the program's paths expect
-            AppDomain d = AppDomain.CurrentDomain;
-            if (!d.BaseDirectory.EndsWith(Path.DirectorySeparatorChar.ToString()))
-                ((AppDomainSetup)typeof(AppDomain).GetMethod("getSetup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(d, null)).ApplicationBase = d.BaseDirectory + Path.DirectorySeparatorChar;
-        }
+        static CourseDownloadTests() { TestHost.FixBaseDirectory(); }
 
         public CourseDownloadTests()
         {

@@ -17,13 +17,7 @@ namespace SystemFrame.Tests
         private readonly M.Fenvevio_Class course;
         private readonly string dir;
 
-        static DataLayerTests()
-        {
-            // Mono gives the test AppDomain a BaseDirectory without the trailing '/' that the program's paths expect
-            AppDomain d = AppDomain.CurrentDomain;
-            if (!d.BaseDirectory.EndsWith(Path.DirectorySeparatorChar.ToString()))
-                ((AppDomainSetup)typeof(AppDomain).GetMethod("getSetup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(d, null)).ApplicationBase = d.BaseDirectory + Path.DirectorySeparatorChar;
-        }
+        static DataLayerTests() { TestHost.FixBaseDirectory(); }
 
         public DataLayerTests()
         {

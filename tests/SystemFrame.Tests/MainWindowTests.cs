@@ -22,13 +22,7 @@ namespace SystemFrame.Tests
         private readonly string server = Parameters.Servers[0];
         private readonly List<string> dirs = new List<string>();
 
-        static MainWindowTests()
-        {
-            // as in CourseDownloadTests: Mono gives the test AppDomain a BaseDirectory without the trailing '/'
-            AppDomain d = AppDomain.CurrentDomain;
-            if (!d.BaseDirectory.EndsWith("/"))
-                ((AppDomainSetup)typeof(AppDomain).GetMethod("getSetup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(d, null)).ApplicationBase = d.BaseDirectory + "/";
-        }
+        static MainWindowTests() { TestHost.FixBaseDirectory(); }
 
         public MainWindowTests()
         {
