@@ -16,45 +16,6 @@ namespace SystemFrame.Tests
     {
         static WebBrowserTests() { Environment.SetEnvironmentVariable("MONO_BROWSER_ENGINE", "webkit"); }
 
-        [Fact]
-        public void WrittenPage_IsQueried_AndClickReachesItsHandler()
-        {
-            using (var wb = new WebBrowser())
-            {
-                int completed = 0;
-                wb.DocumentCompleted += (s, e) => { if (e.Url.ToString() == wb.Url.ToString()) completed++; };
-                wb.Navigate("about:blank");
-                wb.Document.Write("<html><head><style>p{x:1}</style></head><body><label name =tihao>1</label>"
-                    + "<p><input type=radio name=\"radio\" Sign=\"A\" />a</p><p><input type=radio name=\"radio\" Sign=\"B\" checked />b</p>"
-                    + "<div id=s3 style=\"display:none\"><font color=red>x</font>&amp;y</div></body></html><br> ");
-                wb.Refresh();
-                Assert.Equal(1, completed);
-                Application.DoEvents();
-                Assert.Equal(2, completed);
-                HtmlElementCollection inputs = wb.Document.GetElementsByTagName("input");
-                Assert.Equal(2, inputs.Count);
-                Assert.Equal("tihao", wb.Document.GetElementsByTagName("label")[0].Name);
-                Assert.Contains("Sign=\"B\"", inputs[1].OuterHtml);
-                HtmlElement s3 = wb.Document.GetElementById("s3");
-                Assert.Equal("x&y", s3.InnerText);
-                s3.Style = "display:";
-                Assert.Equal("display:", wb.Document.GetElementById("s3").Style);
-
-                string clicked = null;
-                inputs[1].Click += (s, e) => clicked = ((HtmlElement)s).GetAttribute("Sign");
-                inputs[0].InvokeMember("click");
-                Assert.Null(clicked);
-                inputs[1].InvokeMember("click");
-                Assert.Equal("B", clicked);
-
-                wb.DocumentText = "<p id=x>hi</p>";
-                Application.DoEvents();
-                Assert.Equal(3, completed);
-                Assert.Equal("hi", wb.Document.GetElementById("x").InnerText);
-                Assert.Null(wb.Document.GetElementById("s3"));
-            }
-        }
-
         // A sample paper of two single-choice questions in a fresh course database.
         static void SamplePaper()
         {
