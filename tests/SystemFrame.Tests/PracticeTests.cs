@@ -20,6 +20,8 @@ namespace SystemFrame.Tests
         public PracticeTests()
         {
             Mf.MainFrmf = null;
+            // no local course matches, so the main window selects none and keeps the test's database
+            Parameters.CurrentCourse = new SystemHelpLibrary.Common.Course();
         }
 
         private static T Field<T>(object o, string name)
