@@ -10,6 +10,7 @@ using SystemFrame.NewFrame;
 using SystemHelpLibrary;
 using SystemHelpLibrary.Common;
 using Xunit;
+using static SystemFrame.Tests.TestHost;
 
 namespace SystemFrame.Tests
 {
@@ -18,15 +19,6 @@ namespace SystemFrame.Tests
         public ExamTests()
         {
             Frame.Mf.MainFrmf = null;
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
-                if (f != null) return (T)f.GetValue(o);
-            }
         }
 
         private static void Call(object o, string name, params object[] args)

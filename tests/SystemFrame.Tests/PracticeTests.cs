@@ -12,6 +12,7 @@ using SystemFrame.NewFrame;
 using SystemHelpLibrary;
 using SystemHelpLibrary.Common;
 using Xunit;
+using static SystemFrame.Tests.TestHost;
 
 namespace SystemFrame.Tests
 {
@@ -22,21 +23,6 @@ namespace SystemFrame.Tests
             Mf.MainFrmf = null;
             // no local course matches, so the main window selects none and keeps the test's database
             Parameters.CurrentCourse = new SystemHelpLibrary.Common.Course();
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
-                if (f != null) return (T)f.GetValue(o);
-            }
-        }
-
-        private static void Call(object o, string name, object sender)
-        {
-            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new[] { sender, EventArgs.Empty });
-            Application.DoEvents();
         }
 
         private static void Click(Control c, string box)

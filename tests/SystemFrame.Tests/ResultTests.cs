@@ -11,6 +11,7 @@ using SystemFrame.NewFrame;
 using SystemHelpLibrary;
 using SystemHelpLibrary.Common;
 using Xunit;
+using static SystemFrame.Tests.TestHost;
 using B = SystemHelpLibrary.BLL;
 
 namespace SystemFrame.Tests
@@ -25,21 +26,6 @@ namespace SystemFrame.Tests
             Mf.MainFrmf = null;
             // no local course matches, so the main window selects none and keeps the test's database
             Parameters.CurrentCourse = new SystemHelpLibrary.Common.Course();
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
-                if (f != null) return (T)f.GetValue(o);
-            }
-        }
-
-        private static void Call(object o, string name, object sender)
-        {
-            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new[] { sender, EventArgs.Empty });
-            Application.DoEvents();
         }
 
         private static string[] Rows(Form result)

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Windows.Forms;
 
 namespace SystemFrame.Tests
 {
@@ -12,6 +13,22 @@ namespace SystemFrame.Tests
             AppDomain d = AppDomain.CurrentDomain;
             if (!d.BaseDirectory.EndsWith(Path.DirectorySeparatorChar.ToString()))
                 ((AppDomainSetup)typeof(AppDomain).GetMethod("getSetup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(d, null)).ApplicationBase = d.BaseDirectory + Path.DirectorySeparatorChar;
+        }
+
+        internal static T Field<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); ; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+                if (f != null) return (T)f.GetValue(o);
+            }
+        }
+
+        // runs a private handler, then lets the message loop finish what it started
+        internal static void Call(object o, string name, object sender)
+        {
+            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new[] { sender, EventArgs.Empty });
+            Application.DoEvents();
         }
     }
 }
