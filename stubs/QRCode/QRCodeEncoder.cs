@@ -8,7 +8,7 @@ namespace ThoughtWorks.QRCode.Codec
     public class QRCodeEncoder
     {
         public enum ENCODE_MODE { ALPHA_NUMERIC, NUMERIC, BYTE }
-        public enum ERROR_CORRECTION { L = 1, M, Q, H }  // same values as QRCoder's ECCLevel
+        public enum ERROR_CORRECTION { L, M, Q, H }  // same values as QRCoder's ECCLevel (L = 0 ... H = 3)
 
         public ENCODE_MODE QRCodeEncodeMode;
         public int QRCodeScale;

@@ -317,8 +317,22 @@ namespace SystemFrame.Tests
         {
             var h = new QRCodeHandler();
             string text = new string('x', 200);
-            Assert.False(h.CreateQRCode(text, "字母", 2, 1, "35%", P("q.jpg"), false, null));
-            Assert.Null(h.CreateQRCode(text, "字母", 2, 1, "35%", null));
+            Assert.False(h.CreateQRCode(text, "字母", 2, 1, "7%", P("q.jpg"), false, null));
+            Assert.Null(h.CreateQRCode(text, "字母", 2, 1, "7%", null));
+        }
+
+        [Fact]
+        public void QRCode_EachErrorCorrectionLevelGivesALargerImage()
+        {
+            var h = new QRCodeHandler();
+            int last = 0;
+            foreach (string level in new[] { "7%", "15%", "25%", "35%" })
+                using (Image img = h.CreateQRCode(new string('x', 100), "字母", 1, 0, level, null))
+                {
+                    Assert.NotNull(img);
+                    Assert.True(img.Width > last, level);
+                    last = img.Width;
+                }
         }
 
         // Job 17: hardware id without HardwareID.dll, provinces, random.
