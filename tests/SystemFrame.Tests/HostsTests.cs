@@ -50,10 +50,20 @@ public class HostsTests
     }
 
     [Fact]
-    public void OpenFolderRunsExplorerAndReturns()
+    public void ExplorerListsAFolderNamedAsTheProgramNamesTheStudentFolder()
     {
-        string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "HostsTests")).FullName;
-        FileManage.openFolder(dir);
-        FileManage.openFolderExec(dir);
+        // as KaoShiUI's student-folder button names it: volume, ':' and '\' separators, which Mono's argument split drops
+        string folder = SystemFrame.NewFrame.Comon.Volume + ":\\WEXAM\\HostsTests";
+        Directory.CreateDirectory(folder);
+        File.WriteAllText(folder + "\\WORD.docx", "");
+        var start = new System.Diagnostics.ProcessStartInfo("Explorer.exe", folder) { UseShellExecute = false, RedirectStandardOutput = true };
+        using (var explorer = System.Diagnostics.Process.Start(start))
+        {
+            string[] listed = explorer.StandardOutput.ReadToEnd().Split('\n');
+            explorer.WaitForExit();
+            Assert.Equal(0, explorer.ExitCode);
+            Assert.Equal(Path.GetFullPath(folder), listed[0]);
+            Assert.Contains("  WORD.docx", listed);
+        }
     }
 }
