@@ -91,9 +91,7 @@ namespace SystemFrame.Tests
                 Assert.False(Parameters.CurrentCourse.IsActive);
                 Assert.Equal(sign, SqliteHelper.ExecuteScalar("select Sign from Fenvevio_Class"));
                 TabControl tabs = Field<TabControl>(mf, "tabControl1");
-                Assert.IsType<QLibrary>(tabs.TabPages[0].Controls[0]);
-                Assert.IsType<zjQLibrary>(tabs.TabPages[1].Controls[0]);
-                Assert.IsType<ELibrary>(tabs.TabPages[2].Controls[0]);
+                Assert.Equal(new[] { typeof(QLibrary), typeof(ELibrary) }, tabs.TabPages.Cast<TabPage>().Select(p => p.Controls[0].GetType()));
             }
         }
 

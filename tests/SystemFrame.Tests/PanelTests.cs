@@ -97,28 +97,6 @@ namespace SystemFrame.Tests
         }
 
         [Fact]
-        public void ZjQLibraryListsMockPapersThenChaptersWithRates()
-        {
-            MakeCourse();
-            zjQLibrary zj = new zjQLibrary();
-            using (Host(zj))
-            {
-                Assert.Equal(new[] { "公共基础", "MS教程" }, Field<Panel>(zj, "pLeft").Controls.OfType<Label>().Select(l => l.Text));
-                Assert.Equal(new[] { "1|模拟一|120|100", "2|模拟二|120|100" }, Rows(zj).Select(Text));
-                Assert.False(Parameters.moni);
-
-                Call(zj, "lbl_Click", new Label { Tag = 1 });
-                Assert.IsType<QLibraryCharpter>(Field<Panel>(zj, "pTitle").Controls[0]);
-                Assert.Equal(new[] { "1|章节卷|60|50", "公共基础|3/10|66%", "MS Office|0/20|0%" }, Rows(zj).Select(Text));
-                QLibraryCharpter c1 = (QLibraryCharpter)Rows(zj)[1];
-                Call(zj, "CharpterClick", c1);
-                QLibraryCharpterSub sub = c1.Controls.OfType<QLibraryCharpterSub>().First();
-                Assert.Equal("数据结构|2/6|50%", Text(sub));
-                Assert.Equal(120, Rows(zj)[2].Top);
-            }
-        }
-
-        [Fact]
         public void ELibraryListsWrongQuestionCategoriesPerSubject()
         {
             MakeCourse();

@@ -58,6 +58,8 @@ namespace SystemFrame.Tests
                 typeof(CreateTables).GetMethod(m, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new CreateTables(), new object[] { SqliteHelper.ConStr });
             foreach (string v in new[] { "1,0,'第1章 公共基础知识',3", "211,1,'1.1 数据结构与算法',2", "212,1,'1.2 程序设计基础',1" })
                 SqliteHelper.ExecuteNonQuery("insert into Fenvevio_Classify (Id,ParentId,Name,TotalProb,Type,OrderNo,IsSub) values (" + v + ",0,1,0)");
+            // QLibrary's side buttons: the exam groups 模拟考试 (0) and 章节练习 (1)
+            SqliteHelper.ExecuteNonQuery("insert into Fenvevio_Classify (Id,ParentId,Name,TotalProb,Type,OrderNo,IsSub) values (100,0,'模拟考试',0,1,1,0),(101,0,'章节练习',0,1,2,0)");
             foreach (object[] p in new[] { new object[] { 101, 211, "下列数据结构中，属于非线性结构的是", "循环队列@@##带链队列@@##二叉树@@##带链栈", "C" },
                 new object[] { 102, 211, "算法的空间复杂度是指", "存储空间@@##数据量@@##语句条数@@##执行时间", "A" }, new object[] { 103, 212, "结构化程序设计的基本原则不包括", "多态性@@##自顶向下@@##模块化@@##逐步求精", "A" } })
                 SqliteHelper.ExecuteNonQuery("insert into Fenvevio_Problem (Id,ExamStrID,ParentId,Score,ProblemTypeId,Title,Options,ExamAnalysis,KnowId,Answers,UpId,TypeName) values (@Id,'MN01',@Ch,1,1,@T,@O,@T||'的解析',@Ch,@A,0,'单项选择题')",
@@ -99,13 +101,13 @@ namespace SystemFrame.Tests
             using (Mf mf = new Mf())
             {
                 MakeCourse();
-                zjQLibrary zj = new zjQLibrary();
-                using (Host(zj))
+                QLibrary q = new QLibrary();
+                using (Host(q))
                 {
-                    Call(zj, "lbl_Click", new Label { Tag = 1 });
-                    QLibraryCharpter ch = Rows(zj).OfType<QLibraryCharpter>().Single();
+                    Call(q, "lbl_Click", new Label { Tag = 1 });
+                    QLibraryCharpter ch = Rows(q).OfType<QLibraryCharpter>().Single();
                     Assert.Equal("第1章 公共基础知识|0/3|0%", Text(ch));
-                    Call(zj, "CharpterDoubleClick", ch);
+                    Call(q, "CharpterDoubleClick", ch);
                     using (TestPaperFrame tp = Application.OpenForms.OfType<TestPaperFrame>().Last())
                     {
                         Assert.Equal("第1章 公共基础知识", tp.Text);
@@ -121,8 +123,8 @@ namespace SystemFrame.Tests
                     SystemHelpLibrary.Model.Fenvevio_ExamLog log = new SystemHelpLibrary.BLL.Fenvevio_ExamLog().GetModelByMaxID();
                     Assert.Equal(new object[] { 1, "-1", 2f, "A,A,A" }, new object[] { log.ExamType, log.ExamNumber, log.Score, log.Answers });
 
-                    Call(zj, "lbl_Click", new Label { Tag = 1 });
-                    Assert.Equal("第1章 公共基础知识|3/3|66%", Text(Rows(zj).OfType<QLibraryCharpter>().Single()));
+                    Call(q, "lbl_Click", new Label { Tag = 1 });
+                    Assert.Equal("第1章 公共基础知识|3/3|66%", Text(Rows(q).OfType<QLibraryCharpter>().Single()));
                 }
                 ELibrary el = new ELibrary();
                 using (Host(el))

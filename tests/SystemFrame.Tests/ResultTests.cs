@@ -62,6 +62,8 @@ namespace SystemFrame.Tests
                 typeof(CreateTables).GetMethod(m, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new CreateTables(), new object[] { SqliteHelper.ConStr });
             foreach (string v in new[] { "1,0,'第1章 公共基础知识',3", "11,1,'1.1 数据结构与算法',2", "12,1,'1.2 程序设计基础',1", "6,0,'第2章 Office高级应用',1", "61,6,'2.1 Word',1" })
                 SqliteHelper.ExecuteNonQuery("insert into Fenvevio_Classify (Id,ParentId,Name,TotalProb,Type,OrderNo,IsSub) values (" + v + ",0,1,0)");
+            // QLibrary's side buttons: the exam groups 模拟考试 (0) and 章节练习 (1)
+            SqliteHelper.ExecuteNonQuery("insert into Fenvevio_Classify (Id,ParentId,Name,TotalProb,Type,OrderNo,IsSub) values (100,0,'模拟考试',0,1,1,0),(101,0,'章节练习',0,1,2,0)");
             CourseServer.Sample sample = new CourseServer.Sample();
             foreach (string paper in new[] { "MN01", "OP01", "OP02" })
             {
@@ -91,13 +93,13 @@ namespace SystemFrame.Tests
 
         private static string Chapters()
         {
-            zjQLibrary zj = new zjQLibrary();
+            QLibrary q = new QLibrary();
             using (Form host = new Form())
             {
-                host.Controls.Add(zj);
+                host.Controls.Add(q);
                 host.Show();
-                Call(zj, "lbl_Click", new Label { Tag = 1 });
-                return string.Join(" ", Field<Panel>(zj, "pRight").Controls.OfType<QLibraryCharpter>().Select(c => string.Join("|", c.Controls.OfType<Label>().Select(l => l.Text))));
+                Call(q, "lbl_Click", new Label { Tag = 1 });
+                return string.Join(" ", Field<Panel>(q, "pRight").Controls.OfType<QLibraryCharpter>().Select(c => string.Join("|", c.Controls.OfType<Label>().Select(l => l.Text))));
             }
         }
 

@@ -21,7 +21,7 @@ using SystemHelp = SystemHelpLibrary.Common.SystemHelp;
 namespace SystemFrame.Frame
 {
     /// <summary>
-    /// 主窗体：本地科目、三个题库面板、科目下载、考试日期、激活
+    /// 主窗体：本地科目、两个题库面板、科目下载、考试日期、激活
     /// </summary>
     public class Mf : Form
     {
@@ -64,7 +64,7 @@ namespace SystemFrame.Frame
         }
 
         /// <summary>
-        /// 选择科目：设为当前科目并加载三个面板
+        /// 选择科目：设为当前科目并加载两个面板
         /// </summary>
         private void lvCourse_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -73,8 +73,7 @@ namespace SystemFrame.Frame
             Parameters.CurrentCourse = cur;
             SqliteHelper.ConStr = AppDomain.CurrentDomain.BaseDirectory + "\\data\\" + cur.Sign + "\\data.dat";
             SetPanel(tabControl1.TabPages[0], new QLibrary());
-            SetPanel(tabControl1.TabPages[1], new zjQLibrary());
-            SetPanel(tabControl1.TabPages[2], new ELibrary());
+            SetPanel(tabControl1.TabPages[1], new ELibrary());
             lblStatus.Text = "当前科目：" + cur.Name + "（" + cur.Status + "）";
         }
 
@@ -245,7 +244,6 @@ namespace SystemFrame.Frame
             tabControl1.Location = new Point(12, 118);
             tabControl1.Size = new Size(908, 486);
             tabControl1.TabPages.Add("题库");
-            tabControl1.TabPages.Add("章节练习");
             tabControl1.TabPages.Add("错题库");
             cbServer.DropDownStyle = ComboBoxStyle.DropDownList;
             cbServer.Location = new Point(12, 612);

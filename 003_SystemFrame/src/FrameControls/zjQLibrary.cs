@@ -258,28 +258,6 @@ namespace SystemFrame.FrameControls
                         pRight.Controls.Add(coures);
                     }
 
-                    // 章节树：顶层章节，单击展开，双击练习
-                    this.classifyDt = new SystemHelpLibrary.BLL.Fenvevio_Classify().GetClassify();
-                    this.recordDt = new SystemHelpLibrary.BLL.Fenvevio_Record().GetDataTable();
-                    System.Collections.Generic.List<SystemHelpLibrary.Model.Fenvevio_Classify> chapters = new SystemHelpLibrary.BLL.Fenvevio_Classify().GetChapterGroup("0", 0);
-                    for (int i = 0; chapters != null && i < chapters.Count; i++)
-                    {
-                        QLibraryCharpter zj = new QLibraryCharpter();
-                        zj.ImgStatus = Properties.Resources.plus;
-                        zj.Title = chapters[i].Name;
-                        string sonsId = chapters[i].Id.ToString() + new SystemHelpLibrary.BLL.Fenvevio_Classify().GetSonsId(this.classifyDt, chapters[i].Id.ToString());
-                        int totalNum = this.recordDt.Select("ClassId in(" + sonsId + ")").Length;
-                        int rightNum = this.recordDt.Select("ClassId in(" + sonsId + ") and ifRight=1").Length;
-                        zj.Rate = totalNum == 0 ? "0%" : (rightNum * 100 / totalNum).ToString() + "%";
-                        zj.Step = totalNum + "/" + chapters[i].TotalProb.ToString();
-                        zj.Tag = chapters[i];
-                        zj.Location = new System.Drawing.Point(recordX, recordY);
-                        zj.Click += new System.EventHandler(this.CharpterClick);
-                        zj.DoubleClick += new System.EventHandler(this.CharpterDoubleClick);
-                        zj.Cursor = System.Windows.Forms.Cursors.Hand;
-                        recordY = recordY + zj.Height;
-                        pRight.Controls.Add(zj);
-                    }
                
 
                     break;
