@@ -16,6 +16,8 @@ namespace SystemFrame.Tests
 {
     public class ExamTests
     {
+        static ExamTests() { FixBaseDirectory(); }
+
         public ExamTests()
         {
             Frame.Mf.MainFrmf = null;
@@ -53,9 +55,9 @@ namespace SystemFrame.Tests
         }
 
         // a course database with the sample course's problem types and its papers MN01 (four choice questions) and OP01 (a Word task)
-        private static void MakePapers(string current)
+        private static void MakePapers(string current, string path = null)
         {
-            SqliteHelper.ConStr = Path.Combine(Path.GetTempPath(), "exam" + Guid.NewGuid().ToString("N") + ".dat");
+            SqliteHelper.ConStr = path ?? Path.Combine(Path.GetTempPath(), "exam" + Guid.NewGuid().ToString("N") + ".dat");
             SqliteHelper.CreateSource(SqliteHelper.ConStr);
             foreach (string m in new[] { "CreateProblemType", "CreateProblem", "CreateMatch" })
                 Call(new CreateTables(), m, SqliteHelper.ConStr);
@@ -80,7 +82,7 @@ namespace SystemFrame.Tests
             using (ChoiceFrm frm = new ChoiceFrm())
             {
                 frm.Show();
-                Application.DoEvents();
+                TestHost.Settle();
                 List<BtnCard> cards = Field<Panel>(frm, "pDatika").Controls.Cast<BtnCard>().ToList();
                 Assert.Equal(new[] { "1", "2", "3", "4" }, cards.Select(c => c.SetText));
                 Assert.Equal(new[] { "101", "102", "103", "104" }, cards.Select(c => c.Tag));
@@ -88,11 +90,11 @@ namespace SystemFrame.Tests
                 Assert.Contains("属于非线性结构", web.Document.Body.InnerHtml);
 
                 Element(web, "input", e => e.GetAttribute("Sign") == "B").InvokeMember("click");
-                Application.DoEvents();
+                TestHost.Settle();
                 Assert.Equal("B", Comon.UserAnswer[0].Answers);
                 Assert.True(cards[0].IsAnswered);
                 Element(web, "label", e => e.Name == "tihao").InvokeMember("click");
-                Application.DoEvents();
+                TestHost.Settle();
                 Assert.True(Comon.UserAnswer[0].isTag);
                 Assert.True(cards[0].IsTag);
 
@@ -103,7 +105,7 @@ namespace SystemFrame.Tests
                 for (int i = 0; i < 4; i++)
                 {
                     Call(frm, "btnNext_Click", next, EventArgs.Empty);
-                    Application.DoEvents();
+                    TestHost.Settle();
                 }
                 Assert.Equal(4, Field<int>(frm, "Current"));
                 Assert.Equal(Cursors.Default, next.Cursor);
@@ -120,7 +122,7 @@ namespace SystemFrame.Tests
                 MakePapers("OP01");
                 KaoShiUI frm = new KaoShiUI("二级", "x", 1);
                 frm.Show();
-                Application.DoEvents();
+                TestHost.Settle();
                 Assert.Single(Answer("MessageBoxForm", frm.Close, f => f.Text));
                 Assert.False(frm.IsDisposed);
                 Assert.True(frm.Visible);
@@ -141,7 +143,7 @@ namespace SystemFrame.Tests
             try
             {
                 frm.Show();
-                Application.DoEvents();
+                TestHost.Settle();
                 Assert.True(Field<ExamBtn>(frm, "btnWord").Visible);
                 Assert.False(Field<ExamBtn>(frm, "btnExcel").Visible);
                 Assert.Equal("21", Field<Label>(frm, "lblNo").Text);
@@ -151,7 +153,7 @@ namespace SystemFrame.Tests
                     f => Field<WebBrowser>(f, "webBrowser1").Document.Body.InnerHtml).Single());
 
                 Call(frm, "btnStudentFolder_Click", null, null);
-                Application.DoEvents();
+                TestHost.Settle();
                 Assert.Equal("true", Comon.UserAnswer.Single().Answers);
                 Assert.Equal("考生文件夹", Field<Button>(frm, "btnStudentFolder").Text);
             }
@@ -162,30 +164,46 @@ namespace SystemFrame.Tests
             }
         }
 
+        // Job 8 from a choice exam opened first after start: the problem types are those the main window read when it made the course current
         [Fact]
-        public void ProgressCountsAnsweredUnansweredMarked()
+        public void ProgressControlOfAChoiceExamCountsAnsweredUnansweredMarked()
         {
-            MakePapers("MN01");
-            Comon.ProblemTypeS = new SystemHelpLibrary.BLL.Fenvevio_ProblemType().GetModels();
-            Comon.UserAnswer = new List<TiMuInfo>
+            string sign = "EX" + Guid.NewGuid().ToString("N").Substring(0, 6), dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", sign);
+            Directory.CreateDirectory(dir);
+            try
             {
-                new TiMuInfo { ProblemTypeId = 1, Answers = "A", isTag = true },
-                new TiMuInfo { ProblemTypeId = 1 },
-                new TiMuInfo { ProblemTypeId = 1, isTag = true },
-                new TiMuInfo { ProblemTypeId = 651, Answers = "true" },
-            };
-            using (ProgressFrm all = new ProgressFrm())
-            {
-                all.Show();
-                Assert.Equal(new[] { "[4题]", "[2题]", "[2题]", "[2题]" }, new[] { "lblTotal", "lblAnswered", "lblNone", "lblSign" }.Select(n => Field<Label>(all, n).Text));
-                Assert.Equal(4, Field<Panel>(all, "pMain").Controls.OfType<ProgressLabel>().Count());
+                MakePapers("MN01", Path.Combine(dir, "data.dat"));
+                Call(new CreateTables(), "CreateClass", SqliteHelper.ConStr);
+                new SystemHelpLibrary.BLL.Fenvevio_Class().InsertClass(new object[] { "1", new SystemHelpLibrary.Model.Fenvevio_Class { ClassId = 1, ClassName = "计算机二级", Sign = sign } });
+                Comon.ProblemTypeS = null;
+                using (Frame.Mf main = new Frame.Mf())
+                {
+                    ListViewItem item = Field<ListView>(main, "lvCourse").Items.Cast<ListViewItem>().Single(i => ((SystemHelpLibrary.Common.Course)i.Tag).Sign == sign);
+                    IntPtr handle = item.ListView.Handle;
+                    item.Selected = true;
+                    TestHost.Settle();
+                    Assert.Equal(sign, Parameters.CurrentCourse.Sign);
+                    using (ChoiceFrm frm = new ChoiceFrm())
+                    {
+                        frm.Show();
+                        TestHost.Settle();
+                        WebBrowser web = Field<WebBrowser>(frm, "webBrowser1");
+                        Element(web, "input", e => e.GetAttribute("Sign") == "B").InvokeMember("click");
+                        TestHost.Settle();
+                        Element(web, "label", e => e.Name == "tihao").InvokeMember("click");
+                        TestHost.Settle();
+                        PictureBox progress = Field<PictureBox>(frm, "btnProgress");
+                        Assert.True(progress.Visible);
+                        Assert.Equal(new[] { "[4题] [1题] [3题] [1题] 4" }, Answer("ProgressFrm", () => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(progress, new object[] { EventArgs.Empty }),
+                            f => string.Join(" ", new[] { "lblTotal", "lblAnswered", "lblNone", "lblSign" }.Select(n => Field<Label>(f, n).Text)) + " " + Field<Panel>(f, "pMain").Controls.OfType<ProgressLabel>().Count()));
+                    }
+                }
             }
-            // the choice part counts only its own type against a fixed 20
-            using (ProgressFrm part = new ProgressFrm(1, (ChoiceFrm)null))
+            finally
             {
-                part.Show();
-                Assert.Equal(new[] { "[20题]", "[1题]", "[19题]", "[2题]" }, new[] { "lblTotal", "lblAnswered", "lblNone", "lblSign" }.Select(n => Field<Label>(part, n).Text));
-                Assert.Single(Field<Panel>(part, "pMain").Controls.OfType<ProgressLabel>());
+                Parameters.CurrentCourse = new SystemHelpLibrary.Common.Course();
+                SqliteHelper.ConStr = null;
+                Directory.Delete(dir, true);
             }
         }
 

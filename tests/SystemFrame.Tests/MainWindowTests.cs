@@ -125,7 +125,7 @@ namespace SystemFrame.Tests
                 cb.SelectedIndex = 0;
                 Call(mf, "btnDownload_Click");
                 Button btn = Field<Button>(mf, "btnDownload");
-                for (int i = 0; i < 600 && !btn.Enabled; i++) { Application.DoEvents(); Thread.Sleep(50); }
+                for (int i = 0; i < 600 && !btn.Enabled; i++) { TestHost.Settle(); Thread.Sleep(50); }
 
                 Assert.True(btn.Enabled);
                 Assert.Equal("下载完成：计算机二级MS OFFICE高级应用", Field<Label>(mf, "lblStatus").Text);

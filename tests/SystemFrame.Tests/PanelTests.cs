@@ -33,7 +33,7 @@ namespace SystemFrame.Tests
             SqliteHelper.CreateSource(dir + "/data.dat");
             SqliteHelper.ConStr = dir + "/data.dat";
             CreateTables ct = new CreateTables();
-            foreach (string m in new[] { "CreateClass", "CreateClassify", "CreateExam", "CreateRecord", "CreateMock", "CreateTList" })
+            foreach (string m in new[] { "CreateClass", "CreateProblemType", "CreateClassify", "CreateExam", "CreateRecord", "CreateMock", "CreateTList" })
                 typeof(CreateTables).GetMethod(m, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ct, new object[] { SqliteHelper.ConStr });
             foreach (string v in new[] { "1,0,0,'公共基础',10,1", "6,0,0,'MS Office',20,2", "2,1,0,'数据结构',6,1", "3,1,0,'程序设计',4,2",
                 "4,2,0,'栈',3,1", "7,6,0,'Word',20,1", "100,0,1,'模拟考试',0,1", "101,0,1,'章节练习',0,2" })

@@ -28,7 +28,7 @@ namespace SystemFrame.Tests
         private static void Click(Control c, string box)
         {
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<PictureBox>(c, box), new object[] { EventArgs.Empty });
-            Application.DoEvents();
+            TestHost.Settle();
         }
 
         private static string Text(Control row)
@@ -73,7 +73,7 @@ namespace SystemFrame.Tests
             Parameters.TestTimeleft = minutes;
             TestPaperFrame tp = new TestPaperFrame(new SystemHelpLibrary.BLL.Fenvevio_Problem().GetProblem("select * from Fenvevio_Problem where id in (" + ids + ") order by id"), "错题库");
             tp.Show();
-            Application.DoEvents();
+            TestHost.Settle();
             return tp;
         }
 
@@ -83,7 +83,7 @@ namespace SystemFrame.Tests
             foreach (SelectButton sb in Field<Panel>(tp, "pCard").Controls)
             {
                 sb.SelOnClick(sb, EventArgs.Empty);
-                Application.DoEvents();
+                TestHost.Settle();
                 Click(Field<Panel>(tp, "pAnswer").Controls[0], "pb" + letter);
             }
         }

@@ -29,7 +29,7 @@ namespace SystemFrame.Tests
             SqliteHelper.CreateSource(SqliteHelper.ConStr);
             typeof(CreateTables).GetMethod("CreateProblem", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new CreateTables(), new object[] { SqliteHelper.ConStr });
             foreach (int id in new[] { 101, 999 })
-                SqliteHelper.ExecuteNonQuery("insert into Fenvevio_Problem (Id,ExamStrID,ParentId,ProblemTypeId,Title,Options,ExamAnalysis,Answers,UpId) values (@id,'MN01',0,1,'本地题目','甲@@##乙','本地解析','B',0)",
+                SqliteHelper.ExecuteNonQuery("insert into Fenvevio_Problem (Id,ExamStrID,ParentId,ProblemTypeId,Title,Options,ExamAnalysis,Answers,UpId,Score,OrderNo) values (@id,'MN01',0,1,'本地题目','甲@@##乙','本地解析','B',0,1,@id)",
                     new[] { new SQLiteParameter("@id", id) });
         }
 
@@ -43,14 +43,14 @@ namespace SystemFrame.Tests
         private static WebBrowser Open(ProblemSyn frm)
         {
             frm.GetType().GetMethod("ProblemSyn_Load", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, EventArgs.Empty });
-            Application.DoEvents();
+            TestHost.Settle();
             return (WebBrowser)frm.GetType().GetField("webBrowser1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
         }
 
         private static void Click(WebBrowser wb, string name)
         {
             wb.Document.GetElementsByTagName("input").Cast<HtmlElement>().Single(e => e.Name == name).InvokeMember("click");
-            Application.DoEvents();
+            TestHost.Settle();
         }
 
         private static string Local(string id)
@@ -59,21 +59,42 @@ namespace SystemFrame.Tests
             return string.Join("|", new[] { "Title", "Answers", "ExamAnalysis", "Options", "ParentId", "TypeName" }.Select(c => r[c].ToString()));
         }
 
+        // Job 11 as the user reaches it: the help control of a choice exam on the paper MN01 (101, 999) opens the correction of the question shown
         [Fact]
-        public void PageShowsBothVersions_SysnWritesTheServersOverTheLocal()
+        public void HelpControlOfAChoiceExam_PageShowsBothVersions_SysnWritesTheServers_ContinueSendsAndCloses()
         {
-            using (ProblemSyn frm = new ProblemSyn("101"))
+            SystemFrame.NewFrame.Comon.ExamNumber = "MN01";
+            using (SystemFrame.NewFrame.ChoiceFrm cf = new SystemFrame.NewFrame.ChoiceFrm())
             {
-                WebBrowser wb = Open(frm);
-                string text = wb.Document.Body.InnerText;
-                Assert.Contains("本地题目", text);
-                Assert.Contains("本地解析", text);
-                Assert.Contains("下列数据结构中，属于非线性结构的是", text);
-                Assert.Contains("树是非线性结构，队列和栈都是线性结构。", text);
-
-                Click(wb, "sysn");
+                cf.Show();
+                TestHost.Settle();
+                string shown = null, synced = null;
+                ProblemSyn frm = null;
+                using (Timer t = new Timer { Interval = 50 })
+                {
+                    t.Tick += (s, e) =>
+                    {
+                        frm = Application.OpenForms.OfType<ProblemSyn>().FirstOrDefault(f => f.Visible);
+                        WebBrowser wb = frm == null ? null : (WebBrowser)frm.GetType().GetField("webBrowser1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+                        if (wb?.Document == null) return;
+                        t.Stop();
+                        shown = wb.Document.Body.InnerText;
+                        Click(wb, "sysn");
+                        synced = wb.Document.Body.InnerText;
+                        Click(wb, "continue");
+                    };
+                    t.Start();
+                    PictureBox help = (PictureBox)cf.GetType().GetField("btnHelp", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(cf);
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(help, new object[] { EventArgs.Empty });
+                }
+                Assert.Contains("本地题目", shown);
+                Assert.Contains("本地解析", shown);
+                Assert.Contains("下列数据结构中，属于非线性结构的是", shown);
+                Assert.Contains("树是非线性结构，队列和栈都是线性结构。", shown);
+                Assert.DoesNotContain("本地题目", synced);
                 Assert.Equal("下列数据结构中，属于非线性结构的是|C|树是非线性结构，队列和栈都是线性结构。|循环队列@@##带链队列@@##二叉树@@##带链栈|11|单项选择题", Local("101"));
-                Assert.DoesNotContain("本地题目", wb.Document.Body.InnerText);
+                lock (Server.FeedBack) Assert.Contains("MSOFFICE,101", Server.FeedBack);
+                Assert.False(frm.Visible); // the dialog closed, so the click returned
             }
         }
 
@@ -86,19 +107,6 @@ namespace SystemFrame.Tests
                 Assert.Contains("本地题目", wb.Document.Body.InnerText);
                 Click(wb, "sysn");
                 Assert.Equal("本地题目|B|本地解析|甲@@##乙|0|", Local("999"));
-            }
-        }
-
-        [Fact]
-        public void Continue_SendsTheCorrectionAndCloses()
-        {
-            using (ProblemSyn frm = new ProblemSyn("101"))
-            {
-                WebBrowser wb = Open(frm);
-                Click(wb, "continue");
-                lock (Server.FeedBack) Assert.Contains("MSOFFICE,101", Server.FeedBack);
-                Assert.True(frm.IsDisposed);
-                Assert.Equal("本地题目|B|本地解析|甲@@##乙|0|", Local("101"));
             }
         }
     }

@@ -84,7 +84,7 @@ namespace SystemFrame.Tests
             Comon.ExamNumber = "MN01";
             ChoiceFrm cf = new ChoiceFrm();
             cf.Show();
-            Application.DoEvents();
+            TestHost.Settle();
             for (int i = 0; i < answers.Length; i++) Comon.UserAnswer[i].Answers = answers[i];
             Call(cf, "btnSave_Click", null);
             Assert.True(cf.IsDisposed);
@@ -168,7 +168,7 @@ namespace SystemFrame.Tests
                 Comon.ExamNumber = "OP02";
                 KaoShiUI frm = new KaoShiUI("二级", "20", 2);
                 frm.Show();
-                Application.DoEvents();
+                TestHost.Settle();
                 Assert.Equal(new[] { 651, 652 }, Comon.UserAnswer.Select(u => u.ProblemTypeId).OrderBy(i => i));
                 Comon.UserAnswer.ForEach(u => u.Answers = "true");
                 Assert.Equal(2, Modal("MessageBoxForm", frm.Close, DialogResult.OK, DialogResult.Yes).Count);

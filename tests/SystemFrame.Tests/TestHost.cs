@@ -28,7 +28,17 @@ namespace SystemFrame.Tests
         internal static void Call(object o, string name, object sender)
         {
             o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new[] { sender, EventArgs.Empty });
-            Application.DoEvents();
+            Settle();
+        }
+
+        // Mono's message loop may hand over a posted call (the page's load completion) only on a later pass: a few short passes
+        internal static void Settle()
+        {
+            for (int i = 0; i < 3; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
         }
     }
 }

@@ -35,9 +35,9 @@ namespace SystemFrame.Tests
         static void Call(object o, string handler)
         {
             o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, EventArgs.Empty });
-            Application.DoEvents();
+            TestHost.Settle();
         }
-        static void Click(HtmlElement e) { e.InvokeMember("click"); Application.DoEvents(); }
+        static void Click(HtmlElement e) { e.InvokeMember("click"); TestHost.Settle(); }
         static HtmlElement Option(WebBrowser wb, string sign) =>
             wb.Document.GetElementsByTagName("input").Cast<HtmlElement>().Single(e => e.GetAttribute("Sign") == sign);
 

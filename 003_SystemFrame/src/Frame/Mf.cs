@@ -72,6 +72,7 @@ namespace SystemFrame.Frame
             Course cur = (Course)lvCourse.SelectedItems[0].Tag;
             Parameters.CurrentCourse = cur;
             SqliteHelper.ConStr = AppDomain.CurrentDomain.BaseDirectory + "\\data\\" + cur.Sign + "\\data.dat";
+            Comon.ProblemTypeS = new SystemHelpLibrary.BLL.Fenvevio_ProblemType().GetModels();
             SetPanel(tabControl1.TabPages[0], new QLibrary());
             SetPanel(tabControl1.TabPages[1], new ELibrary());
             lblStatus.Text = "当前科目：" + cur.Name + "（" + cur.Status + "）";

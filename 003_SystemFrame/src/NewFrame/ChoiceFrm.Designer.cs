@@ -41,6 +41,8 @@ namespace SystemFrame.NewFrame
             this.btnBack = new System.Windows.Forms.PictureBox();
             this.pTop = new System.Windows.Forms.Panel();
             this.panel3 = new System.Windows.Forms.Panel();
+            this.btnHelp = new System.Windows.Forms.PictureBox();
+            this.btnProgress = new System.Windows.Forms.PictureBox();
             this.btnSave = new System.Windows.Forms.PictureBox();
             this.pSetInfo = new System.Windows.Forms.Panel();
             this.lblName = new System.Windows.Forms.Label();
@@ -57,6 +59,8 @@ namespace SystemFrame.NewFrame
             ((System.ComponentModel.ISupportInitialize)(this.btnBack)).BeginInit();
             this.pTop.SuspendLayout();
             this.panel3.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.btnHelp)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btnProgress)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnSave)).BeginInit();
             this.pSetInfo.SuspendLayout();
             this.SuspendLayout();
@@ -196,6 +200,8 @@ namespace SystemFrame.NewFrame
             this.panel3.BackColor = System.Drawing.Color.Transparent;
             this.panel3.BackgroundImage = global::SystemFrame.Properties.Resources.MD51;
             this.panel3.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.panel3.Controls.Add(this.btnHelp);
+            this.panel3.Controls.Add(this.btnProgress);
             this.panel3.Controls.Add(this.btnSave);
             this.panel3.Controls.Add(this.pSetInfo);
             this.panel3.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -203,6 +209,32 @@ namespace SystemFrame.NewFrame
             this.panel3.Name = "panel3";
             this.panel3.Size = new System.Drawing.Size(1145, 79);
             this.panel3.TabIndex = 3;
+            // 
+            // btnHelp
+            // 
+            this.btnHelp.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnHelp.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.btnHelp.Image = global::SystemFrame.Properties.Resources.CHelp;
+            this.btnHelp.Location = new System.Drawing.Point(965, 5);
+            this.btnHelp.Name = "btnHelp";
+            this.btnHelp.Size = new System.Drawing.Size(59, 22);
+            this.btnHelp.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.btnHelp.TabIndex = 7;
+            this.btnHelp.TabStop = false;
+            this.btnHelp.Click += new System.EventHandler(this.btnHelp_Click);
+            // 
+            // btnProgress
+            // 
+            this.btnProgress.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnProgress.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.btnProgress.Image = global::SystemFrame.Properties.Resources.Cprogress;
+            this.btnProgress.Location = new System.Drawing.Point(879, 5);
+            this.btnProgress.Name = "btnProgress";
+            this.btnProgress.Size = new System.Drawing.Size(78, 22);
+            this.btnProgress.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.btnProgress.TabIndex = 7;
+            this.btnProgress.TabStop = false;
+            this.btnProgress.Click += new System.EventHandler(this.btnProgress_Click);
             // 
             // btnSave
             // 
@@ -301,6 +333,8 @@ namespace SystemFrame.NewFrame
             this.pTop.ResumeLayout(false);
             this.panel3.ResumeLayout(false);
             this.panel3.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.btnHelp)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btnProgress)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnSave)).EndInit();
             this.pSetInfo.ResumeLayout(false);
             this.pSetInfo.PerformLayout();
@@ -324,6 +358,8 @@ namespace SystemFrame.NewFrame
         private System.Windows.Forms.PictureBox btnShowHide;
         private System.Windows.Forms.Label lblChoice;
         private System.Windows.Forms.PictureBox btnSave;
+        private System.Windows.Forms.PictureBox btnProgress;
+        private System.Windows.Forms.PictureBox btnHelp;
         private System.Windows.Forms.Panel pUnderRight;
         private System.Windows.Forms.Panel pDatika;
         private System.Windows.Forms.PictureBox btnNext;
