@@ -194,7 +194,7 @@ namespace SystemFrame.Tests
                         TestHost.Settle();
                         PictureBox progress = Field<PictureBox>(frm, "btnProgress");
                         Assert.True(progress.Visible);
-                        Assert.Equal(new[] { "[4题] [1题] [3题] [1题] 4" }, Answer("ProgressFrm", () => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(progress, new object[] { EventArgs.Empty }),
+                        Assert.Equal(new[] { "[4题] [1题] [3题] [1题] 4" }, Answer("ProgressFrm", () => Click(progress),
                             f => string.Join(" ", new[] { "lblTotal", "lblAnswered", "lblNone", "lblSign" }.Select(n => Field<Label>(f, n).Text)) + " " + Field<Panel>(f, "pMain").Controls.OfType<ProgressLabel>().Count()));
                     }
                 }

@@ -27,8 +27,7 @@ namespace SystemFrame.Tests
 
         private static void Click(Control c, string box)
         {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<PictureBox>(c, box), new object[] { EventArgs.Empty });
-            TestHost.Settle();
+            TestHost.Click(Field<PictureBox>(c, box));
         }
 
         private static string Text(Control row)

@@ -44,7 +44,7 @@ namespace SystemFrame.Tests
         {
             frm.GetType().GetMethod("ProblemSyn_Load", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, EventArgs.Empty });
             TestHost.Settle();
-            return (WebBrowser)frm.GetType().GetField("webBrowser1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+            return TestHost.Field<WebBrowser>(frm, "webBrowser1");
         }
 
         private static void Click(WebBrowser wb, string name)
@@ -75,7 +75,7 @@ namespace SystemFrame.Tests
                     t.Tick += (s, e) =>
                     {
                         frm = Application.OpenForms.OfType<ProblemSyn>().FirstOrDefault(f => f.Visible);
-                        WebBrowser wb = frm == null ? null : (WebBrowser)frm.GetType().GetField("webBrowser1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+                        WebBrowser wb = frm == null ? null : TestHost.Field<WebBrowser>(frm, "webBrowser1");
                         if (wb?.Document == null) return;
                         t.Stop();
                         shown = wb.Document.Body.InnerText;
@@ -84,8 +84,7 @@ namespace SystemFrame.Tests
                         Click(wb, "continue");
                     };
                     t.Start();
-                    PictureBox help = (PictureBox)cf.GetType().GetField("btnHelp", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(cf);
-                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(help, new object[] { EventArgs.Empty });
+                    TestHost.Click(TestHost.Field<PictureBox>(cf, "btnHelp"));
                 }
                 Assert.Contains("本地题目", shown);
                 Assert.Contains("本地解析", shown);

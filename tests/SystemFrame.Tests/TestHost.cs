@@ -31,6 +31,13 @@ namespace SystemFrame.Tests
             Settle();
         }
 
+        // clicks a control as the user does: its OnClick raises Click
+        internal static void Click(Control c)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
+            Settle();
+        }
+
         // Mono's message loop may hand over a posted call (the page's load completion) only on a later pass: a few short passes
         internal static void Settle()
         {
