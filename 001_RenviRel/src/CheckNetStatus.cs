@@ -12,7 +12,7 @@ namespace JalsaVel
                 HttpWebRequest req = (HttpWebRequest)HttpWebRequest.Create("http://" + IP + ":" + Port);
                 req.Timeout = 5000; //在5秒网络没响应时，转为检测本地服务是否开启。
                 HttpWebResponse rsp = (HttpWebResponse)req.GetResponse();
-                if (rsp.ContentLength > 0)
+                if (rsp.ContentLength != 0)
                 {
                     rsp.Close();
                     return true;
@@ -48,6 +48,7 @@ namespace JalsaVel
             {
                 mutex = false;
             }
+            p.Dispose();
             return mutex;
         }
 

@@ -199,9 +199,9 @@ namespace JalsaVel
                 foreach (FileInfo file in files)
                 {
                     // extends is matched as a substring of the whole string. For example
-                    // ".txt@.log" accepts ".txt" and ".log". It would also accept ".t", and an
-                    // empty string moves every file.
-                    if (extends.Contains(file.Extension.ToLower()) || extends == "")
+                    // ".txt@.log" accepts ".txt" and ".log". It would also accept ".t"; a file
+                    // without an extension moves only when extends is empty, which moves every file.
+                    if ((file.Extension != "" && extends.Contains(file.Extension.ToLower())) || extends == "")
                     {
                         // File.Move fails if the target exists, so an existing file of the same
                         // name is deleted first and overwritten.
@@ -343,7 +343,7 @@ namespace JalsaVel
         public static string MyUrlDeCode(string str, Encoding encoding)
         {
             // With no encoding given, the text is decoded as UTF-8 and re-encoded. If the round
-            // trip reproduces the uppercased input, UTF-8 is assumed; otherwise gb2312.
+            // trip reproduces the input (both uppercased), UTF-8 is assumed; otherwise gb2312.
             if (encoding == null)
             {
                 Encoding utf8 = Encoding.UTF8;
@@ -351,9 +351,7 @@ namespace JalsaVel
                 string code = System.Web.HttpUtility.UrlDecode(str.ToUpper(), utf8);
                 //将已经解码的字符再次进行编码.如果相等则认识可以自动识别编码 
                 string encode = HttpUtility.UrlEncode(code, utf8).ToUpper();
-                // This compares the original str against the uppercased re-encoding, so input with
-                // lowercase hex digits always falls back to gb2312.
-                if (str == encode)
+                if (str.ToUpper() == encode)
                     encoding = Encoding.UTF8;
                 else
                     encoding = Encoding.GetEncoding("gb2312");
@@ -422,7 +420,7 @@ namespace JalsaVel
         {
             try
             {
-                using (FileStream fs = new FileStream(FileName, FileMode.Open))
+                using (FileStream fs = new FileStream(FileName, FileMode.Open, FileAccess.Read))
                 {
                     // bEncoding true reads with the system ANSI code page; false reads UTF-8. Any
                     // error, including a missing file, returns "".
@@ -516,24 +514,26 @@ namespace JalsaVel
                     {
                         // The entry's ToString is used here as its name, and FileMode.Create
                         // overwrites existing files.
-                        FileStream fs = new FileStream(destination + @"\" + entry, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
-                        int size = 2048;
-                        byte[] data = new byte[2048];
-                        while (true)
+                        using (FileStream fs = new FileStream(destination + @"\" + entry, FileMode.Create, FileAccess.Write, FileShare.ReadWrite))
                         {
-                            // Read returns 0 at the end of the current entry, which ends the copy
-                            // loop.
-                            size = zip.Read(data, 0, data.Length);
-                            if (size > 0)
+                            int size = 2048;
+                            byte[] data = new byte[2048];
+                            while (true)
                             {
-                                fs.Write(data, 0, size);
+                                // Read returns 0 at the end of the current entry, which ends the copy
+                                // loop.
+                                size = zip.Read(data, 0, data.Length);
+                                if (size > 0)
+                                {
+                                    fs.Write(data, 0, size);
+                                }
+                                else
+                                {
+                                    break;
+                                }
                             }
-                            else
-                            {
-                                break;
-                            }
+                            fs.Close();
                         }
-                        fs.Close();
                     }
                 }
             }

@@ -130,8 +130,8 @@ namespace JalsaVel
             {
               return (IntPtr)1;
             }
-            // Returning 0 lets the input through without calling the next hook.
-            return (IntPtr)0; 
+            // Other input goes on to the next hook in the chain.
+            return CallNextHookEx(_nextHookPtr, code, wparam, lparam);
         }
 
         /// <summary>

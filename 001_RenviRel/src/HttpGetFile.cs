@@ -59,7 +59,7 @@ namespace JalsaVel
                         Directory.CreateDirectory(AppDomainBase);
                     FileStream fs = new FileStream(AppDomainBase + "\\" + fileName, FileMode.Create, FileAccess.Write);
 
-                    while (lenth > 0)
+                    while (lenth != 0)
                     {
                         int penReader = sm.Read(bt, readCount, 4096);
                         if (penReader == 0)

@@ -56,8 +56,8 @@ namespace JalsaVel
         }
 
         /// <summary>
-        /// Expects {ip, port} with a literal IP address; host names make IPAddress.Parse throw.
-        /// Only socket errors yield null.
+        /// Expects {host, port}: a literal IP address, or a host name connected at its first
+        /// address. Only socket errors, an unknown name among them, yield null.
         /// </summary>
         public static Socket ConnectSocket(string[] IPPort)
         {
@@ -65,7 +65,7 @@ namespace JalsaVel
             try
             {
                 //先链接到HOST
-                IPEndPoint ipe = new IPEndPoint(IPAddress.Parse(IPPort[0]), Convert.ToInt32(IPPort[1]));
+                IPEndPoint ipe = new IPEndPoint(Dns.GetHostAddresses(IPPort[0])[0], Convert.ToInt32(IPPort[1]));
                 Socket Host = new Socket(ipe.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
                 Host.Connect(ipe);
                 if (Host.Connected)
@@ -176,7 +176,7 @@ namespace JalsaVel
             Int32 nGetSize = strGet.Length, nGetSend = 0;
             byte[] sendBuf = Encoding.Default.GetBytes(strGet);
 
-            // The host text is passed as an IP address, so only numeric hosts can connect.
+            // The host text is an IP address or a host name.
             Socket s = ConnectSocket(new string[]{ host , port.ToString()});
             if (s == null)
                 return "Connection failed";
@@ -196,6 +196,7 @@ namespace JalsaVel
             {
                 System.Console.WriteLine("{0} Error code: {1}.", SockEx.Message,
             SockEx.ErrorCode);
+                s.Close();
                 return SockEx.Message + ":" + SockEx.ErrorCode;
             }
 
@@ -216,6 +217,7 @@ namespace JalsaVel
                 {
                     System.Console.WriteLine("{0} Error code: {1}.", SockEx.Message,
                       SockEx.ErrorCode);
+                    s.Close();
                     return SockEx.Message + ":" + SockEx.ErrorCode;
                 }
             }
@@ -246,9 +248,11 @@ namespace JalsaVel
             {
                 System.Console.WriteLine("{0} Error code: {1}.", SockEx.Message,
                     SockEx.ErrorCode);
+                s.Close();
                 return SockEx.Message + ":" + SockEx.ErrorCode;
             }
 
+            s.Close();
             var txt = page.ToArray();
             // The raw response, headers included, is decoded as UTF-8 after a fixed prefix line.
             // Errors come back as message text, not exceptions.

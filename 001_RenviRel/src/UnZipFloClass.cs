@@ -20,10 +20,11 @@ namespace JalsaVel
         {
             // " " is returned when no root-level file is seen.
             string rootFile = " ";
+            ZipInputStream s = null;
             try
             {
                 //读取压缩文件(zip文件)，准备解压缩
-                ZipInputStream s = new ZipInputStream(File.OpenRead(TargetFile.Trim()));
+                s = new ZipInputStream(File.OpenRead(TargetFile.Trim()));
                 ZipEntry theEntry;
                 string path = fileDir;
                 string pathToDir = " ";
@@ -49,22 +50,21 @@ namespace JalsaVel
                     string fileName = Path.GetFileName(theEntry.Name);//文件名称
 
                     //生成解压目录
-                    if (directoryName != " ")//压缩包含目录或多文件目录
+                    if (directoryName != "")//压缩包含目录或多文件目录
                     {
-                        if (!Directory.Exists(fileDir + "\\" + directoryName))
+                        // path follows every entry's own folder, new or already created.
+                        path = fileDir + "\\" + directoryName;
+                        if (!Directory.Exists(path))
                         {
-                            // path is updated only when the folder is new. Later files in an
-                            // existing folder fall back to the pathToDir check below.
-                            path = fileDir + "\\" + directoryName;
                             Directory.CreateDirectory(path);
                         }
                     }
-                    else if (directoryName == " " && fileName != "")//压缩文件在根目录下
+                    else if (directoryName == "" && fileName != "")//压缩文件在根目录下
                     {
                         path = fileDir;
                         rootFile = fileName;
                     }
-                    else if (directoryName != " " && fileName != "")//压缩包中含目录
+                    else if (directoryName != "" && fileName != "")//压缩包中含目录
                     {
                         if (directoryName.IndexOf("\\") > 0)
                         {
@@ -81,25 +81,26 @@ namespace JalsaVel
                     //解压文件
                     if (fileName != String.Empty && IsWithinFolder(fileDir, path + "\\" + fileName))
                     {
-                        FileStream streamWriter = File.Create(path + "\\" + fileName);
-
-                        int size = 2048;
-                        byte[] data = new byte[2048];
-                        while (true)
+                        using (FileStream streamWriter = File.Create(path + "\\" + fileName))
                         {
-                            // Read stops at the end of the current entry.
-                            size = s.Read(data, 0, data.Length);
-                            if (size > 0)
+                            int size = 2048;
+                            byte[] data = new byte[2048];
+                            while (true)
                             {
-                                streamWriter.Write(data, 0, size);
+                                // Read stops at the end of the current entry.
+                                size = s.Read(data, 0, data.Length);
+                                if (size > 0)
+                                {
+                                    streamWriter.Write(data, 0, size);
+                                }
+                                else
+                                {
+                                    break;
+                                }
                             }
-                            else
-                            {
-                                break;
-                            }
-                        }
 
-                        streamWriter.Close();
+                            streamWriter.Close();
+                        }
                     }
 
                 }
@@ -108,6 +109,7 @@ namespace JalsaVel
             }
             catch (Exception exp)
             {
+                if (s != null) s.Close();
                 return "1; " + exp.Message;
             }
         }

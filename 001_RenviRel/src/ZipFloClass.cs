@@ -16,12 +16,14 @@ namespace JalsaVel
             // A trailing separator is forced, because the entry-name slicing in zip depends on it.
             if (strFile[strFile.Length - 1] != Path.DirectorySeparatorChar)
                 strFile += Path.DirectorySeparatorChar;
-            ZipOutputStream s = new ZipOutputStream(File.Create(strZip));
-            // Level 6 is the middle setting of the 0-9 deflate scale.
-            s.SetLevel(6);
-            zip(strFile, s, strFile);
-            s.Finish();
-            s.Close();
+            using (ZipOutputStream s = new ZipOutputStream(File.Create(strZip)))
+            {
+                // Level 6 is the middle setting of the 0-9 deflate scale.
+                s.SetLevel(6);
+                zip(strFile, s, strFile);
+                s.Finish();
+                s.Close();
+            }
         }
 
         /// <summary>
@@ -42,26 +44,28 @@ namespace JalsaVel
                 }
                 else
                 {
-                    FileStream fs = File.OpenRead(file);
-                    // The whole file is read into memory at once, so very large files need an
-                    // equal amount of memory.
-                    byte[] buffer = new byte[fs.Length];
-                    fs.Read(buffer, 0, buffer.Length);
-                    // Cuts at the root's trailing separator. For root
-                    // "C:\a\" the file "C:\a\b\c.txt" becomes "b\c.txt".
-                    string tempfile = file.Substring(staticFile.LastIndexOf(Path.DirectorySeparatorChar) + 1);
-                    ZipEntry entry = new ZipEntry(tempfile);
-                    // Entries get the current time, not the file's own modification time.
-                    entry.DateTime = DateTime.Now;
-                    entry.Size = fs.Length;
-                    fs.Close();
-                    crc.Reset();
-                    crc.Update(buffer);
-                    // Size and CRC are set before PutNextEntry so the header carries them ahead of
-                    // the data.
-                    entry.Crc = crc.Value;
-                    s.PutNextEntry(entry);
-                    s.Write(buffer, 0, buffer.Length);
+                    using (FileStream fs = File.OpenRead(file))
+                    {
+                        // The whole file is read into memory at once, so very large files need an
+                        // equal amount of memory.
+                        byte[] buffer = new byte[fs.Length];
+                        fs.Read(buffer, 0, buffer.Length);
+                        // Cuts at the root's trailing separator. For root
+                        // "C:\a\" the file "C:\a\b\c.txt" becomes "b\c.txt".
+                        string tempfile = file.Substring(staticFile.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+                        ZipEntry entry = new ZipEntry(tempfile);
+                        // Entries get the current time, not the file's own modification time.
+                        entry.DateTime = DateTime.Now;
+                        entry.Size = fs.Length;
+                        fs.Close();
+                        crc.Reset();
+                        crc.Update(buffer);
+                        // Size and CRC are set before PutNextEntry so the header carries them ahead of
+                        // the data.
+                        entry.Crc = crc.Value;
+                        s.PutNextEntry(entry);
+                        s.Write(buffer, 0, buffer.Length);
+                    }
                 }
             }
         }

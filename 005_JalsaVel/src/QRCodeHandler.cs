@@ -73,9 +73,8 @@ namespace JalsaVel
              //创建二维码
              Image image = enc.Encode(QRString, Encoding.UTF8);
 
-             // OpenOrCreate does not truncate, so a shorter JPEG written over a longer old file
-             // leaves its old trailing bytes.
-             FileStream fs = new FileStream(filePath, FileMode.OpenOrCreate, FileAccess.Write);
+             // Create truncates an existing file, so no bytes of an older, longer image remain.
+             FileStream fs = new FileStream(filePath, FileMode.Create, FileAccess.Write);
              // The plain code is saved first; with a logo, the file is written again below.
              image.Save(fs, System.Drawing.Imaging.ImageFormat.Jpeg);
              fs.Close();

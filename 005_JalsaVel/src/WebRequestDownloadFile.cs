@@ -44,7 +44,7 @@ namespace JalsaVel
                 FileStream myFileStream = new FileStream(DestinationDir + @"\" + filename, FileMode.Create, FileAccess.Write);
 
                 //检测是否完结，没结束的话就接着读；
-                while (totalBytes > 0)
+                while (totalBytes != 0)
                 {
                     int DownloadData = ResponseStream.Read(by, showByteZise, 1024 * 4);
                     //如果是0 的话 退出循环读取

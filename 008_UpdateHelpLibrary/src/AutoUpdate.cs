@@ -96,14 +96,12 @@ namespace UpdateHelpLibrary
                 string copyName = update.NewName;
                 this.path = Application.StartupPath;
 
-                WebRequest webRequest = WebRequest.Create(path);
-                WebResponse webResponse = webRequest.GetResponse();
-                long totalLength = webResponse.ContentLength;
-
-                
-
                 try
                 {
+                    WebRequest webRequest = WebRequest.Create(path);
+                    WebResponse webResponse = webRequest.GetResponse();
+                    long totalLength = webResponse.ContentLength;
+
                     Stream stream = webResponse.GetResponseStream();
                     StreamReader sr = new StreamReader(stream);
                     byte[] btContent = new byte[4096];
@@ -125,7 +123,8 @@ namespace UpdateHelpLibrary
                     Stopwatch st = new Stopwatch();
                     st.Start();
                     #endregion
-                    while (totalLength > 0)
+                    // A length of -1 (not sent) reads on until the stream ends.
+                    while (totalLength != 0)
                     {
                         Application.DoEvents();
                         DownLength = stream.Read(btContent, StartPos, 4096);
@@ -138,7 +137,7 @@ namespace UpdateHelpLibrary
                             fs.Write(btContent, 0, DownLength);
                             current += DownLength;
 
-                            fileMessage.message = (current * 100 / totalLength).ToString("f0");
+                            fileMessage.message = (totalLength > 0 ? current * 100 / totalLength : 0).ToString("f0");
 
                             #region 计算速度
                             fileMessage.speed = (int)(current / 1024 / st.Elapsed.TotalSeconds);

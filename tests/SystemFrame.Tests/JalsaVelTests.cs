@@ -26,7 +26,8 @@ namespace SystemFrame.Tests
 
         string P(params string[] parts) { return Path.Combine(tmp, Path.Combine(parts)); }
 
-        // A one-at-a-time HTTP server on 127.0.0.1: answers "<method> <path> <body>", or 404 for paths ending in /missing.zip.
+        // A one-at-a-time HTTP server on 127.0.0.1: answers "<method> <path> <body>", or 404 for paths ending in /missing.zip;
+        // under /nolength/ it sends no Content-Length and ends the body by closing.
         sealed class EchoServer : IDisposable
         {
             readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
@@ -51,7 +52,8 @@ namespace SystemFrame.Tests
                         string[] line = h.Split(' ');
                         byte[] payload = Encoding.UTF8.GetBytes(line[0] + " " + line[1] + " " + Encoding.UTF8.GetString(body));
                         string status = line[1].EndsWith("/missing.zip") ? "404 Not Found" : "200 OK";
-                        byte[] resp = Encoding.ASCII.GetBytes("HTTP/1.1 " + status + "\r\nContent-Length: " + payload.Length + "\r\nConnection: close\r\n\r\n");
+                        string length = line[1].Contains("/nolength/") ? "" : "Content-Length: " + payload.Length + "\r\n";
+                        byte[] resp = Encoding.ASCII.GetBytes("HTTP/1.1 " + status + "\r\n" + length + "Connection: close\r\n\r\n");
                         s.Write(resp, 0, resp.Length);
                         s.Write(payload, 0, payload.Length);
                     }
@@ -80,6 +82,7 @@ namespace SystemFrame.Tests
 
             FileManage.UpZip(P("f.zip"), P("up"));
             FileManage.uncompress(P("f.zip"), P("un"));
+            Assert.Equal("a.txt", new UnZipFloClass().unZipFile(P("f.zip"), P("root")));
 
             foreach (string d in new[] { "up", "un" })
             {
@@ -148,6 +151,8 @@ namespace SystemFrame.Tests
 
             Assert.Equal("内容abc", FileManage.ReadFile(tmp, "a.txt", false));
             Assert.Equal("ansi", FileManage.ReadFile("", P("b.txt"), true));
+            using (new FileStream(P("b.txt"), FileMode.Open, FileAccess.Read, FileShare.Read))
+                Assert.Equal("ansi", FileManage.ReadFile(P("b.txt"), true));
             Assert.Equal(5, FileManage.GetFileSize(P("a.txt")));
             Assert.True(FileManage.Exist(P("a.txt")));
             Assert.False(FileManage.Exist(tmp));
@@ -206,6 +211,7 @@ namespace SystemFrame.Tests
 
         [Theory]
         [InlineData("%E4%BD%A0%E5%A5%BD", "你好")]
+        [InlineData("%e4%bd%a0%e5%a5%bd", "你好")]
         [InlineData("%C4%E3%BA%C3", "你好")]
         public void MyUrlDeCode_DetectsUtf8OrGb2312(string encoded, string expected)
         {
@@ -230,10 +236,12 @@ namespace SystemFrame.Tests
                 string post = SocketHttpPost.WebRequest("http://127.0.0.1:" + server.Port + "/GetMatchTable",
                     new RequestParam { bPost = true, pPostData = data, uiPostLen = data.Length });
                 string get = SocketHttpPost.WebRequest("http://127.0.0.1:" + server.Port + "/list", null);
+                string byName = SocketHttpPost.WebRequest("http://localhost:" + server.Port + "/list", null);
 
                 Assert.StartsWith("Default HTML page on 127.0.0.1:", post);
                 Assert.EndsWith("POST /GetMatchTable Course=abc", post);
                 Assert.EndsWith("GET /list ", get);
+                Assert.EndsWith("GET /list ", byName);
             }
         }
 
@@ -255,9 +263,13 @@ namespace SystemFrame.Tests
                 Assert.True(WebRequestDownloadFile.DownloadFile(url + "102.zip", P("dl2", "sub")));
                 Assert.False(new HttpGetFile().StartDownloadZIP(new object[] { url + "missing.zip", P("dl") }));
                 Assert.False(WebRequestDownloadFile.DownloadFile(url + "missing.zip", P("dl2")));
+                Assert.True(new HttpGetFile().StartDownloadZIP(new object[] { url + "nolength/103.zip", P("dl") }));
+                Assert.True(WebRequestDownloadFile.DownloadFile(url + "nolength/104.zip", P("dl2")));
 
                 Assert.Equal("GET /Images/C1/101.zip ", File.ReadAllText(P("dl", "101.zip")));
                 Assert.Equal("GET /Images/C1/102.zip ", File.ReadAllText(P("dl2", "sub", "102.zip")));
+                Assert.Equal("GET /Images/C1/nolength/103.zip ", File.ReadAllText(P("dl", "103.zip")));
+                Assert.Equal("GET /Images/C1/nolength/104.zip ", File.ReadAllText(P("dl2", "104.zip")));
             }
         }
 
