@@ -62,6 +62,7 @@ namespace JalsaVel
                     else if (directoryName == "" && fileName != "")//压缩文件在根目录下
                     {
                         path = fileDir;
+                        Directory.CreateDirectory(path);
                         rootFile = fileName;
                     }
                     else if (directoryName != "" && fileName != "")//压缩包中含目录
