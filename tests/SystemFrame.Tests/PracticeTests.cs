@@ -53,7 +53,7 @@ namespace SystemFrame.Tests
         {
             SqliteHelper.ConStr = Path.Combine(Path.GetTempPath(), "practice" + Guid.NewGuid().ToString("N") + ".dat");
             SqliteHelper.CreateSource(SqliteHelper.ConStr);
-            foreach (string m in new[] { "CreateClassify", "CreateExam", "CreateProblem", "CreateRecord", "CreateExamLog", "CreateMock", "CreateTList" })
+            foreach (string m in new[] { "CreateClassify", "CreateExam", "CreateProblem", "CreateRecord", "CreateExamLog", "CreateMock", "CreateTList", "CreateMatch" })
                 typeof(CreateTables).GetMethod(m, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new CreateTables(), new object[] { SqliteHelper.ConStr });
             foreach (string v in new[] { "1,0,'第1章 公共基础知识',3", "211,1,'1.1 数据结构与算法',2", "212,1,'1.2 程序设计基础',1" })
                 SqliteHelper.ExecuteNonQuery("insert into Fenvevio_Classify (Id,ParentId,Name,TotalProb,Type,OrderNo,IsSub) values (" + v + ",0,1,0)");
@@ -132,6 +132,24 @@ namespace SystemFrame.Tests
                     Call(el, "ExamDoubleClick", Rows(el)[0]);
                     using (ChoiceFrm cf = Application.OpenForms.OfType<ChoiceFrm>().Last())
                         Assert.Equal(new object[] { "101" }, Field<Panel>(cf, "pDatika").Controls.Cast<Control>().Select(c => c.Tag));
+                }
+            }
+        }
+
+        // the mock paper MN01 (problems 101-103): 20 minutes, opened twice before
+        [Fact]
+        public void MockPaperOpenedFromTheQuestionBankGetsItsTimeLimit()
+        {
+            using (Mf mf = new Mf())
+            {
+                MakeCourse();
+                SqliteHelper.ExecuteNonQuery("insert into Fenvevio_Exam2 values (1,0,'2024-03-01','选择题模拟试卷一',3,1,'',3,20,2,'MN01')");
+                QLibrary q = new QLibrary();
+                using (Host(q))
+                {
+                    Call(q, "ExamDoubleClick", Rows(q)[0]);
+                    using (Application.OpenForms.OfType<ChoiceFrm>().Last())
+                        Assert.Equal(new object[] { "3", 20 }, new object[] { ((QLibraryList)Rows(q)[0]).Time, Parameters.TestTimeleft });
                 }
             }
         }

@@ -253,8 +253,9 @@ namespace SystemFrame.FrameControls
             list.Time = (Convert.ToInt32(list.Time) + 1).ToString();
             new SystemHelpLibrary.BLL.Fenvevio_Exam().UpdateTimesByNumber(ExamStrID, this.ID);
             Parameters.examPa = new ExamPara { ExamName = list.Title, ExamNumber = ExamStrID };
-            // TestTimeleft receives the updated attempt count that the Time column shows.
-            Parameters.TestTimeleft = Convert.ToInt32(list.Time);
+            // TestTimeleft receives the paper's time limit, the Time column of its exam model (the
+            // list's Time column shows the attempt count).
+            Parameters.TestTimeleft = new SystemHelpLibrary.DAL.Fenvevio_Exam().GetModelByNumber(ExamStrID).Time;
             Parameters.EntryType = 2;
             Comon.ExamNumber = ExamStrID;
             //删除文件夹
