@@ -155,6 +155,23 @@ namespace SystemFrame.Tests
         }
 
         [Fact]
+        public void MockPaperDoubleClickedInZjQLibraryOpensItsQuestions()
+        {
+            using (Mf mf = new Mf())
+            {
+                MakeCourse();
+                SqliteHelper.ExecuteNonQuery("insert into Fenvevio_Exam2 values (1,0,'2024-03-01','选择题模拟试卷一',3,1,'',3,20,2,'MN01')");
+                zjQLibrary zj = new zjQLibrary();
+                using (Host(zj))
+                {
+                    Call(zj, "ExamDoubleClick", Rows(zj)[0]);
+                    using (ChoiceFrm cf = Application.OpenForms.OfType<ChoiceFrm>().Last())
+                        Assert.Equal(new object[] { "101", "102", "103" }, Field<Panel>(cf, "pDatika").Controls.Cast<Control>().Select(c => c.Tag));
+                }
+            }
+        }
+
+        [Fact]
         public void RepeatedPracticeUpdatesRecordsSkipsUnansweredAndSubmitsWhenTimeRunsOut()
         {
             MakeCourse();

@@ -16,6 +16,7 @@ namespace SystemFrame.FrameControls
         private Panel pTitle;
         private System.Data.DataTable classifyDt;
         private System.Data.DataTable recordDt;
+        private int ID;
 
         /// <summary>
         /// 清理所有正在使用的资源。
@@ -209,6 +210,8 @@ namespace SystemFrame.FrameControls
             int recordY = 0;
             Label lbl = sender as Label;        
             int num3 = System.Convert.ToInt32(lbl.Tag);
+            // The category is kept for ExamDoubleClick, which opens its papers by it.
+            this.ID = num3;
       
             switch (num3)
             {
@@ -284,6 +287,35 @@ namespace SystemFrame.FrameControls
             SystemHelpLibrary.BLL.Fenvevio_Match match = new SystemHelpLibrary.BLL.Fenvevio_Match();
            
             match.Select();
+            System.Data.DataTable problemdt = new SystemHelpLibrary.BLL.Fenvevio_Problem().GetProblem("select * from Fenvevio_Problem where ExamStrID ='" + tag.Replace("'", "''") + "' and upid<=0 order by OrderNo");
+            if (problemdt.Rows.Count == 0)
+            {
+                MessageBox.Show(this, "未找到该试卷所包含的试题！", "提示");
+                return;
+            }
+            SystemHelpLibrary.Common.Parameters.examPa = new SystemHelpLibrary.Common.ExamPara() { ExamName = qLibrary.Title, ExamNumber = tag };
+            // This list's Time column holds the paper's time limit.
+            SystemHelpLibrary.Common.Parameters.TestTimeleft = System.Convert.ToInt32(qLibrary.Time);
+            SystemHelpLibrary.Common.Parameters.EntryType = 2;
+            SystemFrame.NewFrame.Comon.ExamNumber = tag;
+            JalsaVel.FileManage.DirectoryDeleted(SystemFrame.NewFrame.Comon.Volume + ":\\WEXAM\\65000001");
+            // The paper opens as in QLibrary: category 0 in the choice window, the others as an
+            // operation exam whose task files are unpacked into the student folder.
+            if (this.ID != 0)
+            {
+                int num = System.Convert.ToInt32(JalsaVel.StringTest.RemoveNotNumber(tag));
+                SystemFrame.NewFrame.Comon.operFile = SystemHelpLibrary.Common.Parameters.CurrentCourse.Sign.Substring(0, 1) + (num <= 9 ? "0" + num.ToString() : num.ToString());
+                JalsaVel.FileManage.CreateDirectory(SystemFrame.NewFrame.Comon.Volume + ":\\WEXAM\\65000001");
+                JalsaVel.FileManage.UnRar(System.AppDomain.CurrentDomain.BaseDirectory + "data\\" + SystemHelpLibrary.Common.Parameters.CurrentCourse.Sign + "\\Images\\Toprar\\" + SystemFrame.NewFrame.Comon.operFile + "Question.nfs", SystemFrame.NewFrame.Comon.Volume + ":\\WEXAM\\65000001");
+                JalsaVel.FileManage.DirectoryDeleted(System.AppDomain.CurrentDomain.BaseDirectory + "temp");
+                JalsaVel.FileManage.CreateDirectory(System.AppDomain.CurrentDomain.BaseDirectory + "temp");
+                SystemFrame.NewFrame.SystemHelp.MoveTwoMsStandardFiles(SystemFrame.NewFrame.Comon.Volume + ":\\WEXAM\\65000001", System.AppDomain.CurrentDomain.BaseDirectory + "temp");
+                new SystemFrame.NewFrame.KaoShiUI(qLibrary.Title, qLibrary.Goal, this.ID).Show();
+            }
+            else
+            {
+                new SystemFrame.NewFrame.ChoiceFrm().Show();
+            }
             SystemFrame.Frame.Mf.MainFrmf.Hide();         
           
         }
