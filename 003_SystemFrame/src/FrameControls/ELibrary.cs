@@ -100,7 +100,10 @@ namespace SystemFrame.FrameControls
 
         private void lbl_Click(object sender, EventArgs e)
         {
-            // Both panels are cleared so that the modules of the previous subject never remain.
+            // Both panels are cleared so that the modules of the previous subject never remain;
+            // their rows are disposed, as removing them alone keeps their window handles.
+            for (int i = pRight.Controls.Count - 1; i >= 0; i--) pRight.Controls[i].Dispose();
+            for (int i = pTitle.Controls.Count - 1; i >= 0; i--) pTitle.Controls[i].Dispose();
             pRight.Controls.Clear();
             pTitle.Controls.Clear();
             int xLocation = 0;

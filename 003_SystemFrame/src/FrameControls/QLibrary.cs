@@ -293,6 +293,10 @@ namespace SystemFrame.FrameControls
         /// </summary>
         private void lbl_Click(object sender, EventArgs e)
         {
+            // The previous category's rows are disposed, as removing them alone keeps their
+            // window handles.
+            for (int i = pRight.Controls.Count - 1; i >= 0; i--) pRight.Controls[i].Dispose();
+            for (int i = pTitle.Controls.Count - 1; i >= 0; i--) pTitle.Controls[i].Dispose();
             pRight.Controls.Clear();
             pTitle.Controls.Clear();
             int x = 0;

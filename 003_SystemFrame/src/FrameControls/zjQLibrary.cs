@@ -203,7 +203,10 @@ namespace SystemFrame.FrameControls
         private void lbl_Click(object sender, System.EventArgs e)
         {
             // Both panels are emptied first because recordY restarts at 0, so leftover rows would
-            // sit under the new ones.
+            // sit under the new ones. They are disposed, as removing them alone keeps their window
+            // handles.
+            for (int i = pRight.Controls.Count - 1; i >= 0; i--) pRight.Controls[i].Dispose();
+            for (int i = pTitle.Controls.Count - 1; i >= 0; i--) pTitle.Controls[i].Dispose();
             pRight.Controls.Clear();
             pTitle.Controls.Clear();
             int recordX = 0;

@@ -112,11 +112,11 @@ namespace SystemFrame.NewFrame
                 btncard.Tag = ChoiceProlems[i].ResID.ToString();
                 btncard.btnClick += new EventHandler(Card_Click);
                 pDatika.Controls.Add(btncard);
-                // Cards sit on a 38-pixel grid. The wrap happens after left goes past
-                // pDatika.Width, so the next card starts a new row at left 0. Rows are not
-                // limited, so many questions can run past the panel's 100-pixel height.
+                // Cards sit on a 38-pixel grid. A new row starts at left 0 once the next card
+                // would pass pDatika's right edge. Rows are not limited, so many questions can run
+                // past the panel's 100-pixel height.
                 left = left + 38;
-                if (pDatika.Width < left)
+                if (pDatika.Width < left + btncard.Width)
                 {
                     left = 0;
                     top = top + 38;
@@ -504,8 +504,8 @@ namespace SystemFrame.NewFrame
         /// <param name="e"></param>
         private void btnProgress_Click(object sender, EventArgs e)
         {
-            ProgressFrm progressFrm = new ProgressFrm();
-            progressFrm.ShowDialog();
+            using (ProgressFrm progressFrm = new ProgressFrm())
+                progressFrm.ShowDialog();
         }
         /// <summary>
         /// 答案解析。
@@ -548,7 +548,8 @@ namespace SystemFrame.NewFrame
             //设置pro对象的文件名为系统路径下的hh.exe
             ProcessStartInfo DocName = new ProcessStartInfo();
             // hh.exe is started by name and found through the system search path. The help file
-            // path is made relative to the application base directory.
+            // path is made relative to the application base directory and quoted, so a folder
+            // name with spaces stays one argument.
             DocName.FileName = "hh.exe";
             //最大窗口
             DocName.WindowStyle = ProcessWindowStyle.Maximized;
@@ -556,7 +557,7 @@ namespace SystemFrame.NewFrame
             DocName.CreateNoWindow = true;
             DocName.ErrorDialog = false;
             //路径
-            DocName.Arguments = AppDomain.CurrentDomain.BaseDirectory + path;
+            DocName.Arguments = "\"" + AppDomain.CurrentDomain.BaseDirectory + path + "\"";
             pro.StartInfo = DocName;
             pro.Start();
         }

@@ -42,9 +42,9 @@ namespace SystemFrame.NewFrame
             }
             DialogResult = DialogResult.OK;
             }
-            catch 
+            catch (Exception ex)
             {
-                MessageBox.Show("日期时间格式不正确");
+                MessageBox.Show(ex.Message);
             }
         }
 
