@@ -28,8 +28,8 @@ namespace CProExam {
             webBrowser1.Navigate("about:blank");
             MaxWindows();
             // One answer-card button is created for each question of problem type 1. Each button
-            // is 38 px wide, and a new row starts once x passes the panel width. For example, with
-            // a 720 px panel, x reaches 722 after 19 buttons and the next row begins.
+            // sits on a 38 px grid, and a new row starts once the next button would pass the
+            // panel's right edge, so no button of a row is cut off.
             List<TiMuInfo> list = Comon.UserAnswer.FindAll(o => o.ProblemTypeId == 1);
             int x = 0, y = 0;
             for (int i = 0; i < list.Count; i++) {
@@ -42,7 +42,7 @@ namespace CProExam {
                 btn.btnClick += Card_Click;
                 pDatika.Controls.Add(btn);
                 x = x + 38;
-                if (pDatika.Width < x) {
+                if (pDatika.Width < x + btn.Width) {
                     x = 0;
                     y = y + 38;
                 }
@@ -306,7 +306,7 @@ namespace CProExam {
         }
         //进度查看
         private void btnProgress_Click(object sender, EventArgs e) {
-            new ProgressFrm().ShowDialog();
+            using (ProgressFrm progress = new ProgressFrm()) { progress.ShowDialog(); }
         }
         //解析按钮
         private void btnExplain_Click(object sender, EventArgs e) {
@@ -328,13 +328,14 @@ namespace CProExam {
             //调用帮助文档
             Process hp = new Process();
             // The help file is opened by hh.exe with a path relative to the application folder, so
-            // it does not depend on the current directory.
+            // it does not depend on the current directory; the path is quoted so a folder name
+            // with spaces stays one argument.
             ProcessStartInfo starInfo = new ProcessStartInfo {
                 FileName = "hh.exe",
                 WindowStyle = ProcessWindowStyle.Maximized,
                 CreateNoWindow = true,
                 ErrorDialog = false,
-                Arguments = AppDomain.CurrentDomain.BaseDirectory + path
+                Arguments = "\"" + AppDomain.CurrentDomain.BaseDirectory + path + "\""
             };
             hp.StartInfo = starInfo;
             hp.Start();
