@@ -147,7 +147,7 @@ namespace SystemFrame.Tests
                 QLibrary q = new QLibrary();
                 using (Host(q))
                 {
-                    Call(q, "ExamDoubleClick", Rows(q)[0]);
+                    TestHost.DoubleClick(Rows(q)[0]);
                     using (Application.OpenForms.OfType<ChoiceFrm>().Last())
                         Assert.Equal(new object[] { "3", 20 }, new object[] { ((QLibraryList)Rows(q)[0]).Time, Parameters.TestTimeleft });
                 }
@@ -164,7 +164,7 @@ namespace SystemFrame.Tests
                 zjQLibrary zj = new zjQLibrary();
                 using (Host(zj))
                 {
-                    Call(zj, "ExamDoubleClick", Rows(zj)[0]);
+                    TestHost.DoubleClick(Rows(zj)[0]);
                     using (ChoiceFrm cf = Application.OpenForms.OfType<ChoiceFrm>().Last())
                         Assert.Equal(new object[] { "101", "102", "103" }, Field<Panel>(cf, "pDatika").Controls.Cast<Control>().Select(c => c.Tag));
                 }

@@ -38,6 +38,13 @@ namespace SystemFrame.Tests
             Settle();
         }
 
+        // double-clicks a control as the user does: its OnDoubleClick raises DoubleClick
+        internal static void DoubleClick(Control c)
+        {
+            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
+            Settle();
+        }
+
         // Mono's message loop may hand over a posted call (the page's load completion) only on a later pass: a few short passes
         internal static void Settle()
         {
