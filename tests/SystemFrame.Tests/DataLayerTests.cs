@@ -7,6 +7,7 @@ using SystemHelpLibrary;
 using SystemHelpLibrary.Common;
 using Xunit;
 using B = SystemHelpLibrary.BLL;
+using D = SystemHelpLibrary.DAL;
 using M = SystemHelpLibrary.Model;
 
 namespace SystemFrame.Tests
@@ -166,6 +167,27 @@ namespace SystemFrame.Tests
             Assert.Equal(30, bll.GetDataTableByIdsToRecord(string.Join(",", Enumerable.Range(1, 35))).Rows.Count);
             Assert.Empty(bll.GetDataTableByIdsToRecord("99").Rows);
             Assert.Equal(18, bll.GetIDsByKnowIds("101").Split(',').Length);
+        }
+
+        // A reply table that lacks a column fails on its first row; every reload must keep the rows stored before.
+        [Fact]
+        public void FailedReloadKeepsTheStoredRows()
+        {
+            AddProblems("E1", 2);
+            string[] tables = { "Fenvevio_Classify", "Fenvevio_ProblemType", "Fenvevio_Match" };
+            foreach (string t in tables) SqliteHelper.ExecuteNonQuery("insert into " + t + " (Id) values (1)");
+            DataSet ds = new DataSet();
+            DataTable p = ds.Tables.Add();
+            p.Columns.Add("Id");
+            p.Columns.Add("ExamStrID");
+            p.Rows.Add(1, "E1");
+            Assert.False(new B.Fenvevio_Classify().FastInsertMany(ds));
+            Assert.False(new D.Fenvevio_ProblemType().FastInsertMany(ds));
+            Assert.False(new D.Fenvevio_Match().FastInsertMany(ds));
+            Assert.False(new B.Fenvevio_Problem().FastInsertMany(ds));
+            Assert.False(new B.Fenvevio_Problem().InsertToProblem(ds));
+            Assert.Equal(new object[] { 1L, 1L, 1L }, tables.Select(t => SqliteHelper.ExecuteScalar("select count(*) from " + t)));
+            Assert.Equal(2L, SqliteHelper.ExecuteScalar("select count(*) from Fenvevio_Problem where ExamStrID='E1'"));
         }
 
         [Fact]

@@ -34,16 +34,17 @@ namespace SystemHelpLibrary.DAL
 
         public bool FastInsertMany(DataSet ds)
         {
-            // The whole table is cleared outside the transaction, so a failed insert leaves it
-            // empty.
+            // The whole table is cleared inside the transaction, so a failed insert rolls the
+            // delete back too and the old categories stay.
             string sql = "delete from Fenvevio_Classify";
-            SqliteHelper.ExecuteNonQuery(sql);
             using (DbTransaction dbTrans = SqliteHelper.SqliteConn.BeginTransaction())
             {
                 using (DbCommand dbCmd = SqliteHelper.SqliteConn.CreateCommand())
                 {
                     try
                     {
+                        dbCmd.CommandText = sql;
+                        dbCmd.ExecuteNonQuery();
                         dbCmd.CommandText = "insert into Fenvevio_Classify (Id, ParentId,Type,UpdateTime,ParentIDStr,Name,TotalProb ,Intro,OrderNo ,Practice,Sprint ,Know ,Content,IsSub)"
                           + " values (@Id,@ParentId,@Type,@UpdateTime,@ParentIDStr,@Name,@TotalProb ,@Intro,@OrderNo ,@Practice,@Sprint ,@Know ,@Content ,@IsSub)";
                         // All rows of table 0 are inserted through one command in one transaction;

@@ -61,13 +61,14 @@ namespace SystemHelpLibrary.DAL
         {
             //先删除本地数据
             string sql = "delete from Fenvevio_Match";
-            SqliteHelper.ExecuteNonQuery(sql);
             using (DbTransaction dbTrans = SqliteHelper.SqliteConn.BeginTransaction())
             {
                 using (DbCommand dbCmd = SqliteHelper.SqliteConn.CreateCommand())
                 {
                     try
                     {
+                        dbCmd.CommandText = sql;
+                        dbCmd.ExecuteNonQuery();
                         dbCmd.CommandText = "insert into Fenvevio_Match (Id,ExamNumber,ProblemTypeId,MatchExamNumber" +
                                                 ")values(@Id,@ExamNumber,@ProblemTypeId,@MatchExamNumber" +
                                                 ")";

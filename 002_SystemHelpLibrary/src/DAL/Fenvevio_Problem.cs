@@ -41,17 +41,20 @@ namespace SystemHelpLibrary.DAL
         public bool FastInsertMany(DataSet ds)
         {
             // Clears the exam's old problems first so a reload does not collide on Id. This delete
-            // runs outside the transaction below, so a failed insert leaves the exam empty.
+            // runs inside the transaction below, so a failed insert rolls it back and the exam
+            // keeps its old problems.
             string sql = "delete from Fenvevio_Problem where Id in (select Id from Fenvevio_Problem where ExamStrID=@ExamStrID)";
-            // Assumes table 0 has at least one row; an empty set throws here, outside the try
-            // block.
-            SqliteHelper.ExecuteNonQuery(sql, new SQLiteParameter[] { new SQLiteParameter("@ExamStrID", ds.Tables[0].Rows[0]["ExamStrID"].ToString()) });
             using (DbTransaction dbTrans = SqliteHelper.SqliteConn.BeginTransaction())
             {
                 using (DbCommand dbCmd = SqliteHelper.SqliteConn.CreateCommand())
                 {
                     try
                     {
+                        // The exam is taken from the first row of table 0; an empty set returns false.
+                        dbCmd.CommandText = sql;
+                        dbCmd.Parameters.Add(new SQLiteParameter("@ExamStrID", ds.Tables[0].Rows[0]["ExamStrID"].ToString()));
+                        dbCmd.ExecuteNonQuery();
+                        dbCmd.Parameters.Clear();
                         dbCmd.CommandText = "insert into Fenvevio_Problem (Id,ExamStrID,UpdateTime,ParentId,Score,Level,ProblemTypeId,Title,ExamAnalysis,OrderNo,KnowId,Answers,UpId,TypeName,Options)"
                           + " values (@Id,@ExamStrID,@UpdateTime,@ParentId,@Score,@Level,@ProblemTypeId,@Title,@ExamAnalysis,@OrderNo,@KnowId,@Answers,@UpId,@TypeName,@Options)";
                         for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
@@ -94,8 +97,8 @@ namespace SystemHelpLibrary.DAL
                             dbCmd.Parameters.AddRange(param);
                             dbCmd.ExecuteNonQuery();
                         }
-                        // Only the inserts are committed together; on failure the transaction is
-                        // disposed without commit, so no inserted row remains.
+                        // The delete and the inserts are committed together; on failure the
+                        // transaction is disposed without commit, so the old rows stay.
                         dbTrans.Commit();
                         return true;
 
@@ -118,49 +121,60 @@ namespace SystemHelpLibrary.DAL
         {
             try
             {
-                string sql = "delete from Fenvevio_Problem where Id in (select Id from Fenvevio_Problem where ExamStrID=@ExamStrID)";
-                // As in FastInsertMany, the exam's rows are deleted first; here there is no
-                // transaction, so an error mid-loop leaves only the rows written so far.
-                SqliteHelper.ExecuteNonQuery(sql, new SQLiteParameter[] { new SQLiteParameter("@ExamStrID", ds.Tables[0].Rows[0]["ExamStrID"].ToString()) });
-                for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
+                // As in FastInsertMany, the exam's rows are deleted first, in the same transaction
+                // on the shared connection as the inserts, so an error mid-loop rolls back to the
+                // old rows.
+                using (DbTransaction dbTrans = SqliteHelper.SqliteConn.BeginTransaction())
+                using (DbCommand dbCmd = SqliteHelper.SqliteConn.CreateCommand())
                 {
-                    // Unlike FastInsertMany, this path also writes ImgPath, so table 0 must carry
-                    // that column.
-                    sql = "insert into Fenvevio_Problem (Id,ExamStrID,UpdateTime,ParentId,Score,Level,ProblemTypeId,ImgPath,Title,ExamAnalysis,OrderNo,KnowId,Answers,UpId,TypeName,Options)"
-                    + "values (@Id,@ExamStrID,@UpdateTime,@ParentId,@Score,@Level,@ProblemTypeId,@ImgPath,@Title,@ExamAnalysis,@OrderNo,@KnowId,@Answers,@UpId,@TypeName,@Options)";
-                    SQLiteParameter[] param = new SQLiteParameter[]{
-                    new SQLiteParameter("@Id", ds.Tables[0].Rows[i]["Id"].ToString()),
-                    new SQLiteParameter("@ExamStrID", ds.Tables[0].Rows[i]["ExamStrID"].ToString()),
-                    new SQLiteParameter("@UpdateTime", ds.Tables[0].Rows[i]["UpdateTime"].ToString()),
-                    new SQLiteParameter("@ParentId", ds.Tables[0].Rows[i]["ParentId"].ToString()),
-                    new SQLiteParameter("@Score", ds.Tables[0].Rows[i]["Score"].ToString()),
-                    new SQLiteParameter("@Level", ds.Tables[0].Rows[i]["Level"].ToString()),
-                    new SQLiteParameter("@ProblemTypeId", ds.Tables[0].Rows[i]["ProblemTypeId"].ToString()),
-                    new SQLiteParameter("@ImgPath", ds.Tables[0].Rows[i]["ImgPath"].ToString()),
-                    new SQLiteParameter("@Title", ds.Tables[0].Rows[i]["Title"].ToString()),
-                    new SQLiteParameter("@ExamAnalysis", ds.Tables[0].Rows[i]["ExamAnalysis"].ToString()),
-                    new SQLiteParameter("@OrderNo", ds.Tables[0].Rows[i]["OrderNo"].ToString()),
-                    new SQLiteParameter("@KnowId", ds.Tables[0].Rows[i]["KnowId"].ToString()),
-                    new SQLiteParameter("@Answers", ds.Tables[0].Rows[i]["Answers"].ToString()),
-                    new SQLiteParameter("@UpId", ds.Tables[0].Rows[i]["UpId"].ToString()),
-                    new SQLiteParameter("@TypeName", ds.Tables[0].Rows[i]["TypeName"].ToString()),
-                    new SQLiteParameter("@Options", "")
-                    };
-                    // The id is placed inside quotes in the filter; an id containing a quote
-                    // breaks the expression.
-                    DataRow[] drs = ds.Tables[1].Select("ProblemID ='"+ ds.Tables[0].Rows[i]["Id"].ToString()+"'");
-                    string Options = "";
-                    if (drs.Length > 0)
+                    string sql = "delete from Fenvevio_Problem where Id in (select Id from Fenvevio_Problem where ExamStrID=@ExamStrID)";
+                    dbCmd.CommandText = sql;
+                    dbCmd.Parameters.Add(new SQLiteParameter("@ExamStrID", ds.Tables[0].Rows[0]["ExamStrID"].ToString()));
+                    dbCmd.ExecuteNonQuery();
+                    for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                     {
-                        Options = drs[0]["Content"].ToString();
+                        // Unlike FastInsertMany, this path also writes ImgPath, so table 0 must carry
+                        // that column.
+                        sql = "insert into Fenvevio_Problem (Id,ExamStrID,UpdateTime,ParentId,Score,Level,ProblemTypeId,ImgPath,Title,ExamAnalysis,OrderNo,KnowId,Answers,UpId,TypeName,Options)"
+                        + "values (@Id,@ExamStrID,@UpdateTime,@ParentId,@Score,@Level,@ProblemTypeId,@ImgPath,@Title,@ExamAnalysis,@OrderNo,@KnowId,@Answers,@UpId,@TypeName,@Options)";
+                        SQLiteParameter[] param = new SQLiteParameter[]{
+                        new SQLiteParameter("@Id", ds.Tables[0].Rows[i]["Id"].ToString()),
+                        new SQLiteParameter("@ExamStrID", ds.Tables[0].Rows[i]["ExamStrID"].ToString()),
+                        new SQLiteParameter("@UpdateTime", ds.Tables[0].Rows[i]["UpdateTime"].ToString()),
+                        new SQLiteParameter("@ParentId", ds.Tables[0].Rows[i]["ParentId"].ToString()),
+                        new SQLiteParameter("@Score", ds.Tables[0].Rows[i]["Score"].ToString()),
+                        new SQLiteParameter("@Level", ds.Tables[0].Rows[i]["Level"].ToString()),
+                        new SQLiteParameter("@ProblemTypeId", ds.Tables[0].Rows[i]["ProblemTypeId"].ToString()),
+                        new SQLiteParameter("@ImgPath", ds.Tables[0].Rows[i]["ImgPath"].ToString()),
+                        new SQLiteParameter("@Title", ds.Tables[0].Rows[i]["Title"].ToString()),
+                        new SQLiteParameter("@ExamAnalysis", ds.Tables[0].Rows[i]["ExamAnalysis"].ToString()),
+                        new SQLiteParameter("@OrderNo", ds.Tables[0].Rows[i]["OrderNo"].ToString()),
+                        new SQLiteParameter("@KnowId", ds.Tables[0].Rows[i]["KnowId"].ToString()),
+                        new SQLiteParameter("@Answers", ds.Tables[0].Rows[i]["Answers"].ToString()),
+                        new SQLiteParameter("@UpId", ds.Tables[0].Rows[i]["UpId"].ToString()),
+                        new SQLiteParameter("@TypeName", ds.Tables[0].Rows[i]["TypeName"].ToString()),
+                        new SQLiteParameter("@Options", "")
+                        };
+                        // The id is placed inside quotes in the filter; an id containing a quote
+                        // breaks the expression.
+                        DataRow[] drs = ds.Tables[1].Select("ProblemID ='"+ ds.Tables[0].Rows[i]["Id"].ToString()+"'");
+                        string Options = "";
+                        if (drs.Length > 0)
+                        {
+                            Options = drs[0]["Content"].ToString();
+                        }
+                        for (int j = 1; j < drs.Length; j++)
+                        {
+                            Options += "@@##" + drs[j]["Content"].ToString();
+                        }
+                        param[param.Length - 1] = new SQLiteParameter("@Options", Options);
+                        dbCmd.CommandText = sql;
+                        dbCmd.Parameters.Clear();
+                        dbCmd.Parameters.AddRange(param);
+                        dbCmd.ExecuteNonQuery();
                     }
-                    for (int j = 1; j < drs.Length; j++)
-                    {
-                        Options += "@@##" + drs[j]["Content"].ToString();
-                    }
-                    param[param.Length - 1] = new SQLiteParameter("@Options", Options);
-                    SqliteHelper.ExecuteNonQuery(sql, param);
-                }               
+                    dbTrans.Commit();
+                }
                 return true;
             }
             catch (Exception)

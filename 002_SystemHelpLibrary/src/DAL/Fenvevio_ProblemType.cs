@@ -34,7 +34,6 @@ namespace SystemHelpLibrary.DAL
         {
             //先删除本地数据
             string sql = "delete from Fenvevio_ProblemType";
-            SqliteHelper.ExecuteNonQuery(sql);
 
             using (DbTransaction dbTrans = SqliteHelper.SqliteConn.BeginTransaction())
             {
@@ -42,6 +41,8 @@ namespace SystemHelpLibrary.DAL
                 {
                     try
                     {
+                        dbCmd.CommandText = sql;
+                        dbCmd.ExecuteNonQuery();
                         dbCmd.CommandText = "insert into Fenvevio_ProblemType (Id ,Name,Sign,IfSub,IfGrp,Intro ,TotalProb ,Mode)values(@Id ,@Name,@Sign,@IfSub,@IfGrp,@Intro ,@TotalProb ,@Mode)";
 
                         for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
