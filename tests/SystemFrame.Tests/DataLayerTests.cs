@@ -167,6 +167,8 @@ namespace SystemFrame.Tests
             Assert.Equal(30, bll.GetDataTableByIdsToRecord(string.Join(",", Enumerable.Range(1, 35))).Rows.Count);
             Assert.Empty(bll.GetDataTableByIdsToRecord("99").Rows);
             Assert.Equal(18, bll.GetIDsByKnowIds("101").Split(',').Length);
+            Assert.Equal("", bll.GetIDsByKnowIds("99"));
+            Assert.Equal("", bll.GetIDsByExamName("E9"));
         }
 
         // A reply table that lacks a column fails on its first row; every reload must keep the rows stored before.
@@ -205,6 +207,7 @@ namespace SystemFrame.Tests
             Assert.True(bll.UpdateTimesByNumber("N1", 1));
             M.Fenvevio_Exam e1 = bll.GetExamModels(1).Single(e => e.Number == "N1");
             Assert.Equal(new object[] { 2, 120, 60f, "卷1" }, new object[] { e1.Times, e1.Time, e1.Goal, e1.ExamName });
+            Assert.Null(new D.Fenvevio_Exam().GetModelByNumber("N9"));
         }
 
         [Fact]

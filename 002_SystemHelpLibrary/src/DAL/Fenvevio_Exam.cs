@@ -133,6 +133,7 @@ namespace SystemHelpLibrary.DAL
                     dt.Load(reader);
                 }
             }
+            if (dt.Rows.Count == 0) return null;
             return DataRowToModel(dt.Rows[0]);
         }
 

@@ -247,8 +247,8 @@ namespace SystemHelpLibrary.DAL
             // an empty string.
             string sql = "select Id from Fenvevio_Problem where ExamStrID='" + (ExamNumber ?? "").Replace("'", "''") + "'";
             DataTable dt= SqliteHelper.ExecuteDataSet(sql);
-            // With no matching rows, Rows[0] throws; callers must ensure the exam has problems.
-            string IDs = dt.Rows[0]["id"].ToString();
+            // With no matching rows the id string is empty.
+            string IDs = dt.Rows.Count == 0 ? "" : dt.Rows[0]["id"].ToString();
             for (int i = 1; i < dt.Rows.Count; i++)
 			 {
                 IDs += "," + dt.Rows[i]["id"].ToString();
@@ -268,8 +268,8 @@ namespace SystemHelpLibrary.DAL
             // text.
             string sql = "select ID from Fenvevio_Problem where KnowId in(" + BuildInList(KnowIds, parameters) + ")";
             DataTable dt = QueryTable(sql, parameters);
-            // An empty result throws here, as in GetIDsByExamName.
-            string IDs = dt.Rows[0]["id"].ToString();
+            // An empty result gives an empty id string, as in GetIDsByExamName.
+            string IDs = dt.Rows.Count == 0 ? "" : dt.Rows[0]["id"].ToString();
             for (int i = 1; i < dt.Rows.Count; i++)
             {
                 IDs += "," + dt.Rows[i]["id"].ToString();
