@@ -108,6 +108,12 @@ namespace SystemFrame.Tests
         }
 
         [Fact]
+        public void ProblemTypesTheServerHasNotAreRefused()
+        {
+            Assert.False(new B.Fenvevio_ProblemType().GetProblemType("NONE"));
+        }
+
+        [Fact]
         public void PaperTheServerHasNotIsSkipped()
         {
             M.Fenvevio_Class course = CreateCourse();

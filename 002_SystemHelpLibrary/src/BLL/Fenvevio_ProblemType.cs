@@ -18,6 +18,7 @@ namespace SystemHelpLibrary.BLL
         {
             DataSet ds = new DataSet();
             string result = new SystemHelpLibrary.DAL.Fenvevio_ProblemType().GetProblemType(CourseName);
+            if (result.IndexOf("<DataTable") < 0) return false;
             result = result.Substring(result.IndexOf("<DataTable"));
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(result);
