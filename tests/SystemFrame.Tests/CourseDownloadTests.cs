@@ -84,6 +84,7 @@ namespace SystemFrame.Tests
             Assert.Equal("2.1 Word 2.2 Excel 2.3 PowerPoint", string.Join(" ", new B.T_List().GetT_List(6).Rows.Cast<DataRow>().Select(r => r["Name"])));
             Assert.Equal("ok", new B.Fenvevio_Class().GetModel().ClassInfo);
             Assert.True(File.Exists(data + "/Images/BGR.png"));
+            Assert.True(File.Exists(data + "/Images/Chapter/c1.png"));
 
             // the paper list as the main window reads it from the server, then every paper downloaded
             object mf = FormatterServices.GetUninitializedObject(typeof(Frame.Mf));

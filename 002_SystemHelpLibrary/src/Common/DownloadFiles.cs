@@ -149,6 +149,10 @@ namespace SystemHelpLibrary.Common
                         FileManage.MoveFiles(AppDomain.CurrentDomain.BaseDirectory + @"download\" + downloadCha.Sign, objArray7[0].ToString(), ".jpg.png.bmp.gif");
 
                         System.IO.DirectoryInfo[] imgpath = FileManage.GetDirectorys(AppDomain.CurrentDomain.BaseDirectory + @"download\" + downloadCha.Sign);
+                        foreach (DirectoryInfo item in imgpath)
+                        {
+                            FileManage.MoveFiles(item.FullName, AppDomain.CurrentDomain.BaseDirectory + @"data\" + downloadCha.Sign + @"\Images\" + item.Name, "");
+                        }
                         //删除临时文件
                         string download7 = AppDomain.CurrentDomain.BaseDirectory + @"download\" + downloadCha.Sign;
                         FileManage.DirectoryDeleted(download7);
