@@ -44,7 +44,7 @@ namespace SystemHelpLibrary.Common
                     SystemHelpLibrary.Model.Fenvevio_Exam exam = objs[0] as SystemHelpLibrary.Model.Fenvevio_Exam;
                     AddMessageEventArgs log = new AddMessageEventArgs();
                     string url = Common.Parameters.CurrentServer + "/GetExamByNumberToZip";
-                    string url2 = "number=" + exam.Number + "&className=" + exam.CurrentClassName;
+                    string url2 = "number=" + System.Web.HttpUtility.UrlEncode(exam.Number) + "&className=" + System.Web.HttpUtility.UrlEncode(exam.CurrentClassName);
                     //返回值
                     JalsaVel.RequestParam requestParam = new JalsaVel.RequestParam
                     {
@@ -109,7 +109,7 @@ namespace SystemHelpLibrary.Common
                     AddMessageEventArgs log = new AddMessageEventArgs();
 
                     string url = Common.Parameters.CurrentServer + "/GetChapterListToZip";
-                    string url2 = "className=" + downloadCha.Sign;
+                    string url2 = "className=" + System.Web.HttpUtility.UrlEncode(downloadCha.Sign);
                     //返回值
                     JalsaVel.RequestParam requestParam = new JalsaVel.RequestParam
                     {

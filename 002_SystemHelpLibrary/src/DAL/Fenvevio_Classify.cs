@@ -25,8 +25,8 @@ namespace SystemHelpLibrary.DAL
             RequestParam Rp = new RequestParam();
 
             Rp.bPost = true;
-            // The course name is sent unencoded in the form body.
-            Rp.pPostData = "className="+CourseName;
+            // The course name is URL-encoded into the form body.
+            Rp.pPostData = "className="+System.Web.HttpUtility.UrlEncode(CourseName);
             Rp.uiPostLen = Rp.pPostData.Length;
             string result = SocketHttpPost.WebRequest(Parameters.CurrentServer + comurl, Rp);
             return result;

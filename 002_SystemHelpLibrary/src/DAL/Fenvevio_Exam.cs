@@ -32,7 +32,7 @@ namespace SystemHelpLibrary.DAL
         public string GetServerExam(string CourseName)
         {
             string url = Common.Parameters.CurrentServer + "/GetExamListByChapterIdToDataTable2";
-            string url2 = "className=" + CourseName;
+            string url2 = "className=" + System.Web.HttpUtility.UrlEncode(CourseName);
             JalsaVel.RequestParam requestParam = new JalsaVel.RequestParam
             {
                 bPost = true,

@@ -15,7 +15,7 @@ namespace SystemHelpLibrary.DAL
         public string GetMatch(string CourseName)
         {
             string url = Common.Parameters.CurrentServer + "/GetMatchTable";
-            string url2 = "Course=" + CourseName;
+            string url2 = "Course=" + System.Web.HttpUtility.UrlEncode(CourseName);
             JalsaVel.RequestParam requestParam = new JalsaVel.RequestParam
             {
                 bPost = true,

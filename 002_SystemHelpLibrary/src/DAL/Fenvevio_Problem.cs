@@ -27,11 +27,9 @@ namespace SystemHelpLibrary.DAL
             RequestParam Rp = new RequestParam();
 
             Rp.bPost = true;
-            // The values are joined into the form body as they are, without encoding, so '&' or
-            // '=' in a name changes the fields sent.
-            Rp.pPostData = "number=" + Number + "&className=" + CourseName;
-            // Length counts characters, not bytes, which only matches when the body is single-byte
-            // text.
+            // The values are URL-encoded, so '&' or '=' in a name stays inside its field.
+            Rp.pPostData = "number=" + System.Web.HttpUtility.UrlEncode(Number) + "&className=" + System.Web.HttpUtility.UrlEncode(CourseName);
+            // Length counts characters; the encoded body is ASCII, so that is its byte count.
             Rp.uiPostLen = Rp.pPostData.Length;
 
             string result = SocketHttpPost.WebRequest(Parameters.CurrentServer + comurl, Rp);

@@ -16,7 +16,7 @@ namespace SystemHelpLibrary.DAL
         public string GetProblemType(string CourseName)
         {
             string url = Common.Parameters.CurrentServer + "/GetProblemType";
-            string url2 = "className=" + CourseName;
+            string url2 = "className=" + System.Web.HttpUtility.UrlEncode(CourseName);
             JalsaVel.RequestParam requestParam = new JalsaVel.RequestParam
             {
                 bPost = true,
