@@ -196,7 +196,6 @@ namespace JalsaVel
             {
                 System.Console.WriteLine("{0} Error code: {1}.", SockEx.Message,
             SockEx.ErrorCode);
-                s.Close();
                 return SockEx.Message + ":" + SockEx.ErrorCode;
             }
 
@@ -217,7 +216,6 @@ namespace JalsaVel
                 {
                     System.Console.WriteLine("{0} Error code: {1}.", SockEx.Message,
                       SockEx.ErrorCode);
-                    s.Close();
                     return SockEx.Message + ":" + SockEx.ErrorCode;
                 }
             }
@@ -248,11 +246,9 @@ namespace JalsaVel
             {
                 System.Console.WriteLine("{0} Error code: {1}.", SockEx.Message,
                     SockEx.ErrorCode);
-                s.Close();
                 return SockEx.Message + ":" + SockEx.ErrorCode;
             }
 
-            s.Close();
             var txt = page.ToArray();
             // The raw response, headers included, is decoded as UTF-8 after a fixed prefix line.
             // Errors come back as message text, not exceptions.
