@@ -95,6 +95,7 @@ namespace SystemFrame.Tests
             foreach (M.Fenvevio_Exam exam in exams) df.StartDownload(new object[] { exam, 0 });
             Assert.Equal("0101010101", string.Concat(log.Select(e => e.num)));
             Assert.Equal("正在下载：选择题模拟试卷一", log[0].downName);
+            df.StartDownload(new object[] { exams[0], 0 }); // downloaded again: replaced, not listed twice
 
             Assert.Equal(new[] { "MN01", "MN02" }, new B.Fenvevio_Exam().GetExamModels(0).Select(x => x.Number));
             DataTable p = new B.Fenvevio_Problem().GetProblem("select * from Fenvevio_Problem where ExamStrID='MN01' and upid<=0 order by OrderNo");

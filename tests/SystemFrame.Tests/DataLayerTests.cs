@@ -188,6 +188,9 @@ namespace SystemFrame.Tests
             Assert.False(new D.Fenvevio_Match().FastInsertMany(ds));
             Assert.False(new B.Fenvevio_Problem().FastInsertMany(ds));
             Assert.False(new B.Fenvevio_Problem().InsertToProblem(ds));
+            // no downloaded package to copy from
+            Assert.ThrowsAny<Exception>(() => new B.Fenvevio_Problem().AttachData("C1", "E1"));
+            Assert.ThrowsAny<Exception>(() => new B.Fenvevio_Classify().AttachData("C1"));
             Assert.Equal(new object[] { 1L, 1L, 1L }, tables.Select(t => SqliteHelper.ExecuteScalar("select count(*) from " + t)));
             Assert.Equal(2L, SqliteHelper.ExecuteScalar("select count(*) from Fenvevio_Problem where ExamStrID='E1'"));
         }

@@ -187,13 +187,14 @@ namespace SystemHelpLibrary.DAL
         public int AttachData(string CourseName)
         {
             string sql;
-            // Clears every category before the copy, so only the downloaded set remains.
+            // Clears every category before the copy, so only the downloaded set remains; both run
+            // in one transaction (after the ATTACH, which a transaction refuses), so a failed copy
+            // keeps the old categories.
             sql = "delete from Fenvevio_Classify";
-            SqliteHelper.ExecuteNonQuery(sql);
 
             // The columns are copied by position, so the downloaded table must match this schema
             // exactly.
-            sql = "ATTACH  DATABASE @DbPath AS 'data';insert into Fenvevio_Classify select  * from 'data'.Fenvevio_Classify";
+            sql = "ATTACH  DATABASE @DbPath AS 'data';BEGIN;" + sql + ";insert into Fenvevio_Classify select  * from 'data'.Fenvevio_Classify;COMMIT";
             // The path is download\<CourseName>\data.dat under the application folder; the return
             // value is the row count from ExecuteNonQuery.
             string dbPath = String.Format(AppDomain.CurrentDomain.BaseDirectory + "download\\{0}\\data.dat", CourseName).Replace('\\', '/');

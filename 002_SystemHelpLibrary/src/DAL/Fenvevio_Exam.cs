@@ -63,9 +63,12 @@ namespace SystemHelpLibrary.DAL
                 getname();
                 string sql = "insert into " + name + " (Id,TyleId,UpdateTime,ExamName,TotalProb,OrderNo,Content,Number,Goal,Time,Times" +
                                 ")values(@Id,@TyleId,@UpdateTime,@ExamName,@TotalProb,@OrderNo,@Content,@Number,@Goal,@Time,@Times)";
+                // A paper downloaded again replaces its old row (in one transaction), so it is not
+                // listed twice.
+                using (DbTransaction dbTrans = SqliteHelper.SqliteConn.BeginTransaction())
                 using (DbCommand dbCmd = SqliteHelper.SqliteConn.CreateCommand())
                 {
-                    dbCmd.CommandText = sql;
+                    dbCmd.CommandText = "delete from " + name + " where Number=@Number;" + sql;
                     SQLiteParameter[] parameters =
                     {
                         new SQLiteParameter("@Id", model.Id.ToString()),
@@ -82,6 +85,7 @@ namespace SystemHelpLibrary.DAL
                     };
                     dbCmd.Parameters.AddRange(parameters);
                     dbCmd.ExecuteNonQuery();
+                    dbTrans.Commit();
                 }
                 return true;
             }

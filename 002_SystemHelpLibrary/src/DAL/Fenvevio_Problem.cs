@@ -202,14 +202,15 @@ namespace SystemHelpLibrary.DAL
         {
             string sql;
             sql = "delete from Fenvevio_Problem where Id in (select Id from Fenvevio_Problem where ExamStrID=@ExamStrID)";
-            SqliteHelper.ExecuteNonQuery(sql, new SQLiteParameter[] { new SQLiteParameter("@ExamStrID", Number) });
 
             // Copies every column of the downloaded file's Fenvevio_Problem by position, so both tables
-            // must have the same columns in the same order.
-            sql = "ATTACH  DATABASE @DbPath AS 'data';insert into Fenvevio_Problem select  * from 'data'.Fenvevio_Problem";
+            // must have the same columns in the same order. The delete runs in one transaction with
+            // the copy (after the ATTACH, which a transaction refuses), so a failed copy keeps the
+            // exam's old problems.
+            sql = "ATTACH  DATABASE @DbPath AS 'data';BEGIN;" + sql + ";insert into Fenvevio_Problem select  * from 'data'.Fenvevio_Problem;COMMIT";
             // The path is download\<Number>\data.dat under the application folder.
             string dbPath = String.Format(AppDomain.CurrentDomain.BaseDirectory + "download\\{0}\\data.dat", Number).Replace('\\', '/');
-            return SqliteHelper.ExecuteNonQuery(sql, new SQLiteParameter[] { new SQLiteParameter("@DbPath", dbPath) });
+            return SqliteHelper.ExecuteNonQuery(sql, new SQLiteParameter[] { new SQLiteParameter("@DbPath", dbPath), new SQLiteParameter("@ExamStrID", Number) });
         }
 
         /// <summary>
