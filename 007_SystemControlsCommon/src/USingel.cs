@@ -73,8 +73,8 @@ namespace SystemControls.Common
             // All ten option boxes share this handler, and the Tag of the clicked box carries its
             // letter. It only records the letter. The highlight changes only when SetSelImage is
             // called, so the subscriber must call it.
-            PictureBox Apb = sender as PictureBox;
-            _Answer = Apb.Tag.ToString();
+            PictureBox pb = sender as PictureBox;
+            _Answer = pb.Tag.ToString();
             if (this.DanXuan_Click != null)
             {
                 this.DanXuan_Click(sender, e);
