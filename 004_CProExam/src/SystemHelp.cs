@@ -14,15 +14,15 @@ namespace CProExam
         {
             DirectoryInfo SourceDir = new DirectoryInfo(path);
             FileInfo[] files = SourceDir.GetFiles();
-            string p;
+            string name;
             foreach (FileInfo info in files)
             {
-                p = info.Name;
-                if (p.ToLower().StartsWith("aw")||p.ToLower().StartsWith("ae")||p.ToLower().StartsWith("ap"))
+                name = info.Name;
+                if (name.ToLower().StartsWith("aw")||name.ToLower().StartsWith("ae")||name.ToLower().StartsWith("ap"))
                 {
                     // File.Move throws if a file with the same name already exists in dest, and
                     // any files after it in the loop are left unmoved.
-                    File.Move(info.FullName, dest + "\\"+p);
+                    File.Move(info.FullName, dest + "\\"+name);
                 }
             }
         }
