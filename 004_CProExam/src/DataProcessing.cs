@@ -210,7 +210,7 @@ namespace CProExam
         /// <returns></returns>
         public string Create(DataRow dr, int No, string Answer, bool flag)
         {
-            string ss = "";
+            string result = "";
             string pic;
             // The flag chooses between two icon sets, and whether Answer is empty chooses the
             // answered or unanswered icon. Answer must not be null, or Length throws and the catch
@@ -248,15 +248,15 @@ namespace CProExam
                 // into an absolute path under the install folder. It runs after the body is
                 // closed, so the trailing markup ends up after </html>.
                 html = html.Replace("@PicPath=", AppDomain.CurrentDomain.BaseDirectory + "data\\MSOFFICE\\Images\\")+ "<br></div>";
-                ss = html;
+                result = html;
             }
             catch (Exception ex)
             {
                 // Any failure, such as a missing column, gives an empty string instead of an
                 // exception.
-                ss = "";
+                result = "";
             }
-            return ss;
+            return result;
         }
         /// <summary>
         /// 创建单选题的html
@@ -268,7 +268,7 @@ namespace CProExam
         /// <returns></returns>
         public string CreateSingle(DataRow dr, int No, string Answer, bool flag)
         {
-            string ss;
+            string result;
             try
             {
                 string pic;
@@ -298,20 +298,20 @@ namespace CProExam
                 html += "<div id=s4 style=\"display:none\">" + (string.IsNullOrEmpty(dr["ExamAnalysis"].ToString()) ? "<font color=red>答疑：</font>暂无&nbsp&nbsp</div>" : "<font color=red>答疑：</font>" + dr["ExamAnalysis"].ToString() + "<p></div>");
                 html += "</body></html>";
                 html = html.Replace("@PicPath=", AppDomain.CurrentDomain.BaseDirectory + "data\\MSOFFICE\\Images\\") + "<br> ";
-                ss = html;
+                result = html;
             }
             catch (Exception ex)
             {
-                ss = "";
+                result = "";
             }
-            return ss;
+            return result;
         }
         public string SplitChoice(DataRow dr, string UserAnswer)
         {
             // Options are stored in one field and separated by "@@##". Empty pieces are dropped,
             // so the letters stay in order even with a trailing separator.
             string[] sections = dr["Options"].ToString().Split(new string[] { "@@##" }, StringSplitOptions.RemoveEmptyEntries);
-            string strHitm = "";
+            string strHtml = "";
             for (int i = 0; i < sections.Length; i++)
             {
                 // Radio buttons are produced only when ProblemTypeId is "1"; any other type gives
@@ -321,10 +321,10 @@ namespace CProExam
                     // The match uses Contains, so an answer string holding several letters checks
                     // each of them. All inputs share name "radio", so the browser keeps only one
                     // selected.
-                    strHitm += string.Format("<p><input type=radio name=\"radio\" Sign=\"{0}\" id=\"{1}\" " + (UserAnswer.Contains(SerChar[i].ToString()) ? "checked=\"checked\"" : "") + " />{2}</p>", SerChar[i], dr["id"], sections[i]);
+                    strHtml += string.Format("<p><input type=radio name=\"radio\" Sign=\"{0}\" id=\"{1}\" " + (UserAnswer.Contains(SerChar[i].ToString()) ? "checked=\"checked\"" : "") + " />{2}</p>", SerChar[i], dr["id"], sections[i]);
                 }
             }
-            return strHitm;
+            return strHtml;
         }
         /// <summary>
         /// Lists the options as plain "A) text" lines with no inputs, for display only.
