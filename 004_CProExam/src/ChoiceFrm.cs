@@ -68,10 +68,10 @@ namespace CProExam {
             // The page is rebuilt from the stored answer each time, so the ResID must exist in
             // Comon.UserAnswer and the query must return at least one row; otherwise Find yields
             // null or Rows[0] throws.
-            string assert = this.htmlModel.CreateSingle(dt.Rows[0], Current, Comon.UserAnswer.Find(o => o.ResID == ResId).Answers, flag);
+            string html = this.htmlModel.CreateSingle(dt.Rows[0], Current, Comon.UserAnswer.Find(o => o.ResID == ResId).Answers, flag);
             // Writing into the existing document relies on Load having navigated to about:blank
             // first; without a document, Document is null here.
-            this.webBrowser1.Document.Write(assert);
+            this.webBrowser1.Document.Write(html);
             this.webBrowser1.Refresh();
         }
         //查找Lab
@@ -242,12 +242,12 @@ namespace CProExam {
         //单选按钮点击事件
         void RadioClick(object sender, HtmlElementEventArgs e) {
             HtmlElement ele = (HtmlElement)sender;
-            string str = ele.OuterHtml;
+            string outerHtml = ele.OuterHtml;
             // The chosen option is read from the Sign="..." attribute in the element's markup. If
             // the attribute is absent, IndexOf returns -1 and the cut starts at offset 5, giving a
             // wrong answer string.
-            string str1 = str.Substring(str.IndexOf("Sign=") + "Sign=\"".Length);
-            string str2 = str1.Substring(0, str1.IndexOf("\""));
+            string afterSign = outerHtml.Substring(outerHtml.IndexOf("Sign=") + "Sign=\"".Length);
+            string letter = afterSign.Substring(0, afterSign.IndexOf("\""));
             //清除选项Lab颜色
             BtnCard lab = FindLab(Current.ToString());
             lab.IsAnswered = true;
@@ -265,7 +265,7 @@ namespace CProExam {
                 }
             }
             TiMuInfo model = Comon.UserAnswer.Find(o => o.ResID == lab.Tag.ToString());
-            model.Answers = str2;
+            model.Answers = letter;
             // The question is redrawn after saving so the page shows the new choice and the
             // DocumentCompleted handler re-wires the inputs.
             ReadQuestion(lab.Tag.ToString(), lab.IsTag);
