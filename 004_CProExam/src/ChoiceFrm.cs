@@ -212,10 +212,10 @@ namespace CProExam {
                 // Current is 1-based and the cards were built in the same order as this filtered
                 // list, so Current - 1 selects the same question the card shows. The flag is kept
                 // both in the answer model and on the card.
-                if (list[Convert.ToInt32(Current.ToString()) - 1].isTag) {
-                    list[Convert.ToInt32(Current.ToString()) - 1].isTag = false;
+                if (list[Current - 1].isTag) {
+                    list[Current - 1].isTag = false;
                 } else {
-                    list[Convert.ToInt32(Current.ToString()) - 1].isTag = true;
+                    list[Current - 1].isTag = true;
                 }
                 if (lab.IsTag) {
                     lab.IsTag = false;
