@@ -16,25 +16,25 @@ namespace MSExam
         {
             // Loads a blank page first so webBrowser1.Document exists when Write runs below.
             webBrowser1.Navigate("about:blank");
-            string strHtmlHead = "";
+            string strHtml = "";
             try
             {
 
-                strHtmlHead = "<html><head><style>";
-                strHtmlHead += SystemHelpLibrary.Common.CSS.PaperCss;
-                strHtmlHead += "</style></head>";
-                strHtmlHead += "<body> ";
-                strHtmlHead += "<div id=s1><br>" + Content.Replace("\n", "<br/>") + "</div>";
-                strHtmlHead += "</body></html>";
+                strHtml = "<html><head><style>";
+                strHtml += SystemHelpLibrary.Common.CSS.PaperCss;
+                strHtml += "</style></head>";
+                strHtml += "<body> ";
+                strHtml += "<div id=s1><br>" + Content.Replace("\n", "<br/>") + "</div>";
+                strHtml += "</body></html>";
                 // Content marks pictures as "@PicPath=name", which becomes a path in the app's
                 // data\MSOFFICE\Images folder, e.g. "@PicPath=a.png" →
                 // "<base>data\MSOFFICE\Images\a.png".
-                strHtmlHead = strHtmlHead.Replace("@PicPath=", AppDomain.CurrentDomain.BaseDirectory + @"data\MSOFFICE\Images\") + "<br></div>";
+                strHtml = strHtml.Replace("@PicPath=", AppDomain.CurrentDomain.BaseDirectory + @"data\MSOFFICE\Images\") + "<br></div>";
 
             }
             catch (Exception) {
             }
-            webBrowser1.Document.Write(strHtmlHead);
+            webBrowser1.Document.Write(strHtml);
             webBrowser1.Refresh();
         }
 
