@@ -59,11 +59,11 @@ namespace UpdateHelpLibrary
 
         void client_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
-            AddMessageEventArgs files = new AddMessageEventArgs();
-            files.downName = fileName;
-            files.num = 1;
-            files.path = ModelTagPath;
-            OnAddMessAge(this, files);
+            AddMessageEventArgs fileMessage = new AddMessageEventArgs();
+            fileMessage.downName = fileName;
+            fileMessage.num = 1;
+            fileMessage.path = ModelTagPath;
+            OnAddMessAge(this, fileMessage);
         }
         /// <summary>
         /// 用户显示进度条数值
@@ -72,11 +72,11 @@ namespace UpdateHelpLibrary
         /// <param name="e"></param>
         void client_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
         {
-            AddMessageEventArgs file = new AddMessageEventArgs();
-            file.downName = fileName;
-            file.message = e.ProgressPercentage.ToString();
-            file.path = ModelTagPath;
-            OnAddMessAge(this, file);
+            AddMessageEventArgs fileMessage = new AddMessageEventArgs();
+            fileMessage.downName = fileName;
+            fileMessage.message = e.ProgressPercentage.ToString();
+            fileMessage.path = ModelTagPath;
+            OnAddMessAge(this, fileMessage);
         }
 
         /// <summary>
@@ -89,8 +89,8 @@ namespace UpdateHelpLibrary
 
                 updateElement update = sender as updateElement;
 
-                string path = "http://updates.example/" + DPath.TrimEnd('\\') + "/" + (update.path.Length > 0 ? update.path + "/" : "") + update.Name;
-                fileName = path.Substring(path.LastIndexOf("/") + 1, path.Length - path.LastIndexOf("/") - 1);
+                string url = "http://updates.example/" + DPath.TrimEnd('\\') + "/" + (update.path.Length > 0 ? update.path + "/" : "") + update.Name;
+                fileName = url.Substring(url.LastIndexOf("/") + 1, url.Length - url.LastIndexOf("/") - 1);
                 ModelTagPath = update.path;
 
                 string copyName = update.NewName;
@@ -98,7 +98,7 @@ namespace UpdateHelpLibrary
 
                 try
                 {
-                    WebRequest webRequest = WebRequest.Create(path);
+                    WebRequest webRequest = WebRequest.Create(url);
                     WebResponse webResponse = webRequest.GetResponse();
                     long totalLength = webResponse.ContentLength;
 
