@@ -89,7 +89,7 @@ namespace UpdateHelpLibrary
 
                 updateElement update = sender as updateElement;
 
-                string url = "http://updates.example/" + DPath.TrimEnd('\\') + "/" + (update.path.Length > 0 ? update.path + "/" : "") + update.Name;
+                string url = URl + DPath.TrimEnd('\\') + "/" + (update.path.Length > 0 ? update.path + "/" : "") + update.Name;
                 fileName = url.Substring(url.LastIndexOf("/") + 1, url.Length - url.LastIndexOf("/") - 1);
                 ModelTagPath = update.path;
 
@@ -110,7 +110,7 @@ namespace UpdateHelpLibrary
                     string dir = Application.StartupPath + "\\" + (update.path.Length > 0 ? update.path + "\\" : "");
                     if (!Directory.Exists(dir))
                     {
-                        Directory.CreateDirectory(Application.StartupPath + "\\" + (update.path.Length > 0 ? update.path + "\\" : ""));
+                        Directory.CreateDirectory(dir);
                     }
                     FileStream fs = new FileStream(dir + (copyName.Length == 0 ? fileName : copyName), FileMode.Create, FileAccess.Write);
                   
