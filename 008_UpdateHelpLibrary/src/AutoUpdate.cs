@@ -162,7 +162,7 @@ namespace UpdateHelpLibrary
                 }
                 catch (WebException err)
                 {
-                    MessageBox.Show("更新文件下载失败！" + err.Message.ToString(), "错误",MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show("更新文件下载失败！" + err.Message, "错误",MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
