@@ -80,30 +80,30 @@ namespace SystemHelpLibrary.BLL
             // Entries are split on '}', so a value containing that character breaks an entry in
             // two.
             string[] arr=json.Split('}');
-            string zz = "\"ClassId\":";
+            string classIdKey = "\"ClassId\":";
             string data;
-            SystemHelpLibrary.Model.Fenvevio_Class modle;
-            string z;
+            SystemHelpLibrary.Model.Fenvevio_Class model;
+            string rest;
             foreach(string a in arr)
             {
                 data=a;
-                string aa = data.TrimStart(new char[] { ',' });
-                data = aa.Trim(new char[] { '{', '}' });
-                modle = new Model.Fenvevio_Class();
+                data = data.TrimStart(new char[] { ',' });
+                data = data.Trim(new char[] { '{', '}' });
+                model = new Model.Fenvevio_Class();
                 // Each field is found by searching for its quoted key; ClassId, ClassName and
                 // UpClass run up to the next comma, while Sign takes the rest of the entry, so
                 // Sign must come last.
-                z = data.Substring(data.IndexOf(zz) + zz.Length);
+                rest = data.Substring(data.IndexOf(classIdKey) + classIdKey.Length);
                 // A missing key gives IndexOf -1 and the search starts from the wrong place; a
                 // non-numeric id throws in Convert.ToInt32.
-                modle.ClassId = Convert.ToInt32(FileManage.MyUrlDeCode(z.Substring(0, z.IndexOf(",")).Trim(new char[] { '\"' }), null));
-                z = data.Substring(data.IndexOf("\"ClassName\":") + "\"ClassName\":".Length);
-                modle.ClassName = FileManage.MyUrlDeCode(z.Substring(0, z.IndexOf(",")), null).Trim(new char[] { '\"' });
-                z = data.Substring(data.IndexOf("\"UpClass\":") + "\"UpClass\":".Length);
-                modle.UpClass = Convert.ToInt32(FileManage.MyUrlDeCode(z.Substring(0, z.IndexOf(",")), null).Trim(new char[] { '\"' }));
-                z = data.Substring(data.IndexOf("\"Sign\":") + "\"Sign\":".Length);
-                modle.Sign = FileManage.MyUrlDeCode(z, null).Trim(new char[] { '\"' });
-                list.Add(modle);
+                model.ClassId = Convert.ToInt32(FileManage.MyUrlDeCode(rest.Substring(0, rest.IndexOf(",")).Trim(new char[] { '\"' }), null));
+                rest = data.Substring(data.IndexOf("\"ClassName\":") + "\"ClassName\":".Length);
+                model.ClassName = FileManage.MyUrlDeCode(rest.Substring(0, rest.IndexOf(",")), null).Trim(new char[] { '\"' });
+                rest = data.Substring(data.IndexOf("\"UpClass\":") + "\"UpClass\":".Length);
+                model.UpClass = Convert.ToInt32(FileManage.MyUrlDeCode(rest.Substring(0, rest.IndexOf(",")), null).Trim(new char[] { '\"' }));
+                rest = data.Substring(data.IndexOf("\"Sign\":") + "\"Sign\":".Length);
+                model.Sign = FileManage.MyUrlDeCode(rest, null).Trim(new char[] { '\"' });
+                list.Add(model);
             }
             return list;
         }
