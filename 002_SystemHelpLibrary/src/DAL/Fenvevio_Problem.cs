@@ -78,18 +78,18 @@ namespace SystemHelpLibrary.DAL
                             // with "@@##". For three options A, B, C the stored value is
                             // "A@@##B@@##C".
                             DataRow[] drs = ds.Tables[1].Select("ProblemID ='" + ds.Tables[0].Rows[i]["Id"].ToString() + "'");
-                            string score = "";
+                            string options = "";
                             if (drs.Length > 0)
                             {
-                                score = drs[0]["Content"].ToString();
+                                options = drs[0]["Content"].ToString();
                             }
                             for (int j = 1; j < drs.Length; j++)
                             {
-                                score += "@@##" + drs[j]["Content"].ToString();
+                                options += "@@##" + drs[j]["Content"].ToString();
                             }
                             // The placeholder Options parameter is replaced by the joined text,
                             // since the last slot is reserved for it.
-                            param[param.Length - 1] = new SQLiteParameter("@Options", score);
+                            param[param.Length - 1] = new SQLiteParameter("@Options", options);
                             // Parameters are added to the same command on every loop pass, so the
                             // collection keeps growing with each row.
                             dbCmd.Parameters.AddRange(param);
