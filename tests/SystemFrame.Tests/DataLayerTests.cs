@@ -168,7 +168,7 @@ namespace SystemFrame.Tests
             Assert.Empty(bll.GetDataTableByIdsToRecord("99").Rows);
             Assert.Equal(18, bll.GetIDsByKnowIds("101").Split(',').Length);
             Assert.Equal("", bll.GetIDsByKnowIds("99"));
-            Assert.Equal("", bll.GetIDsByExamName("E9"));
+            Assert.Equal("", bll.GetIDsByExamNumber("E9"));
         }
 
         // A reply table that lacks a column fails on its first row; every reload must keep the rows stored before.

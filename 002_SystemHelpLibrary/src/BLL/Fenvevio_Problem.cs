@@ -110,11 +110,11 @@ namespace SystemHelpLibrary.BLL
         /// </summary>
         /// <param name="ExamNumber"></param>
         /// <returns></returns>
-        public string GetIDsByExamName(string ExamNumber)
+        public string GetIDsByExamNumber(string ExamNumber)
         {
             // The result is a string of question bank ids, not a table, so callers split it
             // themselves.
-            return new DAL.Fenvevio_Problem().GetIDsByExamName(ExamNumber);
+            return new DAL.Fenvevio_Problem().GetIDsByExamNumber(ExamNumber);
         }
 
         /// <summary>

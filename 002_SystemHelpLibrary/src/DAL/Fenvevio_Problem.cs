@@ -240,7 +240,7 @@ namespace SystemHelpLibrary.DAL
         /// </summary>
         /// <param name="ExamNumber">案例编号</param>
         /// <returns>Id集</returns>
-        public string GetIDsByExamName(string ExamNumber)
+        public string GetIDsByExamNumber(string ExamNumber)
         {
             // Quotes are doubled so the exam number stays inside the literal; null is treated as
             // an empty string.
@@ -267,7 +267,7 @@ namespace SystemHelpLibrary.DAL
             // text.
             string sql = "select ID from Fenvevio_Problem where KnowId in(" + BuildInList(KnowIds, parameters) + ")";
             DataTable dt = QueryTable(sql, parameters);
-            // An empty result gives an empty id string, as in GetIDsByExamName.
+            // An empty result gives an empty id string, as in GetIDsByExamNumber.
             string IDs = dt.Rows.Count == 0 ? "" : dt.Rows[0]["id"].ToString();
             for (int i = 1; i < dt.Rows.Count; i++)
             {
