@@ -92,12 +92,12 @@ namespace SystemFrame.Tests
         {
             B.Fenvevio_Note bll = new B.Fenvevio_Note();
             Assert.True(bll.Insert(new M.Fenvevio_Note { ID = 3, UserId = 1, ResId = 12, AddTime = "2020-01-01", Notes = "第一次" }));
-            Assert.True(bll.Exsits("12"));
+            Assert.True(bll.Exists("12"));
             Assert.True(bll.update(new M.Fenvevio_Note { ID = 3, UserId = 1, ResId = 12, AddTime = "2020-01-02", Notes = "改过" }));
             M.Fenvevio_Note n = bll.GetModel("12");
             Assert.Equal(new object[] { 3, "改过", "2020-01-02" }, new object[] { n.ID, n.Notes, n.AddTime });
             Assert.True(bll.Delete("12"));
-            Assert.False(bll.Exsits("12"));
+            Assert.False(bll.Exists("12"));
             Assert.Null(bll.GetModel("12"));
             Assert.False(bll.Delete("12"));
             Assert.False(bll.update(n));

@@ -26,8 +26,8 @@ namespace SystemHelpLibrary.BLL
 
             XmlDocument xmldoc = new XmlDocument();
             xmldoc.LoadXml(strxml);
-            TextReader reder = new StringReader(xmldoc.InnerXml);
-            ds.ReadXml(reder);
+            TextReader reader = new StringReader(xmldoc.InnerXml);
+            ds.ReadXml(reader);
             return ds;
         }
 

@@ -12,7 +12,7 @@ namespace SystemHelpLibrary.BLL
         /// </summary>
         /// <param name="id"></param>
         /// <returns></returns>
-        public bool Exsits(string id)
+        public bool Exists(string id)
         {
             // Each call builds a fresh DAL object, so this class holds no state between calls and
             // the return value is passed back unchanged.

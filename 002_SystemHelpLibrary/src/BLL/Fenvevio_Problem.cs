@@ -33,8 +33,8 @@ namespace SystemHelpLibrary.BLL
             // filled; InnerXml then hands ReadXml the parsed document text.
             XmlDocument xmldoc = new XmlDocument();
             xmldoc.LoadXml(strxml);
-            TextReader reder = new StringReader(xmldoc.InnerXml);
-            ds.ReadXml(reder);
+            TextReader reader = new StringReader(xmldoc.InnerXml);
+            ds.ReadXml(reader);
             return ds;
         }
 

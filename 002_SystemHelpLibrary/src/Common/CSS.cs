@@ -16,10 +16,10 @@ namespace SystemHelpLibrary.Common
         /// <summary>
         /// 搜索的试题CSS
         /// </summary>
-        public static string cssSerch =  
+        public static string cssSearch =  
             "body {margin-left: 5px;margin-top: 5px;margin-right: 5px;margin-bottom: 5px;color:rgb(0, 0, 0);background-color:rgb(255, 255, 255);}#s1{font-size:16px; line-height:24px; font-family:\"宋体\";}#s2{font-size:16px; line-height:24px; font-family:\"宋体\"; border-top:1px dashed #cccccc}#s3{font-size:16px; line-height:24px; font-family:\"宋体\"; border-top:1px dashed #cccccc}#s4{font-size:16px; line-height:24px; font-family:\"宋体\"; border-top:1px dashed #cccccc}#s5{font-size:16px; line-height:24px; font-family:\"宋体\"; border-top:1px dashed #cccccc}";
         /// <summary>
-        /// Unlike cssSerch and PaperCss, this string already carries its own &lt;style&gt; wrapper
+        /// Unlike cssSearch and PaperCss, this string already carries its own &lt;style&gt; wrapper
         /// and can be inserted into a page head as it stands. The other two are bare rules that
         /// need wrapping. Its CSS braces are literal, so it must not go through string.Format
         /// unless each brace is doubled; CorrectCss, by contrast, holds no literal braces and

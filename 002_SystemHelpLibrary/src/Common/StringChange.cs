@@ -54,7 +54,7 @@ namespace SystemHelpLibrary.Common
         /// <param name="strSource">源数据</param>
         /// <param name="strReg">正则表达式</param>
         /// <returns>是否匹配</returns>
-        public bool IsMach(string strSource, string strReg)
+        public bool IsMatch(string strSource, string strReg)
         {
             // A new Regex is built on each call; an invalid pattern throws.
             Regex r = new Regex(strReg);
