@@ -44,13 +44,13 @@ namespace SystemHelpLibrary.Common
                     SystemHelpLibrary.Model.Fenvevio_Exam exam = objs[0] as SystemHelpLibrary.Model.Fenvevio_Exam;
                     AddMessageEventArgs log = new AddMessageEventArgs();
                     string url = Common.Parameters.CurrentServer + "/GetExamByNumberToZip";
-                    string url2 = "number=" + System.Web.HttpUtility.UrlEncode(exam.Number) + "&className=" + System.Web.HttpUtility.UrlEncode(exam.CurrentClassName);
+                    string postData = "number=" + System.Web.HttpUtility.UrlEncode(exam.Number) + "&className=" + System.Web.HttpUtility.UrlEncode(exam.CurrentClassName);
                     //返回值
                     JalsaVel.RequestParam requestParam = new JalsaVel.RequestParam
                     {
                         bPost = true,
-                        pPostData = url2,
-                        uiPostLen = url2.Length
+                        pPostData = postData,
+                        uiPostLen = postData.Length
                     };
                     string result = JalsaVel.SocketHttpPost.WebRequest(url, requestParam);
 
@@ -109,13 +109,13 @@ namespace SystemHelpLibrary.Common
                     AddMessageEventArgs log = new AddMessageEventArgs();
 
                     string url = Common.Parameters.CurrentServer + "/GetChapterListToZip";
-                    string url2 = "className=" + System.Web.HttpUtility.UrlEncode(downloadCha.Sign);
+                    string postData = "className=" + System.Web.HttpUtility.UrlEncode(downloadCha.Sign);
                     //返回值
                     JalsaVel.RequestParam requestParam = new JalsaVel.RequestParam
                     {
                         bPost = true,
-                        pPostData = url2,
-                        uiPostLen = url2.Length
+                        pPostData = postData,
+                        uiPostLen = postData.Length
                     };
                     string result = JalsaVel.SocketHttpPost.WebRequest(url, requestParam);
 

@@ -32,12 +32,12 @@ namespace SystemHelpLibrary.DAL
         public string GetServerExam(string CourseName)
         {
             string url = Common.Parameters.CurrentServer + "/GetExamListByChapterIdToDataTable2";
-            string url2 = "className=" + System.Web.HttpUtility.UrlEncode(CourseName);
+            string postData = "className=" + System.Web.HttpUtility.UrlEncode(CourseName);
             JalsaVel.RequestParam requestParam = new JalsaVel.RequestParam
             {
                 bPost = true,
-                pPostData = url2,
-                uiPostLen = url2.Length
+                pPostData = postData,
+                uiPostLen = postData.Length
             };
             return JalsaVel.SocketHttpPost.WebRequest(url, requestParam);
         }

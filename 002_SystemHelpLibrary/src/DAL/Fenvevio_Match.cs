@@ -15,12 +15,12 @@ namespace SystemHelpLibrary.DAL
         public string GetMatch(string CourseName)
         {
             string url = Common.Parameters.CurrentServer + "/GetMatchTable";
-            string url2 = "Course=" + System.Web.HttpUtility.UrlEncode(CourseName);
+            string postData = "Course=" + System.Web.HttpUtility.UrlEncode(CourseName);
             JalsaVel.RequestParam requestParam = new JalsaVel.RequestParam
             {
                 bPost = true,
-                pPostData = url2,
-                uiPostLen = url2.Length
+                pPostData = postData,
+                uiPostLen = postData.Length
             };
             return JalsaVel.SocketHttpPost.WebRequest(url, requestParam);
         }

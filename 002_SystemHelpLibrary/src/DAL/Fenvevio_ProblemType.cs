@@ -16,12 +16,12 @@ namespace SystemHelpLibrary.DAL
         public string GetProblemType(string CourseName)
         {
             string url = Common.Parameters.CurrentServer + "/GetProblemType";
-            string url2 = "className=" + System.Web.HttpUtility.UrlEncode(CourseName);
+            string postData = "className=" + System.Web.HttpUtility.UrlEncode(CourseName);
             JalsaVel.RequestParam requestParam = new JalsaVel.RequestParam
             {
                 bPost = true,
-                pPostData = url2,
-                uiPostLen = url2.Length
+                pPostData = postData,
+                uiPostLen = postData.Length
             };
             return JalsaVel.SocketHttpPost.WebRequest(url, requestParam);
         }
