@@ -60,18 +60,18 @@ namespace SystemHelpLibrary.Common
                         log.num = 0;
                         OnAddMessAge(this, log);
                         HttpGetFile download = new HttpGetFile();
-                        object[] objArray1 = { Common.Parameters.CurrentServer.Replace("WebService.asmx", "Images/") + exam.CurrentClassName + "/" + exam.Number + ".zip", AppDomain.CurrentDomain.BaseDirectory
+                        object[] downloadArgs = { Common.Parameters.CurrentServer.Replace("WebService.asmx", "Images/") + exam.CurrentClassName + "/" + exam.Number + ".zip", AppDomain.CurrentDomain.BaseDirectory
                                     + @"\download\"
                            };
-                        if (download.StartDownloadZIP(objArray1) == false)
+                        if (download.StartDownloadZIP(downloadArgs) == false)
                         {
                             FileManage.WriteLog("正在下载", exam.Number + ":下载失败");
                             return;
                         }
                         //开始解压缩
-                        string uiPath = AppDomain.CurrentDomain.BaseDirectory + "download\\" + exam.Number + ".zip";
+                        string zipPath = AppDomain.CurrentDomain.BaseDirectory + "download\\" + exam.Number + ".zip";
                         string targetDir = AppDomain.CurrentDomain.BaseDirectory + @"download\" + exam.Number;
-                        FileManage.UpZip(uiPath, targetDir);
+                        FileManage.UpZip(zipPath, targetDir);
                         //试卷数据插入
                         SystemHelpLibrary.BLL.Fenvevio_Problem problemBLL = new SystemHelpLibrary.BLL.Fenvevio_Problem();
                         problemBLL.AttachData(exam.CurrentClassName, exam.Number);
@@ -80,13 +80,9 @@ namespace SystemHelpLibrary.Common
                         //删除zip包
                         FileManage.DeleteFile(AppDomain.CurrentDomain.BaseDirectory + @"download\" + exam.Number + ".zip");
                         //将dll和exe文件移动到程序目录下
-                        string download3 = AppDomain.CurrentDomain.BaseDirectory + @"download\" + exam.Number;
-                        object[] objArray3 = { AppDomain.CurrentDomain.BaseDirectory };
-                        FileManage.MoveFiles(download3, objArray3[0].ToString(), ".dll.exe");
+                        FileManage.MoveFiles(targetDir, AppDomain.CurrentDomain.BaseDirectory, ".dll.exe");
                         //将图片目录迁移到Data目录下
-                        string download5 = AppDomain.CurrentDomain.BaseDirectory + @"download\" + exam.Number;
-                        object[] objArray5 = { AppDomain.CurrentDomain.BaseDirectory + @"data\" + exam.CurrentClassName + @"\Images" };
-                        FileManage.MoveFiles(download5, objArray5[0].ToString(), ".jpg.png.bmp.gif");
+                        FileManage.MoveFiles(targetDir, AppDomain.CurrentDomain.BaseDirectory + @"data\" + exam.CurrentClassName + @"\Images", ".jpg.png.bmp.gif");
                         //将图片拷贝到对应的图片目录
 
                         System.IO.DirectoryInfo[] imgpath = FileManage.GetDirectorys(AppDomain.CurrentDomain.BaseDirectory + @"download\" + exam.Number);
@@ -97,8 +93,7 @@ namespace SystemHelpLibrary.Common
 
                         //删除临时文件
 
-                        string download7 = AppDomain.CurrentDomain.BaseDirectory + @"download\" + exam.Number;
-                        FileManage.DirectoryDeleted(download7);
+                        FileManage.DirectoryDeleted(targetDir);
                     }
                     log.num = 1;
                     OnAddMessAge(this, log);
@@ -142,11 +137,9 @@ namespace SystemHelpLibrary.Common
 
                         FileManage.DeleteFile(AppDomain.CurrentDomain.BaseDirectory + @"download\" + downloadCha.Sign + ".zip");
                         //将dll和exe文件移动到程序目录下
-                        object[] objArray3 = { AppDomain.CurrentDomain.BaseDirectory };
-                        FileManage.MoveFiles(AppDomain.CurrentDomain.BaseDirectory + @"download\" + downloadCha.Sign, objArray3[0].ToString(), ".dll.exe");
+                        FileManage.MoveFiles(AppDomain.CurrentDomain.BaseDirectory + @"download\" + downloadCha.Sign, AppDomain.CurrentDomain.BaseDirectory, ".dll.exe");
                         //将图片目录迁移到Data目录下
-                        object[] objArray7 = { AppDomain.CurrentDomain.BaseDirectory + @"data\" + downloadCha.Sign + "\\Images" };
-                        FileManage.MoveFiles(AppDomain.CurrentDomain.BaseDirectory + @"download\" + downloadCha.Sign, objArray7[0].ToString(), ".jpg.png.bmp.gif");
+                        FileManage.MoveFiles(AppDomain.CurrentDomain.BaseDirectory + @"download\" + downloadCha.Sign, AppDomain.CurrentDomain.BaseDirectory + @"data\" + downloadCha.Sign + "\\Images", ".jpg.png.bmp.gif");
 
                         System.IO.DirectoryInfo[] imgpath = FileManage.GetDirectorys(AppDomain.CurrentDomain.BaseDirectory + @"download\" + downloadCha.Sign);
                         foreach (DirectoryInfo item in imgpath)
@@ -154,8 +147,7 @@ namespace SystemHelpLibrary.Common
                             FileManage.MoveFiles(item.FullName, AppDomain.CurrentDomain.BaseDirectory + @"data\" + downloadCha.Sign + @"\Images\" + item.Name, "");
                         }
                         //删除临时文件
-                        string download7 = AppDomain.CurrentDomain.BaseDirectory + @"download\" + downloadCha.Sign;
-                        FileManage.DirectoryDeleted(download7);
+                        FileManage.DirectoryDeleted(AppDomain.CurrentDomain.BaseDirectory + @"download\" + downloadCha.Sign);
                     }
                     SystemHelpLibrary.BLL.Fenvevio_Class classBll = new SystemHelpLibrary.BLL.Fenvevio_Class();
                     SystemHelpLibrary.Model.Fenvevio_Class model = classBll.GetModel();
