@@ -14,17 +14,17 @@ namespace SystemHelpLibrary.BLL
         /// <returns></returns>
         public bool InsertMatch(string Course)
         {
-            SystemHelpLibrary.DAL.Fenvevio_Match jb = new SystemHelpLibrary.DAL.Fenvevio_Match();
+            SystemHelpLibrary.DAL.Fenvevio_Match matchDal = new SystemHelpLibrary.DAL.Fenvevio_Match();
             try
             {
                 DataSet ds = new DataSet();
-                string result = jb.GetMatch(Course);
+                string result = matchDal.GetMatch(Course);
                 result = result.Substring(result.IndexOf("<DataTable"));
                 XmlDocument doc = new XmlDocument();
                 doc.LoadXml(result);
                 TextReader tr = new StringReader(doc.InnerXml);
                 ds.ReadXml(tr);
-                return jb.FastInsertMany(ds);
+                return matchDal.FastInsertMany(ds);
             }
             catch (Exception ex)
             {
