@@ -157,23 +157,23 @@ namespace SystemHelpLibrary.DAL
         /// </summary>
         /// <param name="ids"></param>
         /// <returns></returns>
-        public string GetIDByIDs(string ids, string id)
+        public string GetIDByIDs(string ids, string examId)
         {
             getname();
             // Returns comma-joined ResIds answered wrong (IfRight=0) in the given exam. ExamId is
             // quoted with doubled single quotes, and a null exam id is treated as an empty string.
-            string sql = "select ResId from  " + name + "  where ResId in (" + ToIdListLiteral(ids) + ") and IfRight=0 and ExamId='" + (id ?? "").Replace("'", "''") + "'";
+            string sql = "select ResId from  " + name + "  where ResId in (" + ToIdListLiteral(ids) + ") and IfRight=0 and ExamId='" + (examId ?? "").Replace("'", "''") + "'";
             DataTable dt = SqliteHelper.ExecuteDataSet(sql);
             // With no match the result is an empty string; otherwise it is, for example,
             // "12,15,20" with no trailing comma.
             if (dt.Rows.Count > 0)
             {
-                string ResId = dt.Rows[0]["ResId"].ToString();
+                string resIds = dt.Rows[0]["ResId"].ToString();
                 for (int i = 1; i < dt.Rows.Count; i++)
                 {
-                    ResId += "," + dt.Rows[i]["ResId"].ToString();
+                    resIds += "," + dt.Rows[i]["ResId"].ToString();
                 }
-                return ResId;
+                return resIds;
             }
             return "";
         }
