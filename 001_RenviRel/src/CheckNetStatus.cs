@@ -34,22 +34,22 @@ namespace JalsaVel
         /// </summary>
         public bool MyPing(string IP)
         {
-            bool mutex = true;
+            bool reachable = true;
             Ping p = new Ping();
             try
             {
-                PingReply mt = p.Send(IP);
-                if (mt.Status != IPStatus.Success)
+                PingReply reply = p.Send(IP);
+                if (reply.Status != IPStatus.Success)
                 {
-                    mutex = false;
+                    reachable = false;
                 }
             }
             catch
             {
-                mutex = false;
+                reachable = false;
             }
             p.Dispose();
-            return mutex;
+            return reachable;
         }
 
         /// <summary>
@@ -58,15 +58,15 @@ namespace JalsaVel
         /// <returns></returns>
         public bool CheckServeStatus(string IP, string Port)
         {
-            bool status = !InternetGetConnectedState(IP, Port);
-            if (status == false)
+            bool unreachable = !InternetGetConnectedState(IP, Port);
+            if (unreachable == false)
             {
                 return true;
             }
             else
             {
-                status = !MyPing(IP);
-                if (status == false)
+                unreachable = !MyPing(IP);
+                if (unreachable == false)
                 {
                     return true;
                 }
