@@ -12,7 +12,7 @@ namespace JalsaVel
         /// <summary>
         /// Holds the handle returned by SetWindowsHookEx; IntPtr.Zero means no hook is installed.
         /// </summary>
-        private IntPtr _nextHookPtr;
+        private IntPtr _mouseHookPtr;
         private IntPtr _keyboardHookPtr;
         private static Hook _instance = null;
 
@@ -120,18 +120,18 @@ namespace JalsaVel
         {
             //接收到的信息合法性验证
             if (code < 0)
-                return CallNextHookEx(_nextHookPtr, code, wparam, lparam);
+                return CallNextHookEx(_mouseHookPtr, code, wparam, lparam);
             //禁止鼠标右击
             if ((int) MouseStatus.WM_RBUTTONUP == wparam.ToInt32() || (int) MouseStatus.WM_RBUTTONDOWN == wparam.ToInt32())
                 return (IntPtr) 1;
             // For the keyboard hook, wparam is the virtual-key code; 67 is 'C', so this blocks
             // Ctrl+C only when Control is the sole modifier held.
-            if (wparam.ToInt32() == 67 && Control.ModifierKeys == Keys.Control &&  _nextHookPtr != IntPtr.Zero)
+            if (wparam.ToInt32() == 67 && Control.ModifierKeys == Keys.Control &&  _mouseHookPtr != IntPtr.Zero)
             {
               return (IntPtr)1;
             }
             // Other input goes on to the next hook in the chain.
-            return CallNextHookEx(_nextHookPtr, code, wparam, lparam);
+            return CallNextHookEx(_mouseHookPtr, code, wparam, lparam);
         }
 
         /// <summary>
@@ -141,24 +141,24 @@ namespace JalsaVel
         public void SetHook()
         {
             // A second call does nothing while a hook handle is held.
-            if (_nextHookPtr != IntPtr.Zero)
+            if (_mouseHookPtr != IntPtr.Zero)
                 return;
             myhookProc = MyHookProc;
             //设置钩子并获取钩子的句柄
             _keyboardHookPtr = SetWindowsHookEx((int)HookType.Keyboard, myhookProc, IntPtr.Zero,
             GetCurrentThreadId());
-            _nextHookPtr = SetWindowsHookEx((int)HookType.Mouse, myhookProc, IntPtr.Zero,
+            _mouseHookPtr = SetWindowsHookEx((int)HookType.Mouse, myhookProc, IntPtr.Zero,
             GetCurrentThreadId());
         }
 
         public void UnHook()
         {
-            if (_nextHookPtr != IntPtr.Zero)
+            if (_mouseHookPtr != IntPtr.Zero)
             {
                 //释放钩子的句柄
                 UnhookWindowsHookEx(_keyboardHookPtr);
-                UnhookWindowsHookEx(_nextHookPtr);
-                _nextHookPtr = IntPtr.Zero;
+                UnhookWindowsHookEx(_mouseHookPtr);
+                _mouseHookPtr = IntPtr.Zero;
             }
         }
     }

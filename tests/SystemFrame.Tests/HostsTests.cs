@@ -8,7 +8,7 @@ using Xunit;
 // Job 17 through the Windows host stand-ins (stubs/Hosts): input hook, disk model, open a folder.
 public class HostsTests
 {
-    static readonly FieldInfo HookPtr = typeof(Hook).GetField("_nextHookPtr", BindingFlags.NonPublic | BindingFlags.Instance);
+    static readonly FieldInfo HookPtr = typeof(Hook).GetField("_mouseHookPtr", BindingFlags.NonPublic | BindingFlags.Instance);
     static readonly FieldInfo KeyboardPtr = typeof(Hook).GetField("_keyboardHookPtr", BindingFlags.NonPublic | BindingFlags.Instance);
     [System.Runtime.InteropServices.DllImport("libhosts.so")]
     static extern bool UnhookWindowsHookEx(IntPtr handle);
