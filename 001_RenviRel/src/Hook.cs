@@ -124,9 +124,9 @@ namespace JalsaVel
             //禁止鼠标右击
             if ((int) MouseStatus.WM_RBUTTONUP == wparam.ToInt32() || (int) MouseStatus.WM_RBUTTONDOWN == wparam.ToInt32())
                 return (IntPtr) 1;
-            // For the keyboard hook, wparam is the virtual-key code; 67 is 'C', so this blocks
+            // For the keyboard hook, wparam is the virtual-key code, so this blocks
             // Ctrl+C only when Control is the sole modifier held.
-            if (wparam.ToInt32() == 67 && Control.ModifierKeys == Keys.Control &&  _mouseHookPtr != IntPtr.Zero)
+            if (wparam.ToInt32() == (int)Keys.C && Control.ModifierKeys == Keys.Control &&  _mouseHookPtr != IntPtr.Zero)
             {
               return (IntPtr)1;
             }
