@@ -133,9 +133,9 @@ namespace JalsaVel
                 if (string.IsNullOrEmpty(Path)) { throw new Exception(); }
                 // A folder that is already gone counts as deleted.
                 if (!Directory.Exists(Path)) { return true; }
-                // FindNext clears attributes and deletes the contents bottom-up, and may remove
+                // DeleteFolderTree clears attributes and deletes the contents bottom-up, and may remove
                 // the folder itself; hence the second existence check.
-                FindNext(Path);
+                DeleteFolderTree(Path);
                 if (!Directory.Exists(Path)) { return true; }
                 Directory.Delete(Path);
                 return true;
@@ -150,7 +150,7 @@ namespace JalsaVel
         /// 删除子目录
         /// </summary>
         /// <param name="FolderName">文件夹路径</param>
-        private static void FindNext(string FolderName)
+        private static void DeleteFolderTree(string FolderName)
         {
             // Recursive. Depth-first: each child folder is emptied and removed before this
             // folder's files are deleted and the folder itself is removed.
@@ -164,7 +164,7 @@ namespace JalsaVel
                     // The child path is appended for the recursive call and then stripped back.
                     // The next sibling starts from the parent path again.
                     FolderName = FolderName + "\\" + dd[i].Name;
-                    FindNext(FolderName);
+                    DeleteFolderTree(FolderName);
                     FolderName = FolderName.Substring(0, FolderName.LastIndexOf("\\"));
                 }
                 try
@@ -498,16 +498,16 @@ namespace JalsaVel
                 while ((entry = zip.GetNextEntry()) != null)
                 {
                     string filename = Path.GetFileName(entry.Name);
-                    string tt = Path.GetDirectoryName(entry.Name); //包含zip外文件夹
+                    string entryDir = Path.GetDirectoryName(entry.Name); //包含zip外文件夹
                     // Entries whose resolved path falls outside the destination folder are
                     // skipped.
                     if (!IsWithinFolder(destination, destination + "\\" + entry.Name))
                     {
                         continue;
                     }
-                    if (!System.IO.Directory.Exists(destination + "\\" + tt))
+                    if (!System.IO.Directory.Exists(destination + "\\" + entryDir))
                     {
-                        Directory.CreateDirectory(destination + "\\" + tt);
+                        Directory.CreateDirectory(destination + "\\" + entryDir);
                     }
                     // Directory entries have an empty file name. Only their folder is created.
                     if (filename != string.Empty)
