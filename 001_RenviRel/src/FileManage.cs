@@ -551,7 +551,7 @@ namespace JalsaVel
         /// </summary>
         /// <param name="source">要解压缩的文件.</param>
         /// <param name="destination">解压到</param>        
-        public static void UpZip(string source, string destination)
+        public static void UnZip(string source, string destination)
         {
             UnZipFloClass unzipClass = new UnZipFloClass();
             unzipClass.unZipFile(source, destination);

@@ -73,14 +73,14 @@ namespace SystemFrame.Tests
 
         // Job 13: a folder zipped by ZipFloClass comes back whole through both unzip paths.
         [Fact]
-        public void ZipFolder_UnzipsBackThroughUpZipAndUncompress()
+        public void ZipFolder_UnzipsBackThroughUnZipAndUncompress()
         {
             Directory.CreateDirectory(P("src", "sub"));
             File.WriteAllText(P("src", "a.txt"), "根目录");
             File.WriteAllText(P("src", "sub", "b.txt"), "子目录");
             new ZipFloClass().ZipFile(P("src"), P("f.zip"));
 
-            FileManage.UpZip(P("f.zip"), P("up"));
+            FileManage.UnZip(P("f.zip"), P("up"));
             FileManage.uncompress(P("f.zip"), P("un"));
             Assert.Equal("a.txt", new UnZipFloClass().unZipFile(P("f.zip"), P("root")));
 
@@ -104,7 +104,7 @@ namespace SystemFrame.Tests
             Directory.CreateDirectory(P("y", "in"));
 
             FileManage.uncompress(P("evil.zip"), P("x", "in"));
-            FileManage.UpZip(P("evil.zip"), P("y", "in"));
+            FileManage.UnZip(P("evil.zip"), P("y", "in"));
 
             foreach (string d in new[] { "x", "y" })
             {

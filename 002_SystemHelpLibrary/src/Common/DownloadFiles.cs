@@ -71,7 +71,7 @@ namespace SystemHelpLibrary.Common
                         //开始解压缩
                         string zipPath = AppDomain.CurrentDomain.BaseDirectory + "download\\" + exam.Number + ".zip";
                         string targetDir = AppDomain.CurrentDomain.BaseDirectory + @"download\" + exam.Number;
-                        FileManage.UpZip(zipPath, targetDir);
+                        FileManage.UnZip(zipPath, targetDir);
                         //试卷数据插入
                         SystemHelpLibrary.BLL.Fenvevio_Problem problemBLL = new SystemHelpLibrary.BLL.Fenvevio_Problem();
                         problemBLL.AttachData(exam.CurrentClassName, exam.Number);
@@ -130,7 +130,7 @@ namespace SystemHelpLibrary.Common
                         }
                         //开始解压缩
 
-                        FileManage.UpZip(AppDomain.CurrentDomain.BaseDirectory + @"download\" + downloadCha.Sign + ".zip", AppDomain.CurrentDomain.BaseDirectory + @"download\" + downloadCha.Sign);
+                        FileManage.UnZip(AppDomain.CurrentDomain.BaseDirectory + @"download\" + downloadCha.Sign + ".zip", AppDomain.CurrentDomain.BaseDirectory + @"download\" + downloadCha.Sign);
 
                         SystemHelpLibrary.BLL.Fenvevio_Classify classifyBLL = new SystemHelpLibrary.BLL.Fenvevio_Classify();
                         classifyBLL.AttachData(downloadCha.Sign);
