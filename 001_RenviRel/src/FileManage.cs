@@ -63,7 +63,7 @@ namespace JalsaVel
         /// </summary>
         /// <param name="path">文件目录</param>
         /// <returns>true-可以上传</returns>
-        public static bool GetModifyTime(string path)
+        public static bool IsModifiedToday(string path)
         {
             // A missing file counts as not uploadable rather than raising an error.
             if (!File.Exists(path))

@@ -156,10 +156,10 @@ namespace SystemFrame.Tests
             Assert.Equal(5, FileManage.GetFileSize(P("a.txt")));
             Assert.True(FileManage.Exist(P("a.txt")));
             Assert.False(FileManage.Exist(tmp));
-            Assert.True(FileManage.GetModifyTime(P("a.txt")));
+            Assert.True(FileManage.IsModifiedToday(P("a.txt")));
             Assert.True(FileManage.DeleteFile(P("a.txt")));
             Assert.Equal("", FileManage.ReadFile(P("a.txt"), false));
-            Assert.False(FileManage.GetModifyTime(P("a.txt")));
+            Assert.False(FileManage.IsModifiedToday(P("a.txt")));
             Assert.False(FileManage.WriteFile(P("no", "dir", "c.txt"), "x", false));
         }
 

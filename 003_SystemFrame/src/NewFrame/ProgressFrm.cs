@@ -224,7 +224,7 @@ namespace SystemFrame.NewFrame
             foreach (string filename in Ls)
             {
                 //路径d:\wexam\65000001下有用户已经作答的记录，说明作为作答过，不存在的话，temp下作答的记录将删除
-                if (JalsaVel.FileManage.GetModifyTime(Comon.Volume + ":\\WEXAM\\65000001\\" + filename))
+                if (JalsaVel.FileManage.IsModifiedToday(Comon.Volume + ":\\WEXAM\\65000001\\" + filename))
                     return true;
             }
             return false;
