@@ -55,7 +55,7 @@ namespace JalsaVel
         {
             // File.Exists is false for a directory, so this answers only for files, never for
             // folders.
-            return File.Exists(path) ? true : false;
+            return File.Exists(path);
         }
 
         /// <summary>
