@@ -44,27 +44,27 @@ namespace JalsaVel
                 object[] sArray = (object[])sender;
                 string path = sArray[0].ToString();
                 fileName = path.Substring(path.LastIndexOf("/") + 1);
-                string AppDomainBase = sArray[1].ToString();
+                string destDir = sArray[1].ToString();
                 try
                 {
                 WebRequest wr = WebRequest.Create(path);
-                WebResponse ps = wr.GetResponse();
-                long lenth = ps.ContentLength;
-                    Stream sm = ps.GetResponseStream();
+                WebResponse response = wr.GetResponse();
+                long length = response.ContentLength;
+                    Stream sm = response.GetResponseStream();
                     StreamReader sr = new StreamReader(sm);
                     byte[] bt = new byte[4096];
                     int size = bt.Length;
                     int readCount = 0;
-                    if (!Directory.Exists(AppDomainBase))
-                        Directory.CreateDirectory(AppDomainBase);
-                    FileStream fs = new FileStream(AppDomainBase + "\\" + fileName, FileMode.Create, FileAccess.Write);
+                    if (!Directory.Exists(destDir))
+                        Directory.CreateDirectory(destDir);
+                    FileStream fs = new FileStream(destDir + "\\" + fileName, FileMode.Create, FileAccess.Write);
 
-                    while (lenth != 0)
+                    while (length != 0)
                     {
-                        int penReader = sm.Read(bt, readCount, 4096);
-                        if (penReader == 0)
+                        int bytesRead = sm.Read(bt, readCount, 4096);
+                        if (bytesRead == 0)
                             break;
-                        fs.Write(bt, 0, penReader);
+                        fs.Write(bt, 0, bytesRead);
                     }
                     sm.Close();
                     sr.Close();
