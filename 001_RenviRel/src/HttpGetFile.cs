@@ -61,7 +61,7 @@ namespace JalsaVel
 
                     while (length != 0)
                     {
-                        int bytesRead = sm.Read(bt, readCount, 4096);
+                        int bytesRead = sm.Read(bt, readCount, size);
                         if (bytesRead == 0)
                             break;
                         fs.Write(bt, 0, bytesRead);
