@@ -29,11 +29,11 @@ namespace JalsaVel
 
                 //把流分配到缓冲流上面去
                 byte[] by = new byte[1024 * 4];
-                int osize = by.Length;
+                int bufferSize = by.Length;
 
                 // Stays 0, so each read fills the buffer from its start, matching the Write from
                 // index 0 below.
-                int showByteZise = 0;
+                int readOffset = 0;
 
                 // Creates the folder and any missing parent folders.
                 if (!Directory.Exists(DestinationDir))
@@ -46,14 +46,14 @@ namespace JalsaVel
                 //检测是否完结，没结束的话就接着读；
                 while (totalBytes != 0)
                 {
-                    int DownloadData = ResponseStream.Read(by, showByteZise, 1024 * 4);
+                    int bytesRead = ResponseStream.Read(by, readOffset, 1024 * 4);
                     //如果是0 的话 退出循环读取
-                    if (DownloadData == 0)
+                    if (bytesRead == 0)
                     {
                         break;
                     }
                     //从by 数组中的0 索引开始 写入myFileStream文件流
-                    myFileStream.Write(by, 0, DownloadData);
+                    myFileStream.Write(by, 0, bytesRead);
                 }
                 ResponseStream.Close();
                 sr.Close();
