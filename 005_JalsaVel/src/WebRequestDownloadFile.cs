@@ -46,7 +46,7 @@ namespace JalsaVel
                 //检测是否完结，没结束的话就接着读；
                 while (totalBytes != 0)
                 {
-                    int bytesRead = ResponseStream.Read(by, readOffset, 1024 * 4);
+                    int bytesRead = ResponseStream.Read(by, readOffset, bufferSize);
                     //如果是0 的话 退出循环读取
                     if (bytesRead == 0)
                     {
