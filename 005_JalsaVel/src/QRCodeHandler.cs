@@ -24,7 +24,7 @@ namespace JalsaVel
      /// <returns></returns>
      public bool CreateQRCode(string QRString, string QRCodeEncodeMode, short QRCodeScale, int QRCodeVersion, string QRCodeErrorCorrect,string filePath,bool hasLogo,string logoFilePath)
      {
-         bool flage = true;
+         bool success = true;
          QRCodeEncoder enc = new QRCodeEncoder();
          //编码模式
          switch (QRCodeEncodeMode)
@@ -97,9 +97,9 @@ namespace JalsaVel
          }
             catch (Exception)
          {
-             flage = false;
+             success = false;
          }
-         return flage;
+         return success;
      }
      /// <summary>
      /// 直接绑定图片
