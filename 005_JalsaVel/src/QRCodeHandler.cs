@@ -80,17 +80,17 @@ namespace JalsaVel
              fs.Close();
              if (hasLogo)//添加logo
              {
-                 Image copyImage = Image.FromFile(logoFilePath);
+                 Image logoImage = Image.FromFile(logoFilePath);
                  Graphics g = Graphics.FromImage(image);
                  //设置Logo显示位置（居中）
-                 int x = image.Width / 2 - copyImage.Width / 2;
-                 int y = image.Height / 2 - copyImage.Height / 2;
+                 int x = image.Width / 2 - logoImage.Width / 2;
+                 int y = image.Height / 2 - logoImage.Height / 2;
                  //画布上绘制图片
-                 g.DrawImage(copyImage, new Rectangle(x, y, copyImage.Width, copyImage.Height), 0, 0, copyImage.Width, copyImage.Height, GraphicsUnit.Pixel);
+                 g.DrawImage(logoImage, new Rectangle(x, y, logoImage.Width, logoImage.Height), 0, 0, logoImage.Width, logoImage.Height, GraphicsUnit.Pixel);
                  g.Dispose();
                  // Overwrites the plain code saved above with the version that has the logo.
                  image.Save(filePath);
-                 copyImage.Dispose();
+                 logoImage.Dispose();
 
              }
              image.Dispose();
@@ -110,7 +110,7 @@ namespace JalsaVel
      /// <param name="QRCodeVersion">版本</param>
      /// <param name="QRCodeErrorCorrect">错误矫正级别</param>
      /// <returns></returns>
-     public Image CreateQRCode(string QRString, string QRCodeEncodeMode, short QRCodeScale, int QRCodeVersion, string QRCodeErrorCorrect,Image copyImage)
+     public Image CreateQRCode(string QRString, string QRCodeEncodeMode, short QRCodeScale, int QRCodeVersion, string QRCodeErrorCorrect,Image logoImage)
      {
          QRCodeEncoder enc = new QRCodeEncoder();
          //编码模式
@@ -157,16 +157,16 @@ namespace JalsaVel
          {
              //创建二维码
              Image image = enc.Encode(QRString, Encoding.UTF8);
-             // A null copyImage gives the plain code; the logo is not disposed here, because the
+             // A null logoImage gives the plain code; the logo is not disposed here, because the
              // caller still owns it.
-             if (copyImage != null)
+             if (logoImage != null)
              {
                  Graphics g = Graphics.FromImage(image);
                  //设置Logo显示位置（居中）
-                 int x = image.Width / 2 - copyImage.Width / 2;
-                 int y = image.Height / 2 - copyImage.Height / 2;
+                 int x = image.Width / 2 - logoImage.Width / 2;
+                 int y = image.Height / 2 - logoImage.Height / 2;
                  //画布上绘制图片
-                 g.DrawImage(copyImage, new Rectangle(x, y, copyImage.Width, copyImage.Height), 0, 0, copyImage.Width, copyImage.Height, GraphicsUnit.Pixel);
+                 g.DrawImage(logoImage, new Rectangle(x, y, logoImage.Width, logoImage.Height), 0, 0, logoImage.Width, logoImage.Height, GraphicsUnit.Pixel);
                  g.Dispose();
              }
              return image;
