@@ -52,8 +52,8 @@ namespace JalsaVel
                         fs.Read(buffer, 0, buffer.Length);
                         // Cuts at the root's trailing separator. For root
                         // "C:\a\" the file "C:\a\b\c.txt" becomes "b\c.txt".
-                        string tempfile = file.Substring(staticFile.LastIndexOf(Path.DirectorySeparatorChar) + 1);
-                        ZipEntry entry = new ZipEntry(tempfile);
+                        string entryName = file.Substring(staticFile.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+                        ZipEntry entry = new ZipEntry(entryName);
                         // Entries get the current time, not the file's own modification time.
                         entry.DateTime = DateTime.Now;
                         entry.Size = fs.Length;
