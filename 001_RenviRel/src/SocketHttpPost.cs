@@ -142,8 +142,8 @@ namespace JalsaVel
                 strGet += "Accept:text/html,application/xhtml+xml,*/*\r\nConnection:close\r\n";
                 // Content-Length is taken from uiPostLen, not measured from the data, so the
                 // caller must keep the two consistent.
-                String sumdata = String.Format("Content-Length:{0}\r\n\r\n", pRP.uiPostLen);
-                strGet += sumdata;
+                String contentLengthHeader = String.Format("Content-Length:{0}\r\n\r\n", pRP.uiPostLen);
+                strGet += contentLengthHeader;
                 if (pRP.pPostData.Length != 0)
                 {
                     // Data longer than uiPostLen goes inline with the headers. Otherwise it is
