@@ -54,14 +54,14 @@ namespace JalsaVel
                     StreamReader sr = new StreamReader(sm);
                     byte[] bt = new byte[4096];
                     int size = bt.Length;
-                    int readCount = 0;
+                    int readOffset = 0;
                     if (!Directory.Exists(destDir))
                         Directory.CreateDirectory(destDir);
                     FileStream fs = new FileStream(destDir + "\\" + fileName, FileMode.Create, FileAccess.Write);
 
                     while (length != 0)
                     {
-                        int bytesRead = sm.Read(bt, readCount, size);
+                        int bytesRead = sm.Read(bt, readOffset, size);
                         if (bytesRead == 0)
                             break;
                         fs.Write(bt, 0, bytesRead);
