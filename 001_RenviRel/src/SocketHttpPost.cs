@@ -187,7 +187,7 @@ namespace JalsaVel
                 do
                 {
                     // Each pass sends the entire buffer from the start again.
-                    Int32 iRet = s.Send(sendBuf, sendBuf.Length, 0);
+                    Int32 iRet = s.Send(sendBuf, sendBuf.Length, SocketFlags.None);
                     nGetSend += iRet;
 
                 } while (nGetSend < nGetSize);
@@ -208,7 +208,7 @@ namespace JalsaVel
                     do
                     {
                         sendBuf = Encoding.Default.GetBytes(pRP.pPostData);
-                        Int32 iRet = s.Send(sendBuf, sendBuf.Length, 0);
+                        Int32 iRet = s.Send(sendBuf, sendBuf.Length, SocketFlags.None);
                         nGetSend += iRet;
                     } while (nGetSend < pRP.uiPostLen);
                 }
@@ -233,7 +233,7 @@ namespace JalsaVel
             {
                 do
                 {
-                    bytes = s.Receive(buf, buf.Length, 0);
+                    bytes = s.Receive(buf, buf.Length, SocketFlags.None);
                     byte[] tmp = new Byte[bytes];
                     Array.Copy(buf, 0, tmp, 0, bytes);
                     page.AddRange(tmp);
