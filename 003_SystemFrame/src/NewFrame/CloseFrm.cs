@@ -7,11 +7,11 @@ namespace SystemFrame.NewFrame
     public class CloseFrm
     {
         public delegate void CloseFrmEventHandler();
-        private static event CloseFrmEventHandler ck;
+        private static event CloseFrmEventHandler closeFrmEvent;
         public static event CloseFrmEventHandler CloseFrmEvent
         {
-            add { ck += value; }
-            remove { ck -= value; }
+            add { closeFrmEvent += value; }
+            remove { closeFrmEvent -= value; }
         }
 
         /// <summary>
@@ -19,9 +19,9 @@ namespace SystemFrame.NewFrame
         /// </summary>
         public static void OnCloseFrm()
         {
-            if (ck != null)
+            if (closeFrmEvent != null)
             {
-                ck();
+                closeFrmEvent();
             }
         }
     }

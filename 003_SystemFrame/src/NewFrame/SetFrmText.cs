@@ -6,11 +6,11 @@ namespace SystemFrame.NewFrame
     public class SetFrmText
     {
         public delegate void SetLabelEventHandler(string Text);
-        private static event SetLabelEventHandler cl;
+        private static event SetLabelEventHandler setLabelEvent;
         public static event SetLabelEventHandler SetLabelEvent
         {
-            add { cl += value; }
-            remove { cl -= value; }
+            add { setLabelEvent += value; }
+            remove { setLabelEvent -= value; }
         }
 
         /// <summary>
@@ -19,9 +19,9 @@ namespace SystemFrame.NewFrame
         /// </summary>
         public static void OnSetLabel(string Text)
         {
-            if (cl != null)
+            if (setLabelEvent != null)
             {
-                cl(Text);
+                setLabelEvent(Text);
             }
         }
     }

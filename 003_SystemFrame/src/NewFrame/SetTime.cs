@@ -7,11 +7,11 @@ namespace SystemFrame.NewFrame
     public class SetTime
     {
         public delegate void SetTimeEventHandler(string text);
-        private static event SetTimeEventHandler cj;
+        private static event SetTimeEventHandler setTimeEvent;
         public static event SetTimeEventHandler SetTimeEvent
         {
-            add { cj += value; }
-            remove { cj -= value; }
+            add { setTimeEvent += value; }
+            remove { setTimeEvent -= value; }
         }
 
         /// <summary>
@@ -20,9 +20,9 @@ namespace SystemFrame.NewFrame
         /// </summary>
         public static void OnTimeChange(string text)
         {
-            if (cj != null)
+            if (setTimeEvent != null)
             {
-                cj(text);
+                setTimeEvent(text);
             }
         }
     }
