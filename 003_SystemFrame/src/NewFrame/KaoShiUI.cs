@@ -10,7 +10,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using WorkTimer = System.Windows.Forms.Timer;
 
 namespace SystemFrame.NewFrame
 {
@@ -26,7 +25,7 @@ namespace SystemFrame.NewFrame
 
 		private string ThisTitle;
 
-		private WorkTimer timer1 = new WorkTimer();
+		private Timer timer1 = new Timer();
 
 		private int ID;
 
