@@ -21,7 +21,7 @@ namespace SystemFrame.NewFrame
 
 		private string ProblemTypeID;
 
-		private string yo;
+		private string goal;
 
 		private string ThisTitle;
 
@@ -71,7 +71,7 @@ namespace SystemFrame.NewFrame
 
 		private Label label2;
 
-		public KaoShiUI(string tile, string ix, int id)
+		public KaoShiUI(string title, string goal, int id)
 		{
 			this.ID = id;
 			this.InitializeComponent();
@@ -82,8 +82,8 @@ namespace SystemFrame.NewFrame
 			Comon.UserAnswer = new List<TiMuInfo>();
 			Comon.TestAnswer = new List<TiMuInfo>();
 			base.isCloseFrm = StateOfFormClose.Hide;
-			this.yo = ix;
-			this.ThisTitle = tile;
+			this.goal = goal;
+			this.ThisTitle = title;
 			this.kaoshinum = 0;
 			Parameters.Score = 0f;
 		}
