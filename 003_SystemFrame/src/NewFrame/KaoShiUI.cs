@@ -29,7 +29,7 @@ namespace SystemFrame.NewFrame
 
 		private int ID;
 
-		private bool isflag;
+		private bool pageLoading;
 
 		private int kaoshinum;
 
@@ -161,9 +161,9 @@ namespace SystemFrame.NewFrame
 
 		private void Exam_Click(object sender, EventArgs e)
 		{
-			// Re-entry guard: while isflag is true a render has started and not completed, so any
+			// Re-entry guard: while pageLoading is true a render has started and not completed, so any
 			// caller (button, label click, folder button) returns without redrawing.
-			if (this.isflag)
+			if (this.pageLoading)
 			{
 				return;
 			}
@@ -192,7 +192,7 @@ namespace SystemFrame.NewFrame
 					this.webBrowser1.Refresh();
 					this.lblNo.Text = "21";
 					this.labclor(list[0]);
-					this.isflag = true;
+					this.pageLoading = true;
 				}
 				else if (name == "btnExcel")
 				{
@@ -206,7 +206,7 @@ namespace SystemFrame.NewFrame
 					this.webBrowser1.Refresh();
 					this.lblNo.Text = "22";
 					this.labclor(list[0]);
-					this.isflag = true;
+					this.pageLoading = true;
 				}
 				else if (name == "btnPPT")
 				{
@@ -220,7 +220,7 @@ namespace SystemFrame.NewFrame
 					this.webBrowser1.Refresh();
 					this.lblNo.Text = "23";
 					this.labclor(list[0]);
-					this.isflag = true;
+					this.pageLoading = true;
 				}
 			}
 			this.btnStudentFolder.Tag = false;
@@ -327,9 +327,9 @@ namespace SystemFrame.NewFrame
 
 		private void webBrowser1_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
 		{
-			// Clearing isflag here reopens Exam_Click, which sets it after each Document.Write; a
+			// Clearing pageLoading here reopens Exam_Click, which sets it after each Document.Write; a
 			// second click while a page is still loading is ignored.
-			this.isflag = false;
+			this.pageLoading = false;
 			// DocumentCompleted also fires for frames; handlers are attached only when the
 			// finished URL is the top document's, so labels are not hooked twice for one page.
 			if (e.Url.ToString() != this.webBrowser1.Url.ToString())
