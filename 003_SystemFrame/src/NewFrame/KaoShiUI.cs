@@ -191,7 +191,7 @@ namespace SystemFrame.NewFrame
 					this.webBrowser1.Document.Write(content);
 					this.webBrowser1.Refresh();
 					this.lblNo.Text = "21";
-					this.labclor(list[0]);
+					this.SetRingImage(list[0]);
 					this.pageLoading = true;
 				}
 				else if (name == "btnExcel")
@@ -205,7 +205,7 @@ namespace SystemFrame.NewFrame
 					this.webBrowser1.Document.Write(content);
 					this.webBrowser1.Refresh();
 					this.lblNo.Text = "22";
-					this.labclor(list[0]);
+					this.SetRingImage(list[0]);
 					this.pageLoading = true;
 				}
 				else if (name == "btnPPT")
@@ -219,7 +219,7 @@ namespace SystemFrame.NewFrame
 					this.webBrowser1.Document.Write(content);
 					this.webBrowser1.Refresh();
 					this.lblNo.Text = "23";
-					this.labclor(list[0]);
+					this.SetRingImage(list[0]);
 					this.pageLoading = true;
 				}
 			}
@@ -232,11 +232,11 @@ namespace SystemFrame.NewFrame
 		/// Picks one of four ring images from two flags: marked or not, and answered (non-empty
 		/// Answers) or not.
 		/// </summary>
-		private void labclor(TiMuInfo lab)
+		private void SetRingImage(TiMuInfo answer)
 		{
-			if (lab.isTag)
+			if (answer.isTag)
 			{
-				if (lab.Answers.Length > 0)
+				if (answer.Answers.Length > 0)
 				{
 					this.lblNo.Image = Resources.LBGRing;
 				}
@@ -247,7 +247,7 @@ namespace SystemFrame.NewFrame
 			}
 			else
 			{
-				if (lab.Answers.Length > 0)
+				if (answer.Answers.Length > 0)
 				{
 					this.lblNo.Image = Resources.BGRing;
 				}
@@ -303,7 +303,7 @@ namespace SystemFrame.NewFrame
 		{
 			FileManage.openFolder(Comon.Volume + ":\\WEXAM\\65000001");
 			List<TiMuInfo> list = Comon.UserAnswer.FindAll((TiMuInfo o) => o.ProblemTypeId == Convert.ToInt32(this.ProblemTypeID));
-			// Marks the task as answered by storing the text "true"; labclor only checks that
+			// Marks the task as answered by storing the text "true"; SetRingImage only checks that
 			// Answers is non-empty, so this switches the ring image to the answered form.
 			list[0].Answers = "true";
 			ExamBtn e2 = new ExamBtn
