@@ -287,7 +287,7 @@ namespace SystemFrame.NewFrame
 
 		private void KaoShiUI_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			this.closeing();
+			this.SubmitExam();
 		}
 
 		/// <summary>
@@ -386,7 +386,7 @@ namespace SystemFrame.NewFrame
 			this.Exam_Click(examBtn, null);
 		}
 
-		public void closeing()
+		public void SubmitExam()
 		{
 			KaoShiUI kaoShiUI = (KaoShiUI)Application.OpenForms["KaoShiUI"];
 			ChoiceFrm choiceFrm = (ChoiceFrm)Application.OpenForms["ChoiceFrm"];
@@ -482,7 +482,7 @@ namespace SystemFrame.NewFrame
 
 		private void lblSubmit_Click(object sender, EventArgs e)
 		{
-			this.closeing();
+			this.SubmitExam();
 		}
 
 		private void label1_Click(object sender, EventArgs e)

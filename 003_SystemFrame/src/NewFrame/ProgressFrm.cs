@@ -246,7 +246,7 @@ namespace SystemFrame.NewFrame
 
         /// <summary>
         /// Confirm: closes this window, then its owner. id 1 closes the ChoiceFrm and id 2 calls
-        /// closeing on the KaoShiUI. Either way only the owner passed in is acted on.
+        /// SubmitExam on the KaoShiUI. Either way only the owner passed in is acted on.
         /// </summary>
         private void button1_Click_1(object sender, EventArgs e)
         {
@@ -263,7 +263,7 @@ namespace SystemFrame.NewFrame
             {
                 if (Tipfm != null)
                 {
-                    Tipfm.closeing();
+                    Tipfm.SubmitExam();
                 }
             }
         }
