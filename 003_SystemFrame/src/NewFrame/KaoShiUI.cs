@@ -293,9 +293,9 @@ namespace SystemFrame.NewFrame
 		/// <summary>
 		/// Stores the flag on the folder button, then runs the same handler a click would.
 		/// </summary>
-		public void btn(bool bo)
+		public void ClickStudentFolder(bool tag)
 		{
-			this.btnStudentFolder.Tag = bo;
+			this.btnStudentFolder.Tag = tag;
 			this.btnStudentFolder_Click(null, null);
 		}
 
