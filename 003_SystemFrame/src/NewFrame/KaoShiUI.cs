@@ -306,13 +306,13 @@ namespace SystemFrame.NewFrame
 			// Marks the task as answered by storing the text "true"; SetRingImage only checks that
 			// Answers is non-empty, so this switches the ring image to the answered form.
 			list[0].Answers = "true";
-			ExamBtn e2 = new ExamBtn
+			ExamBtn examBtn = new ExamBtn
 			{
 				Name = this.btnname
 			};
 			// Redraws the current task so the ring image reflects the new Answers value; btnname
 			// must already be set by an earlier Exam_Click.
-			this.Exam_Click(e2, null);
+			this.Exam_Click(examBtn, null);
 		}
 
 		private void checkBox1_CheckedChanged(object sender, EventArgs e)
@@ -407,30 +407,30 @@ namespace SystemFrame.NewFrame
 			for (int i = 0; i < processes.Length; i++)
 			{
 				Process process = processes[i];
-				string getOfficeExamContentByType = "";
+				string officeName = "";
 				if ("WINWORD" == process.ProcessName)
 				{
-					getOfficeExamContentByType = "Word";
+					officeName = "Word";
 				}
 				else
 				{
 					if ("EXCEL" == process.ProcessName)
 					{
-						getOfficeExamContentByType = "Excel";
+						officeName = "Excel";
 					}
 					else
 					{
 						if ("POWERPNT" == process.ProcessName)
 						{
-							getOfficeExamContentByType = "PowerPoint";
+							officeName = "PowerPoint";
 						}
 					}
 				}
 				// Each running Word, Excel or PowerPoint process needs its own confirmation;
 				// answering anything but Yes stops the whole submit.
-				if (!string.IsNullOrEmpty(getOfficeExamContentByType))
+				if (!string.IsNullOrEmpty(officeName))
 				{
-					if (MessageBox.Show("请先保存你的工作并关闭" + getOfficeExamContentByType + "，然后再交卷！\r\n\r\n如果确认已保存或关闭，请单击‘是’按钮。", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+					if (MessageBox.Show("请先保存你的工作并关闭" + officeName + "，然后再交卷！\r\n\r\n如果确认已保存或关闭，请单击‘是’按钮。", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
 					{
 						base.Show();
 						return;
@@ -495,11 +495,11 @@ namespace SystemFrame.NewFrame
 		private void label2_Click(object sender, EventArgs e)
 		{
 			Comon.UserAnswer.FindAll((TiMuInfo o) => o.ProblemTypeId == Convert.ToInt32(this.ProblemTypeID));
-			int num = Convert.ToInt32(StringTest.RemoveNotNumber(Comon.ExamNumber));
+			int examNo = Convert.ToInt32(StringTest.RemoveNotNumber(Comon.ExamNumber));
 			// The task number in the address is the type code minus 650, e.g. 653 gives 3; digits
 			// are taken from the exam number.
-			string str = "http://video.examvideos.example/MS/" + num + "_" + (Convert.ToInt32(this.ProblemTypeID) - 650) + "_20150907.html";
-			this.RunIE(str);
+			string url = "http://video.examvideos.example/MS/" + examNo + "_" + (Convert.ToInt32(this.ProblemTypeID) - 650) + "_20150907.html";
+			this.RunIE(url);
 			Console.Write("");
 		}
 
