@@ -119,10 +119,9 @@ namespace SystemFrame.NewFrame
 					Score = Convert.ToDouble(array[i]["Score"])
 				});
 			}
-			int iD = this.ID;
 			// ID 1, 2 or 3 shows one task button and opens it at once; any other ID leaves all
 			// task buttons hidden and nothing shown.
-			switch (iD)
+			switch (this.ID)
 			{
 			case 1:
 				this.btnWord.Visible = true;
@@ -505,10 +504,7 @@ namespace SystemFrame.NewFrame
 
 		private void RunIE(string url)
 		{
-			Process.Start(new LinkLabel.Link
-			{
-				LinkData = url
-			}.LinkData.ToString());
+			Process.Start(url);
 		}
 
 		protected override void Dispose(bool disposing)
