@@ -372,13 +372,13 @@ namespace SystemFrame.NewFrame
                 // Current is 1-based and counts cards in the order they were created. That matches
                 // the order of the type-1 items in UserAnswer, so Current - 1 indexes the same
                 // question in both.
-                if (ChoiceProlems[Convert.ToInt32(Current.ToString()) - 1].isTag)
+                if (ChoiceProlems[Current - 1].isTag)
                 {
-                    ChoiceProlems[Convert.ToInt32(Current.ToString()) - 1].isTag = false;
+                    ChoiceProlems[Current - 1].isTag = false;
                 }
                 else
                 {
-                    ChoiceProlems[Convert.ToInt32(Current.ToString()) - 1].isTag = true;
+                    ChoiceProlems[Current - 1].isTag = true;
                 }
                 // The flag is kept in two places, isTag on the TiMuInfo and IsTag on the card.
                 // Both are toggled together so they stay in step.
