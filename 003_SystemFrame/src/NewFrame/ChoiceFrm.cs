@@ -412,12 +412,12 @@ namespace SystemFrame.NewFrame
         private void RadioClick(object sender, HtmlElementEventArgs e)
         {
             HtmlElement control = (HtmlElement)sender;
-            string name = control.OuterHtml;
+            string html = control.OuterHtml;
             // The chosen option is read from the clicked input's OuterHtml as the quoted value
             // after Sign=. For example, from ... Sign="B" ... this yields B. If the markup lacks
             // Sign=", IndexOf returns -1 and the substrings cut the wrong text or throw.
-            string reg = name.Substring(name.IndexOf("Sign=") + "Sign=\"".Length);
-            reg = reg.Substring(0, reg.IndexOf("\""));
+            string choice = html.Substring(html.IndexOf("Sign=") + "Sign=\"".Length);
+            choice = choice.Substring(0, choice.IndexOf("\""));
             BtnCard btncard = FindLab(Current.ToString());
             // IsAnswered was just set to true, so only the answered images below can be chosen.
             btncard.IsAnswered = true;
@@ -438,7 +438,7 @@ namespace SystemFrame.NewFrame
             // UserAnswer holds the candidate's replies and TestAnswer holds the stored keys. Only
             // the UserAnswer entry with the card's ResID is updated here.
             TiMuInfo Resp = Comon.UserAnswer.Find(o => o.ResID == btncard.Tag.ToString());
-            Resp.Answers = reg;
+            Resp.Answers = choice;
             // The question is rendered again so the new answer shows as selected. The rewrite
             // raises DocumentCompleted, which wires RadioClick to the fresh inputs.
             ReadQuestion(btncard.Tag.ToString(), btncard.IsTag);
