@@ -546,19 +546,19 @@ namespace SystemFrame.NewFrame
         {
             Process pro = new Process();
             //设置pro对象的文件名为系统路径下的hh.exe
-            ProcessStartInfo DocName = new ProcessStartInfo();
+            ProcessStartInfo startInfo = new ProcessStartInfo();
             // hh.exe is started by name and found through the system search path. The help file
             // path is made relative to the application base directory and quoted, so a folder
             // name with spaces stays one argument.
-            DocName.FileName = "hh.exe";
+            startInfo.FileName = "hh.exe";
             //最大窗口
-            DocName.WindowStyle = ProcessWindowStyle.Maximized;
+            startInfo.WindowStyle = ProcessWindowStyle.Maximized;
             //不创建新窗口
-            DocName.CreateNoWindow = true;
-            DocName.ErrorDialog = false;
+            startInfo.CreateNoWindow = true;
+            startInfo.ErrorDialog = false;
             //路径
-            DocName.Arguments = "\"" + AppDomain.CurrentDomain.BaseDirectory + path + "\"";
-            pro.StartInfo = DocName;
+            startInfo.Arguments = "\"" + AppDomain.CurrentDomain.BaseDirectory + path + "\"";
+            pro.StartInfo = startInfo;
             pro.Start();
         }
     }
