@@ -143,7 +143,7 @@ namespace SystemFrame.NewFrame
         /// 读取题目内容
         /// </summary>
         /// <param name="ResId">题目的id</param>
-        private void ReadQuestion(string ResId, bool flag)
+        private void ReadQuestion(string ResId, bool isTag)
         {
             // Each fresh page starts with the explanation hidden. The Tag is reset so the next
             // press of btnExplain shows it rather than hides it.
@@ -151,7 +151,7 @@ namespace SystemFrame.NewFrame
             DataTable dt = new SystemHelpLibrary.BLL.Fenvevio_Problem().GetProblemById(ResId);
             // Find returns null if no UserAnswer entry has this ResID, and .Answers then throws.
             // Cards are only made from UserAnswer entries, so their Tags always have a match.
-            String html = htmlModel.CreateSingle(dt.Rows[0], Current, Comon.UserAnswer.Find(o => o.ResID == ResId).Answers, flag);
+            String html = htmlModel.CreateSingle(dt.Rows[0], Current, Comon.UserAnswer.Find(o => o.ResID == ResId).Answers, isTag);
             webBrowser1.Document.Write(html);
             webBrowser1.Refresh();//刷新
            

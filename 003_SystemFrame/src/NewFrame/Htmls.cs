@@ -13,15 +13,15 @@ namespace SystemFrame.NewFrame
         /// <param name="dr">要创建试题的数据源</param>
         /// <param name="No">序号</param>
         /// <param name="Answer">用户选择的数据</param>
-        /// <param name="flag">用户是否点击保存</param>
+        /// <param name="isTag">用户是否标记该题</param>
         /// <returns>返回一题题目的html格式的字段</returns>
-        public string Create(DataRow dr, int No, string Answer,bool flag)
+        public string Create(DataRow dr, int No, string Answer,bool isTag)
         {
-            // Picks the badge behind the question number: flag chooses the L* or B* image set, and
+            // Picks the badge behind the question number: isTag chooses the L* or B* image set, and
             // a non-empty Answer chooses the "answered" image. A null Answer throws and the catch
             // returns "".
             string src;
-            if (flag == true)
+            if (isTag == true)
             {
                 if (Answer.Length > 0)//你之前选择过
                     src = "LGR.png";
@@ -76,14 +76,14 @@ namespace SystemFrame.NewFrame
         /// <param name="dr">要创建试题的数据源</param>
         /// <param name="No">序号</param>
         /// <param name="Answer">用户选择的数据</param>
-        /// <param name="flag">用户是否点击保存</param>
+        /// <param name="isTag">用户是否标记该题</param>
         /// <returns>返回一题题目的html格式的字段</returns>
-        public string CreateSingle(DataRow dr, int No, string Answer, bool flag)
+        public string CreateSingle(DataRow dr, int No, string Answer, bool isTag)
         {
             try
             {
                 string src;
-                if (flag == true)
+                if (isTag == true)
                 {
                     if (Answer.Length > 0)//你之前选择过
                         src = "LGR.png";
