@@ -16,7 +16,7 @@ namespace SystemFrame.NewFrame
     public class ProgressFrm : Form
     {
         private ChoiceFrm fm;
-        private KaoShiUI Tipfm;
+        private KaoShiUI kaoShiUI;
         private int Total;
         private int Answered;
         private int Isign;
@@ -25,7 +25,7 @@ namespace SystemFrame.NewFrame
         /// True only for the constructors that take an owner window; it controls whether the
         /// confirm panel shows.
         /// </summary>
-        private bool isvisable;
+        private bool showConfirm;
         /// <summary>
         /// Numbering runs across all type groups, so a second group continues from where the first
         /// ended.
@@ -54,7 +54,7 @@ namespace SystemFrame.NewFrame
         /// </summary>
         public ProgressFrm()
         {
-            isvisable = false;
+            showConfirm = false;
             this.InitializeComponent();
         }
 
@@ -62,23 +62,23 @@ namespace SystemFrame.NewFrame
         {
             this.id = id;
             this.fm = fm;
-            isvisable = true;
+            showConfirm = true;
             this.InitializeComponent();
         }
 
         public ProgressFrm(int id, KaoShiUI fm)
         {
             this.id = id;
-            this.Tipfm = fm;
-            isvisable = true;
+            this.kaoShiUI = fm;
+            showConfirm = true;
             this.InitializeComponent();
         }
 
         private void ProgressFrm_Load(object sender, EventArgs e)
         {
             int yPos = 0;
-            panel2.Visible = isvisable;
-            if (!isvisable)
+            panel2.Visible = showConfirm;
+            if (!showConfirm)
             {
                 // Shrinks the form by the hidden panel's height so no blank strip remains.
                 this.Size = new Size(Size.Width, this.Size.Height - panel2.Height);
@@ -261,9 +261,9 @@ namespace SystemFrame.NewFrame
             }
             if (this.id == 2)
             {
-                if (Tipfm != null)
+                if (kaoShiUI != null)
                 {
-                    Tipfm.SubmitExam();
+                    kaoShiUI.SubmitExam();
                 }
             }
         }
