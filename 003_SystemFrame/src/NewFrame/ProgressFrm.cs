@@ -19,7 +19,7 @@ namespace SystemFrame.NewFrame
         private KaoShiUI kaoShiUI;
         private int Total;
         private int Answered;
-        private int Isign;
+        private int Marked;
         private int id;
         /// <summary>
         /// True only for the constructors that take an owner window; it controls whether the
@@ -85,7 +85,7 @@ namespace SystemFrame.NewFrame
             }
             if (id == 1)//试题
             {
-                // AddProblemType accumulates Total, Answered and Isign, so it must run before the
+                // AddProblemType accumulates Total, Answered and Marked, so it must run before the
                 // labels below are filled. In this branch the last three problem types are
                 // skipped.
                 for (int i = 0; i < Comon.ProblemTypeS.Count - 3; i++)
@@ -95,7 +95,7 @@ namespace SystemFrame.NewFrame
                 this.lblTotal.Text = "[20题]";
                 this.lblAnswered.Text = "[" + Answered.ToString() + "题]";
                 this.lblNone.Text = "[" + (20 - Answered).ToString() + "题]";
-                this.lblSign.Text = "[" + Isign.ToString() + "题]";
+                this.lblSign.Text = "[" + Marked.ToString() + "题]";
                 this.label2.Text = "当前部分共有" + (20 - Answered).ToString() + "题未作答，退出后不能再次进行作答，确认结束该部分？";
             }
             else
@@ -106,7 +106,7 @@ namespace SystemFrame.NewFrame
                 this.lblTotal.Text = "[" + Total.ToString() + "题]";
                 this.lblAnswered.Text = "[" + Answered.ToString() + "题]";
                 this.lblNone.Text = "[" + (Total - Answered).ToString() + "题]";
-                this.lblSign.Text = "[" + Isign.ToString() + "题]";
+                this.lblSign.Text = "[" + Marked.ToString() + "题]";
                 this.label2.Text = "有" + (Total - Answered).ToString() + "题未作答，确认结束该部分？";
             }
            
@@ -150,12 +150,12 @@ namespace SystemFrame.NewFrame
             {
                 Total++;
                 Image backImage = global::SystemFrame.Properties.Resources.Ring;
-                // A flagged question counts toward Isign whether or not it is answered. Its ring
+                // A flagged question counts toward Marked whether or not it is answered. Its ring
                 // shows both states: LGRing for flagged and answered, LRing for flagged only,
                 // GRing for answered only, Ring for neither.
                 if (_infos[i].isTag)
                 {
-                    Isign++;
+                    Marked++;
                     if (_infos[i].Answers.Length > 0)
                     {
                         Answered++;
