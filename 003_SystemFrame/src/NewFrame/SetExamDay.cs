@@ -11,7 +11,7 @@ namespace SystemFrame.NewFrame
         private IContainer components;
         private Button btnConfirm;
         private DateTimePicker dateTimePicker1;
-        private  string _temp = string.Empty;
+        private  string _shownDay = string.Empty;
         public SetExamDay()
         {
             InitializeComponent();
@@ -24,9 +24,9 @@ namespace SystemFrame.NewFrame
         {
             try
             {
-            // _temp holds the date shown at load; if the picked date is unchanged, nothing is
+            // _shownDay holds the date shown at load; if the picked date is unchanged, nothing is
             // validated, written or raised and the dialog still closes with OK.
-            if (_temp != dateTimePicker1.Value.ToString("yyyy-MM-dd"))
+            if (_shownDay != dateTimePicker1.Value.ToString("yyyy-MM-dd"))
             {
                 // The picker value is cut to its date so its time of day cannot pass the check;
                 // today or earlier is refused and the dialog stays open.
@@ -54,7 +54,7 @@ namespace SystemFrame.NewFrame
             try
             {
                 var s = _init.IniReadValue("setDay", "setDay");
-                // With no saved date the picker keeps its default value and _temp stays empty.
+                // With no saved date the picker keeps its default value and _shownDay stays empty.
                 if(string.IsNullOrEmpty(s))return;
                 // A stored date that is today or past is shown as today instead.
                 if (Convert.ToDateTime(s) <= DateTime.Today)
@@ -64,7 +64,7 @@ namespace SystemFrame.NewFrame
                 }
               
                 dateTimePicker1.Value = Convert.ToDateTime(s);
-                _temp=s;
+                _shownDay=s;
             }
             catch (Exception)
             {
