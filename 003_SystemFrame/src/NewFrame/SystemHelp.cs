@@ -19,11 +19,11 @@ namespace SystemFrame.NewFrame
             FileInfo[] files = dir.GetFiles();
             foreach (FileInfo fi in files)
             {
-                string path1 = fi.Name;
+                string fileName = fi.Name;
                 // File.Move throws if a file of that name already exists in dest, and
                 // subdirectories of path are not searched.
-                if(path1.ToLower().StartsWith(P_0) || path1.ToLower().StartsWith(P_1) || path1.ToLower().StartsWith(P_2))
-                    File.Move(fi.FullName, dest + @"\" + path1);
+                if(fileName.ToLower().StartsWith(P_0) || fileName.ToLower().StartsWith(P_1) || fileName.ToLower().StartsWith(P_2))
+                    File.Move(fi.FullName, dest + @"\" + fileName);
             }
         }
 
