@@ -41,7 +41,7 @@ namespace SystemFrame.NewFrame
                 {
                     ResID = rows[i]["ID"].ToString(),
                     ProblemTypeId = Convert.ToInt32(rows[i]["ProblemTypeId"].ToString()),
-                    Anysis = rows[i]["ExamAnalysis"].ToString(),
+                    Analysis = rows[i]["ExamAnalysis"].ToString(),
                     Score = Convert.ToDouble(rows[i]["Score"])
                 });
                 Comon.TestAnswer.Add(new TiMuInfo()
@@ -76,7 +76,7 @@ namespace SystemFrame.NewFrame
                 {
                     ResID = rows[i]["ID"].ToString(),
                     ProblemTypeId = Convert.ToInt32(rows[i]["ProblemTypeId"].ToString()),
-                    Anysis = rows[i]["ExamAnalysis"].ToString(),
+                    Analysis = rows[i]["ExamAnalysis"].ToString(),
                     Score = Convert.ToDouble(rows[i]["Score"])
                 });
                 Comon.TestAnswer.Add(new TiMuInfo()

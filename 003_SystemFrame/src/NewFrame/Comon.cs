@@ -90,7 +90,7 @@ namespace SystemFrame.NewFrame
         public string Answers;      
         public double Score;        
         public string ResID;        
-        public string Anysis;       
+        public string Analysis;       
         public string kaodian;      
         public int ProblemTypeId;   
         public int ParentProblemTypeID;
@@ -102,7 +102,7 @@ namespace SystemFrame.NewFrame
         {
             Answers = "";
             DABZ = "";
-            Anysis = "";
+            Analysis = "";
             isTag = false;
         }
     }

@@ -107,7 +107,7 @@ namespace SystemFrame.NewFrame
 				{
 					ResID = array[i]["ID"].ToString(),
 					ProblemTypeId = Convert.ToInt32(array[i]["ProblemTypeId"].ToString()),
-					Anysis = array[i]["ExamAnalysis"].ToString(),
+					Analysis = array[i]["ExamAnalysis"].ToString(),
 					Score = Convert.ToDouble(array[i]["Score"])
 				});
 				Comon.TestAnswer.Add(new TiMuInfo
@@ -487,7 +487,7 @@ namespace SystemFrame.NewFrame
 		private void label1_Click(object sender, EventArgs e)
 		{
 			List<TiMuInfo> list = Comon.UserAnswer.FindAll((TiMuInfo o) => o.ProblemTypeId == Convert.ToInt32(this.ProblemTypeID));
-			MSExam.ExplainFrm ansparse = new MSExam.ExplainFrm(list[0].Anysis);
+			MSExam.ExplainFrm ansparse = new MSExam.ExplainFrm(list[0].Analysis);
 			ansparse.ShowDialog();
 		}
 
