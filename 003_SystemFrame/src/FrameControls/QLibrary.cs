@@ -74,8 +74,8 @@ namespace SystemFrame.FrameControls
                     label.Click += new EventHandler(lbl_Click);
                     label.Tag = i;
                     label.Cursor = Cursors.Hand;
-                    // 0x2d is 45, the label height, so the buttons stack with no gap.
-                    y += 0x2d;
+                    // 45 is the label height, so the buttons stack with no gap.
+                    y += 45;
                     pLeft.Controls.Add(label);
                 }
             }
@@ -393,7 +393,7 @@ namespace SystemFrame.FrameControls
         private void lbl_MouseMove(object sender, MouseEventArgs e)
         {
             Label label = sender as Label;
-            label.BackColor = Color.FromArgb(0x4b, 210, 210, 210);
+            label.BackColor = Color.FromArgb(75, 210, 210, 210);
         }
 
         /// <summary>
