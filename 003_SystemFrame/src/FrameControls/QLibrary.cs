@@ -23,7 +23,7 @@ namespace SystemFrame.FrameControls
     {
         private DataTable classifyDt;
         private DataTable recordDt;
-        private new IContainer components = null;
+        private IContainer components = null;
         private int ID;
         private Panel pLeft;
         private Panel pRight;
@@ -125,7 +125,7 @@ namespace SystemFrame.FrameControls
 
                     // Integer percentage, truncated, e.g. 7 right of 9 gives 700/9 = 77%. The zero
                     // check avoids dividing by zero.
-                    chapterSub.Rate = totalCount == 0 ? "0%" : (Convert.ToInt32(totalRight * 100 / totalCount)).ToString() + "%";
+                    chapterSub.Rate = totalCount == 0 ? "0%" : (totalRight * 100 / totalCount).ToString() + "%";
                     // Replaces the Step set above with attempted/total, e.g. "9/40".
                     chapterSub.Step = totalCount.ToString() + "/" + listFenvevioClassify[i].TotalProb.ToString();
 
@@ -312,7 +312,7 @@ namespace SystemFrame.FrameControls
                     for (int i = 0; i < list.Count; i++)
                     {
                         QLibraryList qlist = new QLibraryList();
-                        qlist.Number = ((int)(i + 1)).ToString();
+                        qlist.Number = (i + 1).ToString();
                         qlist.Title = list[i].ExamName;
                         qlist.Tag = list[i].Number;
                         qlist.Time = list[i].Times.ToString();
@@ -337,7 +337,7 @@ namespace SystemFrame.FrameControls
                     for (int i = 0; i < list1.Count; i++)
                     {
                         QLibraryList qlist = new QLibraryList();
-                        qlist.Number = ((int)(i + 1)).ToString();
+                        qlist.Number = (i + 1).ToString();
                         qlist.Title = list1[i].ExamName;
                         qlist.Tag = list1[i].Number;
                         qlist.Time = list1[i].Times.ToString();
