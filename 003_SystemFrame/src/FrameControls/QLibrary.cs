@@ -45,8 +45,8 @@ namespace SystemFrame.FrameControls
             {
                 // Only top-level groups (ParentId 0 or -1) become side buttons; their list
                 // position, not their Id, goes into Tag and later becomes this.ID.
-                List<SystemHelpLibrary.Model.Fenvevio_Classify> classifyl = fenvevioClassifyList.FindAll(o=>o.ParentId== 0 || o.ParentId == -1);
-                for (int i = 0; i < classifyl.Count; i++)
+                List<SystemHelpLibrary.Model.Fenvevio_Classify> topGroups = fenvevioClassifyList.FindAll(o=>o.ParentId== 0 || o.ParentId == -1);
+                for (int i = 0; i < topGroups.Count; i++)
                 {
                     Label label = new Label();
                     Image img = null;
@@ -60,7 +60,7 @@ namespace SystemFrame.FrameControls
                     {
                         img = Resources.btnSideE1;
                     }
-                    label.Text = classifyl[i].Name;
+                    label.Text = topGroups[i].Name;
                     label.Size = new Size(190, 45);
                     label.Location = new Point(x, y);
                     label.Image = img;
@@ -116,12 +116,12 @@ namespace SystemFrame.FrameControls
                     chapterSub.Tag = listFenvevioClassify[i];
                     chapterSub.Location = new Point(x, y);
 
-                    string lessids = new SystemHelpLibrary.BLL.Fenvevio_Classify().GetSonsId(classifyDt, listFenvevioClassify[i].Id.ToString());
+                    string sonIds = new SystemHelpLibrary.BLL.Fenvevio_Classify().GetSonsId(classifyDt, listFenvevioClassify[i].Id.ToString());
                     // The IN list is the chapter Id followed by GetSonsId's output as it stands,
                     // so counts include every descendant class. Both counts come from recordDt,
                     // which must already be loaded.
-                    int totalCount = recordDt.Select("ClassId in(" + listFenvevioClassify[i].Id.ToString() + lessids + ")").Length;
-                    int totalRight = recordDt.Select("ClassId in(" + listFenvevioClassify[i].Id.ToString() + lessids + ") and ifRight=1").Length;
+                    int totalCount = recordDt.Select("ClassId in(" + listFenvevioClassify[i].Id.ToString() + sonIds + ")").Length;
+                    int totalRight = recordDt.Select("ClassId in(" + listFenvevioClassify[i].Id.ToString() + sonIds + ") and ifRight=1").Length;
 
                     // Integer percentage, truncated, e.g. 7 right of 9 gives 700/9 = 77%. The zero
                     // check avoids dividing by zero.
@@ -260,15 +260,15 @@ namespace SystemFrame.FrameControls
             Comon.ExamNumber = ExamStrID;
             //删除文件夹
             FileManage.DirectoryDeleted(Comon.Volume+":\\WEXAM\\65000001");
-            int tempInt = 0;
+            int paperNo = 0;
             if (this.ID != 0)//正式考试
             {
                 // Only the digits of the paper number are kept, so ExamStrID must contain at least
                 // one digit or Convert throws.
-                tempInt = Convert.ToInt32(StringTest.RemoveNotNumber(ExamStrID));
+                paperNo = Convert.ToInt32(StringTest.RemoveNotNumber(ExamStrID));
                 // The number is padded to two digits, e.g. course sign "K…" and paper 7 give
                 // "K07", and "K07Question.nfs" is extracted.
-                Comon.operFile = Parameters.CurrentCourse.Sign.Substring(0, 1) + (tempInt <= 9 ? "0" + tempInt.ToString() : tempInt.ToString());//规定试卷压缩包文件名格式
+                Comon.operFile = Parameters.CurrentCourse.Sign.Substring(0, 1) + (paperNo <= 9 ? "0" + paperNo.ToString() : paperNo.ToString());//规定试卷压缩包文件名格式
                 FileManage.CreateDirectory(Comon.Volume + ":\\WEXAM\\65000001");//创建指定文件夹
                 FileManage.UnRar(AppDomain.CurrentDomain.BaseDirectory + "data\\" + Parameters.CurrentCourse.Sign + "\\Images\\Toprar\\" + Comon.operFile + "Question.nfs", Comon.Volume + ":\\WEXAM\\65000001");//解压缩 
               
