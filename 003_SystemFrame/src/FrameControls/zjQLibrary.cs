@@ -212,11 +212,11 @@ namespace SystemFrame.FrameControls
             int recordX = 0;
             int recordY = 0;
             Label lbl = sender as Label;        
-            int num3 = System.Convert.ToInt32(lbl.Tag);
+            int category = System.Convert.ToInt32(lbl.Tag);
             // The category is kept for ExamDoubleClick, which opens its papers by it.
-            this.ID = num3;
+            this.ID = category;
       
-            switch (num3)
+            switch (category)
             {
                 case 0:
                     pTitle.Controls.Add(new QLibraryList());
@@ -226,19 +226,19 @@ namespace SystemFrame.FrameControls
                     System.Collections.Generic.List<SystemHelpLibrary.Model.Fenvevio_Exam> examSource = new SystemHelpLibrary.BLL.Fenvevio_Exam().GetExamModels(0);                    
                     for (int i = 0; i < examSource.Count; i++)
                     {
-                        QLibraryList coures = new QLibraryList();
-                        coures.Number = (i + 1).ToString();
-                        coures.Title = examSource[i].ExamName;
+                        QLibraryList qlist = new QLibraryList();
+                        qlist.Number = (i + 1).ToString();
+                        qlist.Title = examSource[i].ExamName;
                         // The exam number rides in Tag and is read back in ExamDoubleClick.
-                        coures.Tag = examSource[i].Number;
-                        coures.Time = examSource[i].Time.ToString();
-                        coures.Goal = examSource[i].Goal.ToString();
-                        coures.Location = new System.Drawing.Point(recordX, recordY);
-                        coures.pDoubleClick+=new System.EventHandler(this.ExamDoubleClick);
-                        coures.Cursor = System.Windows.Forms.Cursors.Hand;
+                        qlist.Tag = examSource[i].Number;
+                        qlist.Time = examSource[i].Time.ToString();
+                        qlist.Goal = examSource[i].Goal.ToString();
+                        qlist.Location = new System.Drawing.Point(recordX, recordY);
+                        qlist.pDoubleClick+=new System.EventHandler(this.ExamDoubleClick);
+                        qlist.Cursor = System.Windows.Forms.Cursors.Hand;
                         // Rows stack by each row's own height.
-                        recordY = recordY + coures.Height;
-                        pRight.Controls.Add(coures);
+                        recordY = recordY + qlist.Height;
+                        pRight.Controls.Add(qlist);
                     }
                     SystemHelpLibrary.Common.Parameters.moni = false; 
                     break;
@@ -248,20 +248,20 @@ namespace SystemFrame.FrameControls
                     pTitle.Controls.Add(new QLibraryCharpter());
                     SystemHelpLibrary.Common.Parameters.moni = false;
                     // The category's Tag doubles as the argument to GetExamModels.
-                    System.Collections.Generic.List<SystemHelpLibrary.Model.Fenvevio_Exam> classifys = new SystemHelpLibrary.BLL.Fenvevio_Exam().GetExamModels(System.Convert.ToInt32(lbl.Tag));
-                    for (int i = 0; i < classifys.Count; i++)
+                    System.Collections.Generic.List<SystemHelpLibrary.Model.Fenvevio_Exam> exams = new SystemHelpLibrary.BLL.Fenvevio_Exam().GetExamModels(System.Convert.ToInt32(lbl.Tag));
+                    for (int i = 0; i < exams.Count; i++)
                     {
-                        QLibraryList coures = new QLibraryList();
-                        coures.Number = (i + 1).ToString();
-                        coures.Title = classifys[i].ExamName;
-                        coures.Tag = classifys[i].Number;
-                        coures.Time = classifys[i].Time.ToString();
-                        coures.Goal = classifys[i].Goal.ToString();
-                        coures.Location = new System.Drawing.Point(recordX, recordY);
-                        coures.pDoubleClick += new System.EventHandler(this.ExamDoubleClick);
-                        coures.Cursor = System.Windows.Forms.Cursors.Hand;
-                        recordY = recordY + coures.Height;
-                        pRight.Controls.Add(coures);
+                        QLibraryList qlist = new QLibraryList();
+                        qlist.Number = (i + 1).ToString();
+                        qlist.Title = exams[i].ExamName;
+                        qlist.Tag = exams[i].Number;
+                        qlist.Time = exams[i].Time.ToString();
+                        qlist.Goal = exams[i].Goal.ToString();
+                        qlist.Location = new System.Drawing.Point(recordX, recordY);
+                        qlist.pDoubleClick += new System.EventHandler(this.ExamDoubleClick);
+                        qlist.Cursor = System.Windows.Forms.Cursors.Hand;
+                        recordY = recordY + qlist.Height;
+                        pRight.Controls.Add(qlist);
                     }
 
                
