@@ -285,8 +285,8 @@ namespace SystemFrame.FrameControls
             }
             // isExam is 1 for a full paper and 0 for a chapter quiz (see CharpterDoubleClick).
             SystemHelpLibrary.Common.Parameters.isExam=1;
-            QLibraryList qLibrary = sender as QLibraryList;
-            string tag = qLibrary.Tag.ToString();//试卷编号
+            QLibraryList qlist = sender as QLibraryList;
+            string tag = qlist.Tag.ToString();//试卷编号
             SystemHelpLibrary.BLL.Fenvevio_Match match = new SystemHelpLibrary.BLL.Fenvevio_Match();
            
             match.Select();
@@ -296,9 +296,9 @@ namespace SystemFrame.FrameControls
                 MessageBox.Show(this, "未找到该试卷所包含的试题！", "提示");
                 return;
             }
-            SystemHelpLibrary.Common.Parameters.examPa = new SystemHelpLibrary.Common.ExamPara() { ExamName = qLibrary.Title, ExamNumber = tag };
+            SystemHelpLibrary.Common.Parameters.examPa = new SystemHelpLibrary.Common.ExamPara() { ExamName = qlist.Title, ExamNumber = tag };
             // This list's Time column holds the paper's time limit.
-            SystemHelpLibrary.Common.Parameters.TestTimeleft = System.Convert.ToInt32(qLibrary.Time);
+            SystemHelpLibrary.Common.Parameters.TestTimeleft = System.Convert.ToInt32(qlist.Time);
             SystemHelpLibrary.Common.Parameters.EntryType = 2;
             SystemFrame.NewFrame.Comon.ExamNumber = tag;
             JalsaVel.FileManage.DirectoryDeleted(SystemFrame.NewFrame.Comon.Volume + ":\\WEXAM\\65000001");
@@ -306,14 +306,14 @@ namespace SystemFrame.FrameControls
             // operation exam whose task files are unpacked into the student folder.
             if (this.ID != 0)
             {
-                int num = System.Convert.ToInt32(JalsaVel.StringTest.RemoveNotNumber(tag));
-                SystemFrame.NewFrame.Comon.operFile = SystemHelpLibrary.Common.Parameters.CurrentCourse.Sign.Substring(0, 1) + (num <= 9 ? "0" + num.ToString() : num.ToString());
+                int paperNo = System.Convert.ToInt32(JalsaVel.StringTest.RemoveNotNumber(tag));
+                SystemFrame.NewFrame.Comon.operFile = SystemHelpLibrary.Common.Parameters.CurrentCourse.Sign.Substring(0, 1) + (paperNo <= 9 ? "0" + paperNo.ToString() : paperNo.ToString());
                 JalsaVel.FileManage.CreateDirectory(SystemFrame.NewFrame.Comon.Volume + ":\\WEXAM\\65000001");
                 JalsaVel.FileManage.UnRar(System.AppDomain.CurrentDomain.BaseDirectory + "data\\" + SystemHelpLibrary.Common.Parameters.CurrentCourse.Sign + "\\Images\\Toprar\\" + SystemFrame.NewFrame.Comon.operFile + "Question.nfs", SystemFrame.NewFrame.Comon.Volume + ":\\WEXAM\\65000001");
                 JalsaVel.FileManage.DirectoryDeleted(System.AppDomain.CurrentDomain.BaseDirectory + "temp");
                 JalsaVel.FileManage.CreateDirectory(System.AppDomain.CurrentDomain.BaseDirectory + "temp");
                 SystemFrame.NewFrame.SystemHelp.MoveTwoMsStandardFiles(SystemFrame.NewFrame.Comon.Volume + ":\\WEXAM\\65000001", System.AppDomain.CurrentDomain.BaseDirectory + "temp");
-                new SystemFrame.NewFrame.KaoShiUI(qLibrary.Title, qLibrary.Goal, this.ID).Show();
+                new SystemFrame.NewFrame.KaoShiUI(qlist.Title, qlist.Goal, this.ID).Show();
             }
             else
             {
