@@ -287,9 +287,7 @@ namespace SystemFrame.FrameControls
             SystemHelpLibrary.Common.Parameters.isExam=1;
             QLibraryList qlist = sender as QLibraryList;
             string tag = qlist.Tag.ToString();//试卷编号
-            SystemHelpLibrary.BLL.Fenvevio_Match match = new SystemHelpLibrary.BLL.Fenvevio_Match();
-           
-            match.Select();
+            new SystemHelpLibrary.BLL.Fenvevio_Match().Select();
             System.Data.DataTable problemdt = new SystemHelpLibrary.BLL.Fenvevio_Problem().GetProblem("select * from Fenvevio_Problem where ExamStrID ='" + tag.Replace("'", "''") + "' and upid<=0 order by OrderNo");
             if (problemdt.Rows.Count == 0)
             {
