@@ -145,8 +145,7 @@ namespace SystemFrame.FrameControls
                 return;
             }
             ELibraryList elist = sender as ELibraryList;
-            string iids = elist.Tag.ToString();
-            string ids = iids.ToString();
+            string ids = elist.Tag.ToString();
             new NewFrame.ChoiceOper() { ids = ids }.Show();
             // The main frame is hidden only after the practice window has been shown.
             Frame.Mf.MainFrmf.Hide();
@@ -255,7 +254,7 @@ namespace SystemFrame.FrameControls
                 ELibraryCharpter elibchar = sender as ELibraryCharpter;
                 rids = elibchar.Tag.ToString();
             }
-            DataTable Table = new SystemHelpLibrary.BLL.Fenvevio_Problem().GetDataTableByIdsToRecord(rids.ToString());
+            DataTable Table = new SystemHelpLibrary.BLL.Fenvevio_Problem().GetDataTableByIdsToRecord(rids);
 
             if (Table.Rows.Count == 0)
             {
