@@ -221,10 +221,10 @@ namespace SystemFrame.FrameControls
                         i = 0;
                     }
                 }
-                int xxLocation = 2;
+                int xLocation = 2;
                 // Keep the expanded height before shrinking, because the upward shift is that
                 // height minus the collapsed 30.
-                int yyLocation = charpter.Height;
+                int expandedHeight = charpter.Height;
                 charpter.Size = new Size(charpter.Width, 30);
                 foreach (object obj in pRight.Controls)
                 {
@@ -234,7 +234,7 @@ namespace SystemFrame.FrameControls
                         Point pt = elibchar.Location;
                         if (pt.Y > charpter.Location.Y)
                         {
-                            elibchar.Location = new Point(xxLocation, elibchar.Location.Y - (yyLocation - charpter.Height));
+                            elibchar.Location = new Point(xLocation, elibchar.Location.Y - (expandedHeight - charpter.Height));
                         }
                     }
                 }
@@ -242,9 +242,9 @@ namespace SystemFrame.FrameControls
         }
         private void CharpterDoubleClick(object sender, EventArgs e)
         {
-            string tv = sender.GetType().ToString();
+            string typeName = sender.GetType().ToString();
             string rids = null;
-            if (tv.Contains(".ELibraryCharpterSub"))
+            if (typeName.Contains(".ELibraryCharpterSub"))
             {
                 ELibraryCharpterSub elibcharSub = sender as ELibraryCharpterSub;
                 rids = elibcharSub.Tag.ToString();
