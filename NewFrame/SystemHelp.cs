@@ -6,9 +6,9 @@ namespace SystemFrame.NewFrame
 {
     public class SystemHelp
     {
-        const string P_0 = "aw";
-        const string P_1 = "ae";
-        const string P_2 = "ap";
+        const string WordFilePrefix = "aw";
+        const string ExcelFilePrefix = "ae";
+        const string PptFilePrefix = "ap";
         /// <summary>
         /// Moves only files whose names begin with "aw", "ae" or "ap", ignoring case; other files
         /// stay where they are.
@@ -22,7 +22,7 @@ namespace SystemFrame.NewFrame
                 string fileName = fi.Name;
                 // File.Move throws if a file of that name already exists in dest, and
                 // subdirectories of path are not searched.
-                if(fileName.ToLower().StartsWith(P_0) || fileName.ToLower().StartsWith(P_1) || fileName.ToLower().StartsWith(P_2))
+                if(fileName.ToLower().StartsWith(WordFilePrefix) || fileName.ToLower().StartsWith(ExcelFilePrefix) || fileName.ToLower().StartsWith(PptFilePrefix))
                     File.Move(fi.FullName, dest + @"\" + fileName);
             }
         }
