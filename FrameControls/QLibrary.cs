@@ -333,14 +333,14 @@ namespace SystemFrame.FrameControls
                     Parameters.moni = false;
                     pTitle.Controls.Add(new QLibraryList());
                     Parameters.moni = false;//代表其它两种考试
-                    List<SystemHelpLibrary.Model.Fenvevio_Exam> list1 = new SystemHelpLibrary.BLL.Fenvevio_Exam().GetExamModels(this.ID);
-                    for (int i = 0; i < list1.Count; i++)
+                    List<SystemHelpLibrary.Model.Fenvevio_Exam> exams = new SystemHelpLibrary.BLL.Fenvevio_Exam().GetExamModels(this.ID);
+                    for (int i = 0; i < exams.Count; i++)
                     {
                         QLibraryList qlist = new QLibraryList();
                         qlist.Number = (i + 1).ToString();
-                        qlist.Title = list1[i].ExamName;
-                        qlist.Tag = list1[i].Number;
-                        qlist.Time = list1[i].Times.ToString();
+                        qlist.Title = exams[i].ExamName;
+                        qlist.Tag = exams[i].Number;
+                        qlist.Time = exams[i].Times.ToString();
                         // Cases 1–3 share this loop. Only the Goal value differs.
                         if (ID == 1 || ID == 2)
                         {

@@ -174,15 +174,15 @@ namespace SystemFrame.FrameControls
             // The PictureBox separator in pLeft is skipped by its type name, so every other child
             // is cast to Label. Tag 0 uses the E images and other tags the C images, with variant
             // 2 for the label just released.
-            foreach (object obj2 in this.pLeft.Controls)
+            foreach (object control in this.pLeft.Controls)
             {
-                if (!obj2.ToString().Contains("PictureBox"))
+                if (!control.ToString().Contains("PictureBox"))
                 {
-                    Label label2 = obj2 as Label;
-                    if (System.Convert.ToInt32(label2.Tag) > 0)
+                    Label sideLabel = control as Label;
+                    if (System.Convert.ToInt32(sideLabel.Tag) > 0)
                     {
                         img = SystemFrame.Properties.Resources.btnSideC1;
-                        if (label == label2)
+                        if (label == sideLabel)
                         {
                             img = SystemFrame.Properties.Resources.btnSideC2;
                         }
@@ -190,12 +190,12 @@ namespace SystemFrame.FrameControls
                     else
                     {
                         img = SystemFrame.Properties.Resources.btnSideE1;
-                        if (label == label2)
+                        if (label == sideLabel)
                         {
                             img = SystemFrame.Properties.Resources.btnSideE2;
                         }
                     }
-                    label2.Image = img;
+                    sideLabel.Image = img;
                 }
             }
         }
