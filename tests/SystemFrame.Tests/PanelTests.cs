@@ -123,6 +123,11 @@ namespace SystemFrame.Tests
                 SqliteHelper.ConStr = db;
                 Parameters.CurrentCourse = course;
                 mf.Show();
+                // what earlier test classes left is finalized and its queued messages handled first: a quit message
+                // left in the queue would end the message box's loop before it shows
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                TestHost.Settle();
                 int before = Application.OpenForms.Count;
                 string shown = null;
                 Timer t = new Timer { Interval = 200 };
